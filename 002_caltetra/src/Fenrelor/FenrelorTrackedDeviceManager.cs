@@ -1,0 +1,100 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace Fenrelor
+{
+/// <summary>
+/// Assigns device indices: 0 to head, 1 to left, 2 to right. Each index is broadcast to the object
+/// and all its children.
+/// </summary>
+public class FenrelorTrackedDeviceManager : MonoBehaviour
+{
+	public GameObject head;
+	public GameObject left;
+	public GameObject right;
+
+	void OnEnable()
+	{	
+		if (FenrelorVR.instance.vrType == FenrelorVR.Type.None) {
+			enabled = false;
+			return;
+		}
+
+		if (head != null) {
+			// The 0u literal matters: the receivers take uint, and an int argument would not
+			// match.
+			head.BroadcastMessage("SetDeviceIndex", 0u, SendMessageOptions.DontRequireReceiver);
+		} else {
+			Debug.LogError("you must specify head object for FenrelorTrackedDeviceManager");
+		}
+
+		if (FenrelorVR.instance.supportTrackedController) {
+			if (left != null) {
+				left.BroadcastMessage("SetDeviceIndex", 1u, SendMessageOptions.DontRequireReceiver);
+			} else {
+				Debug.LogError("you must specify left controller for FenrelorTrackedDeviceManager");
+			}
+
+			if (right != null) {
+				right.BroadcastMessage("SetDeviceIndex", 2u, SendMessageOptions.DontRequireReceiver);
+			} else {
+				Debug.LogError("you must specify right controller for FenrelorTrackedDeviceManager");
+			}
+		}
+
+		// Listeners are added only after the initial indices are sent.
+		FenrelorEvent.Listen("device_connected", OnDeviceConnected);
+		FenrelorEvent.Listen("device_role_changed", OnDeviceRoleChanged);
+	}
+
+	void OnDisable()
+	{
+		FenrelorEvent.Remove("device_connected", OnDeviceConnected);
+		FenrelorEvent.Remove("device_role_changed", OnDeviceRoleChanged);
+	}
+
+	void OnDeviceConnected(params object[] args)
+	{
+		uint index = (uint)args[0];
+		bool connected = (bool)args[1];
+		GameObject gb = null;
+
+		// A disconnect sends uint.MaxValue, so receivers clear their device.
+		uint deviceIndex = connected ? index : uint.MaxValue;
+
+		switch (index) {
+		case 0:
+			gb = head;
+			break;
+		case 1:
+			if (FenrelorVR.instance.supportTrackedController) {
+				gb = left;
+			}
+			break;
+		case 2:
+			if (FenrelorVR.instance.supportTrackedController) {
+				gb = right;
+			}
+			break;
+		}
+
+		if (gb != null) {
+			gb.BroadcastMessage("SetDeviceIndex", deviceIndex, SendMessageOptions.DontRequireReceiver);
+		}
+	}
+
+	/// <summary>
+	/// A role change re-sends the fixed indices 1 and 2 instead of reading new roles.
+	/// </summary>
+	void OnDeviceRoleChanged(params object[] args)
+	{
+		if (left != null) {
+			left.BroadcastMessage("SetDeviceIndex", 1u, SendMessageOptions.DontRequireReceiver);
+		}
+
+		if (right != null) {
+			right.BroadcastMessage("SetDeviceIndex", 2u, SendMessageOptions.DontRequireReceiver);
+		}
+	}
+}
+} // namespace Fenrelor

@@ -1,0 +1,38 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class HoverTimeSlider : MonoBehaviour
+{
+    private Slider slider;
+    public Text sliderValue;
+    public Text sliderMin;
+    public Text sliderMax;
+
+    // Use this for initialization
+    void Start()
+    {
+        slider = GetComponent<Slider>();
+        slider.value = 1.3f;
+        ReRange();
+    }
+
+    public void OnValueChange(float value)
+    {
+        Debug.Log(this.ToString());
+        sliderValue.text = value.ToString();
+        ReRange();
+    }
+
+    public void EndDrag()
+    {
+        Debug.Log(this);
+    }
+
+    public void ReRange()
+    {
+        // The value is always set to 10, replacing the 1.3 from Start. Assigning the same value
+        // again raises no change event, so the call from OnValueChange does not repeat.
+        this.slider.value = 10;
+        sliderValue.text = slider.value.ToString();
+    }
+}

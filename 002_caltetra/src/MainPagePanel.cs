@@ -1,0 +1,112 @@
+using UnityEngine;
+using DG.Tweening;
+using UnityEngine.UI;
+
+/// <summary>
+/// Main page whose tab and category choice can be set from jump arguments and is reported back on
+/// exit through GetExitType.
+/// </summary>
+public class MainPagePanel : UIPanel
+{
+    public PageTabResponder mMainTabPage;
+
+    public CategoriesView mCategoryView;
+
+    private int mMainTabIndex;
+    private caltetra.VRCategoryInfo mSelectedCategory;
+
+    void Start()
+    {
+        JumpArgs jumpArgs = GetJumpArgs();
+        if (jumpArgs != null)
+        {
+            SetEntrance(jumpArgs.Get<int>("type"), jumpArgs.Get<int>("cate_id"));
+        }
+        else
+        {
+            // With no jump arguments the page opens on tab 0.
+            SetEntrance(0, 0);
+        }
+    }
+
+    public override void OnResume()
+    {
+        base.OnResume();
+
+        mMainTabPage.OnResume();
+    }
+
+    public override void OnPause()
+    {
+        base.OnPause();
+
+        mMainTabIndex = mMainTabPage.GetSelect();
+        // A negative selection means no tab is chosen, so tab 0 is selected and remembered.
+        if (mMainTabIndex < 0)
+        {
+            mMainTabIndex = 0;
+            mMainTabPage.SetDefaultSelect(mMainTabIndex);
+        }
+        else if (mMainTabIndex == 2)
+        {
+            mSelectedCategory = mCategoryView.GetSelectedCategory();
+            mCategoryView.OnPause();
+        }
+
+        mMainTabPage.OnPause();
+    }
+
+    public void SetEntrance(int type, int cateId) 
+    {
+        int defaultSelect = 0;
+        // Types 2 and 8 both open tab 2: type 2 with category cateId of kind 1, type 8 with kind 5
+        // and no id. Unlisted types fall back to tab 0.
+        switch (type) 
+        {
+            case 0:
+                defaultSelect = 0;
+                break;
+            case 1:
+                defaultSelect = 1;
+                break;
+            case 2:
+                defaultSelect = 2;
+                mCategoryView.SetDefaultCategory(1, cateId);
+                break;
+            case 8:
+                defaultSelect = 2;
+                mCategoryView.SetDefaultCategory(5, -1);
+                break;
+            case 3:
+                defaultSelect = 3;
+                break;
+        }
+        mMainTabPage.SetDefaultSelect(defaultSelect);
+        OnResume();
+    }
+
+    //<summary>方法可以多态的覆盖，返回退出时应该重新换回的types和value值。</summary>
+    public override void GetExitType(out int type, out int value)
+    {
+        if (mMainTabIndex == 2)
+        {
+            // mSelectedCategory is set only in OnPause, so this needs OnPause to have run on tab 2
+            // first.
+            if (mSelectedCategory.eType == 5)
+            {
+                type = 8;
+                value = -1;
+            }
+            else
+            {
+                type = 2;
+                value = mSelectedCategory.iId;
+            }
+        }
+        else
+        {
+            type = mMainTabIndex;
+            value = -1;
+        }
+    }
+}

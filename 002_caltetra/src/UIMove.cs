@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty placeholder.
+/// </summary>
+public class UIMove
+{
+}

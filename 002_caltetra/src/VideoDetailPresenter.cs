@@ -1,0 +1,51 @@
+using System.Collections.Generic;
+using caltetra;
+
+/// <summary>
+/// Keeps its own typed view reference, which is cleared on detach.
+/// </summary>
+public class VideoDetailPresenter : BasePresenter, VideoDetailContract.Presenter
+{
+    private int mVideoId;
+    private bool isLoading;
+    private VideoDetailContract.View mView;
+
+    public VideoDetailPresenter(VideoDetailContract.View view, int videoId)
+    {
+        mView = view;
+        mVideoId = videoId;
+        isLoading = false;
+        EventManager.Listen(EventType.OnVRVideoDetailLoaded, OnVRVideoDetailLoaded);
+    }
+
+    public void LoadVideoDetail()
+    {
+        // Repeated calls are ignored after the first, because nothing here ever resets isLoading.
+        if (!isLoading)
+        {
+            isLoading = true;
+            PlatformInterfaceManager.Instance.Protocol.getVRVideoDetail(mVideoId);
+        }
+    }
+
+    public void OnVRVideoDetailLoaded(params object[] args)
+    {
+        // The code is not checked; the view receives videoInfo whatever the outcome.
+        int code = (int)args[0];
+        VRVideo videoInfo = (VRVideo)args[1];
+        DoOnMainThread.Enqueue(() =>
+        {
+            mView.OnVideoDetailLoaded(videoInfo);
+        });
+    }
+
+    public override void OnDettachToUI()
+    {
+        Logger.Log("VideoDetailPresenter OnDettachToUI");
+        base.OnDettachToUI();
+        EventManager.Remove(EventType.OnVRVideoDetailLoaded, OnVRVideoDetailLoaded);
+        // Cleared after unsubscribing, so a callback already queued on the main thread would find
+        // mView null.
+        mView = null;
+    }
+}

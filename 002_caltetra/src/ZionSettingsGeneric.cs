@@ -1,0 +1,26 @@
+using Fenrelor;
+using UnityEngine;
+
+public class ZionSettingsGeneric : ZionSettingsBase
+{
+	public override void Dispose()
+    { }
+
+    /// <summary>
+    /// With renderManually set, ZionCamera stays enabled and registers with ZionRender.
+    /// </summary>
+    public override void Setup()
+    {
+        ZionVR vr = ZionVR.instance;
+        vr.renderManually = true;
+        vr.supportTrackedController = true;
+        vr.monoscopic = false;
+
+        // -1 is SleepTimeout.NeverSleep, which keeps the screen on.
+        Screen.sleepTimeout = -1;
+
+	    GvrViewer dev = GvrViewer.Instance;
+		dev.InitDevice();
+		dev.AddPrePostRenderStages();
+    }
+}
