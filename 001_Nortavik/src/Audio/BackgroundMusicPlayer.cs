@@ -99,8 +99,8 @@ namespace Nortavik.Audio {
 				}
 			}
 			else {
-				// Play the next music when the previous completed
-				if(_readyForNext && !_allPlayed && AudioManager.GetMusicAudioSource() != null && AudioManager.GetMusicAudioSource().time >= _currentMusicLength) {
+				// Play the next music when the previous completed (an ended clip is stopped at time 0)
+				if(_readyForNext && !_allPlayed && AudioManager.GetMusicAudioSource() != null && (AudioManager.GetMusicAudioSource().time >= _currentMusicLength || !AudioManager.GetMusicAudioSource().isPlaying && AudioManager.GetMusicAudioSource().time == 0)) {
 					if (_waitInSecond > 0) {
 						_waitInSecond -= deltaTime;
 					}

@@ -1,0 +1,440 @@
+// Stand-in for Unity's GameObject, Component, Behaviour and MonoBehaviour: components, activation
+// and the Awake/OnEnable/OnDisable/OnDestroy lifecycle, messages by name, coroutines.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine
+{
+    public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
+
+    public enum HideFlags { None = 0, HideInHierarchy = 1, DontSave = 52, HideAndDontSave = 61 }
+
+    public class GameObject : Object
+    {
+        static readonly List<GameObject> all = new List<GameObject>();
+        internal readonly List<Component> components = new List<Component>();
+        internal bool activeSelfValue = true;
+        internal bool keepOnLoad;
+        internal readonly bool isAsset;
+        Transform transformValue;
+
+        public int layer;
+        public string tag = "Untagged";
+        public HideFlags hideFlags;
+
+        public GameObject() : this("New Game Object") { }
+
+        public GameObject(string name) : this(name, true) { }
+
+        public GameObject(string name, params Type[] types) : this(name, true)
+        {
+            foreach (Type t in types) AddComponent(t);
+        }
+
+        internal GameObject(string name, bool activate)
+        {
+            this.name = name;
+            isAsset = StandIn.Assets.Building;
+            transformValue = new Transform();
+            Attach(transformValue);
+            if (!isAsset) lock (all) all.Add(this);
+        }
+
+        internal static List<GameObject> SceneObjects() { lock (all) return all.Where(g => !g.destroyed).ToList(); }
+
+        internal Transform ReplaceTransform(Transform t)
+        {
+            components.Remove(transformValue);
+            components.Insert(0, t);
+            t.gameObject = this;
+            transformValue = t;
+            return t;
+        }
+
+        internal void Attach(Component c)
+        {
+            c.gameObject = this;
+            components.Add(c);
+        }
+
+        public GameObject gameObject { get { return this; } }
+
+        public Transform transform { get { return transformValue; } }
+
+        public bool activeSelf { get { return activeSelfValue; } }
+
+        public bool activeInHierarchy
+        {
+            get { return activeSelfValue && (transformValue.parent == null || transformValue.parent.gameObject.activeInHierarchy); }
+        }
+
+        /// <summary>Active in a loaded scene, so its behaviours live.</summary>
+        internal bool Live { get { return !isAsset && !destroyed && activeInHierarchy; } }
+
+        public bool isStatic { get; set; }
+
+        public StandInScene scene { get { return new StandInScene(); } }
+
+        public void SetActive(bool value)
+        {
+            if (activeSelfValue == value) return;
+            activeSelfValue = value;
+            Activate();
+        }
+
+        /// <summary>Brings every behaviour below this object in line with its active state.</summary>
+        internal void Activate()
+        {
+            if (isAsset) return;
+            foreach (Component c in components.ToArray())
+            {
+                if (c is Behaviour b) b.Refresh();
+            }
+            foreach (Transform child in transformValue.children.ToArray()) child.gameObject.Activate();
+        }
+
+        public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
+
+        public Component AddComponent(Type type)
+        {
+            if (type == typeof(RectTransform))
+            {
+                if (!(transformValue is RectTransform))
+                {
+                    RectTransform rt = new RectTransform();
+                    Transform old = transformValue;
+                    ReplaceTransform(rt);
+                    rt.TakeOver(old);
+                }
+                return transformValue;
+            }
+            Component c = (Component)Activator.CreateInstance(type, true);
+            Attach(c);
+            if (c is Behaviour b) b.Refresh();
+            return c;
+        }
+
+        public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
+
+        public Component GetComponent(Type type)
+        {
+            foreach (Component c in components) if (type.IsInstanceOfType(c) && !c.destroyed) return c;
+            return null;
+        }
+
+        public Component GetComponent(string type)
+        {
+            return components.FirstOrDefault(c => c.GetType().Name == type && !c.destroyed);
+        }
+
+        public T[] GetComponents<T>() { return components.Where(c => c is T && !c.destroyed).Cast<T>().ToArray(); }
+
+        public T GetComponentInChildren<T>() { return GetComponentInChildren<T>(false); }
+
+        public T GetComponentInChildren<T>(bool includeInactive)
+        {
+            return (T)(object)GetComponentInChildren(typeof(T), includeInactive);
+        }
+
+        public Component GetComponentInChildren(Type type, bool includeInactive = false)
+        {
+            if (!includeInactive && !activeInHierarchy) return null;
+            Component c = GetComponent(type);
+            if (c != null) return c;
+            foreach (Transform child in transformValue.children)
+            {
+                c = child.gameObject.GetComponentInChildren(type, includeInactive);
+                if (c != null) return c;
+            }
+            return null;
+        }
+
+        public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
+
+        public T[] GetComponentsInChildren<T>(bool includeInactive)
+        {
+            List<T> found = new List<T>();
+            Collect(found, includeInactive);
+            return found.ToArray();
+        }
+
+        void Collect<T>(List<T> found, bool includeInactive)
+        {
+            if (!includeInactive && !activeInHierarchy) return;
+            found.AddRange(GetComponents<T>());
+            foreach (Transform child in transformValue.children) child.gameObject.Collect(found, includeInactive);
+        }
+
+        public T GetComponentInParent<T>()
+        {
+            for (Transform t = transformValue; t != null; t = t.parent)
+            {
+                T c = t.gameObject.GetComponent<T>();
+                if (c != null && !(c is Object o && o == null)) return c;
+            }
+            return default(T);
+        }
+
+        public bool CompareTag(string value) { return tag == value; }
+
+        public static GameObject Find(string name)
+        {
+            return SceneObjects().FirstOrDefault(g => g.activeInHierarchy && (g.name == name || g.transform.Path().EndsWith("/" + name.TrimStart('/'))));
+        }
+
+        public static GameObject FindWithTag(string tag) { return SceneObjects().FirstOrDefault(g => g.activeInHierarchy && g.tag == tag); }
+
+        public static GameObject FindGameObjectWithTag(string tag) { return FindWithTag(tag); }
+
+        public static GameObject[] FindGameObjectsWithTag(string tag)
+        {
+            return SceneObjects().Where(g => g.activeInHierarchy && g.tag == tag).ToArray();
+        }
+
+        public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
+
+        public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
+
+        public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
+
+        public void SendMessage(string methodName, object value, SendMessageOptions options)
+        {
+            bool received = false;
+            foreach (Component c in components.ToArray())
+            {
+                if (c is MonoBehaviour m && !m.destroyed) received |= StandIn.Messages.Call(m, methodName, value, true);
+            }
+            if (!received && options == SendMessageOptions.RequireReceiver)
+                Debug.LogError("SendMessage " + methodName + " has no receiver!");
+        }
+
+        public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
+        {
+            for (Transform t = transformValue; t != null; t = t.parent) t.gameObject.SendMessage(methodName, value, SendMessageOptions.DontRequireReceiver);
+        }
+
+        public void BroadcastMessage(string methodName) { BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver); }
+
+        public void BroadcastMessage(string methodName, object parameter) { BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver); }
+
+        public void BroadcastMessage(string methodName, SendMessageOptions options) { BroadcastMessage(methodName, null, options); }
+
+        public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
+        {
+            if (!activeInHierarchy) return;
+            SendMessage(methodName, parameter, SendMessageOptions.DontRequireReceiver);
+            foreach (Transform child in transformValue.children.ToArray()) child.gameObject.BroadcastMessage(methodName, parameter, options);
+        }
+
+        internal override void DestroyNow()
+        {
+            if (destroyed) return;
+            foreach (Transform child in transformValue.children.ToArray()) child.gameObject.DestroyNow();
+            foreach (Component c in components.ToArray()) c.DestroyNow();
+            destroyed = true;
+            transformValue.SetParentRaw(null);
+            lock (all) all.Remove(this);
+        }
+
+        internal static void UnloadScene()
+        {
+            foreach (GameObject g in SceneObjects())
+            {
+                if (g.transform.parent == null && !g.keepOnLoad) g.DestroyNow();
+            }
+        }
+    }
+
+    /// <summary>Stand-in for the scene a GameObject belongs to.</summary>
+    public struct StandInScene
+    {
+        public string name { get { return SceneManagement.SceneManager.GetActiveScene().name; } }
+    }
+
+    public class Component : Object
+    {
+        public GameObject gameObject { get; internal set; }
+
+        public Transform transform { get { return gameObject.transform; } }
+
+        public override string name { get { return gameObject != null ? gameObject.name : base.name; } set { if (gameObject != null) gameObject.name = value; else base.name = value; } }
+
+        public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
+
+        internal virtual object CloneForInstantiate()
+        {
+            Component c = (Component)MemberwiseClone();
+            c.destroyed = false;
+            typeof(Object).GetField("id", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .SetValue(c, new Object().GetInstanceID());
+            return c;
+        }
+
+        public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
+        public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
+        public Component GetComponent(string type) { return gameObject.GetComponent(type); }
+        public T[] GetComponents<T>() { return gameObject.GetComponents<T>(); }
+        public T GetComponentInChildren<T>() { return gameObject.GetComponentInChildren<T>(); }
+        public T GetComponentInChildren<T>(bool includeInactive) { return gameObject.GetComponentInChildren<T>(includeInactive); }
+        public T[] GetComponentsInChildren<T>() { return gameObject.GetComponentsInChildren<T>(); }
+        public T[] GetComponentsInChildren<T>(bool includeInactive) { return gameObject.GetComponentsInChildren<T>(includeInactive); }
+        public T GetComponentInParent<T>() { return gameObject.GetComponentInParent<T>(); }
+        public bool CompareTag(string value) { return gameObject.tag == value; }
+        public void SendMessage(string methodName) { gameObject.SendMessage(methodName); }
+        public void SendMessage(string methodName, object value) { gameObject.SendMessage(methodName, value); }
+        public void SendMessage(string methodName, object value, SendMessageOptions options) { gameObject.SendMessage(methodName, value, options); }
+        public void SendMessage(string methodName, SendMessageOptions options) { gameObject.SendMessage(methodName, options); }
+        public void BroadcastMessage(string methodName) { gameObject.BroadcastMessage(methodName); }
+        public void BroadcastMessage(string methodName, object parameter) { gameObject.BroadcastMessage(methodName, parameter); }
+        public void BroadcastMessage(string methodName, SendMessageOptions options) { gameObject.BroadcastMessage(methodName, options); }
+        public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options) { gameObject.BroadcastMessage(methodName, parameter, options); }
+
+        internal override void DestroyNow()
+        {
+            if (destroyed) return;
+            if (this is Behaviour b) b.Shutdown();
+            destroyed = true;
+            gameObject?.components.Remove(this);
+        }
+    }
+
+    public class Behaviour : Component
+    {
+        bool enabledValue = true;
+        internal bool awoken, enabledActive, started;
+
+        public bool enabled
+        {
+            get { return enabledValue; }
+            set { if (enabledValue != value) { enabledValue = value; Refresh(); } }
+        }
+
+        public bool isActiveAndEnabled { get { return enabledActive; } }
+
+        internal override object CloneForInstantiate()
+        {
+            Behaviour b = (Behaviour)base.CloneForInstantiate();
+            b.awoken = b.enabledActive = b.started = false;
+            return b;
+        }
+
+        /// <summary>Calls Awake, OnEnable or OnDisable as the object's state now asks.</summary>
+        internal void Refresh()
+        {
+            if (destroyed || gameObject == null) return;
+            bool live = gameObject.Live;
+            if (live && !awoken)
+            {
+                awoken = true;
+                StandIn.Frames.Register(this);
+                StandIn.Messages.Call(this, "Awake", null, false);
+                if (destroyed || !gameObject.Live) return;
+            }
+            bool shouldEnable = live && enabledValue;
+            if (shouldEnable && !enabledActive)
+            {
+                enabledActive = true;
+                StandIn.Messages.Call(this, "OnEnable", null, false);
+            }
+            else if (!shouldEnable && enabledActive)
+            {
+                enabledActive = false;
+                StandIn.Messages.Call(this, "OnDisable", null, false);
+            }
+            if (!live && this is MonoBehaviour m) m.StopAllCoroutines();
+        }
+
+        internal void Shutdown()
+        {
+            if (enabledActive)
+            {
+                enabledActive = false;
+                StandIn.Messages.Call(this, "OnDisable", null, false);
+            }
+            if (this is MonoBehaviour m) m.StopAllCoroutines();
+            if (awoken) StandIn.Messages.Call(this, "OnDestroy", null, false);
+        }
+    }
+
+    public class MonoBehaviour : Behaviour
+    {
+        internal readonly List<Coroutine> coroutines = new List<Coroutine>();
+
+        public bool useGUILayout { get; set; }
+
+        public static void print(object message) { Debug.Log(message); }
+
+        public Coroutine StartCoroutine(IEnumerator routine)
+        {
+            if (routine == null) return null;
+            if (!gameObject.Live)
+            {
+                Debug.LogError("Coroutine couldn't be started because the the game object '" + name + "' is inactive!");
+                return null;
+            }
+            Coroutine co = new Coroutine(this, routine);
+            lock (coroutines) coroutines.Add(co);
+            co.Advance();
+            return co;
+        }
+
+        public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
+
+        public Coroutine StartCoroutine(string methodName, object value)
+        {
+            return StartCoroutine(StandIn.Messages.Invoke(this, methodName, value) as IEnumerator);
+        }
+
+        public void StopCoroutine(Coroutine routine)
+        {
+            if (routine != null) routine.Stop();
+        }
+
+        public void StopCoroutine(IEnumerator routine)
+        {
+            foreach (Coroutine co in CoroutinesNow()) if (co.Runs(routine)) co.Stop();
+        }
+
+        public void StopCoroutine(string methodName)
+        {
+            foreach (Coroutine co in CoroutinesNow()) if (co.MethodName == methodName) co.Stop();
+        }
+
+        public void StopAllCoroutines()
+        {
+            foreach (Coroutine co in CoroutinesNow()) co.Stop();
+        }
+
+        internal Coroutine[] CoroutinesNow() { lock (coroutines) return coroutines.ToArray(); }
+
+        public void Invoke(string methodName, float time)
+        {
+            Coroutine co = StartCoroutine(InvokeLater(methodName, time, -1));
+            if (co != null) co.InvokeName = methodName;
+        }
+
+        public void InvokeRepeating(string methodName, float time, float repeatRate)
+        {
+            Coroutine co = StartCoroutine(InvokeLater(methodName, time, repeatRate));
+            if (co != null) co.InvokeName = methodName;
+        }
+
+        public void CancelInvoke() { foreach (Coroutine co in CoroutinesNow()) if (co.InvokeName != null) co.Stop(); }
+
+        public void CancelInvoke(string methodName) { foreach (Coroutine co in CoroutinesNow()) if (co.InvokeName == methodName) co.Stop(); }
+
+        public bool IsInvoking(string methodName) { return CoroutinesNow().Any(co => co.InvokeName == methodName && !co.done); }
+
+        IEnumerator InvokeLater(string methodName, float time, float repeatRate)
+        {
+            if (time > 0) yield return new WaitForSeconds(time); else yield return null;
+            do
+            {
+                StandIn.Messages.Call(this, methodName, null, false);
+                if (repeatRate >= 0) yield return new WaitForSeconds(repeatRate);
+            } while (repeatRate >= 0);
+        }
+    }
+}

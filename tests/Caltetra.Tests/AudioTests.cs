@@ -1,0 +1,184 @@
+using System.Collections.Generic;
+using System.IO;
+using Nortavik.Audio;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.StandIn;
+using UnityEngine.UI;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Caltetra.Tests
+{
+    public class AudioTests
+    {
+        static AudioClip Clip(string name, float seconds)
+        {
+            return AudioClip.Create(name, (int)(seconds * 44100), 1, 44100, false);
+        }
+
+        /// <summary>A behaviour whose fields are set before its Awake, as the editor would.</summary>
+        static T Make<T>(System.Action<T> setup) where T : Component
+        {
+            GameObject go = new GameObject(typeof(T).Name);
+            go.SetActive(false);
+            T c = go.AddComponent<T>();
+            setup(c);
+            go.SetActive(true);
+            return c;
+        }
+
+        public AudioTests()
+        {
+            Frames.ClearScene();
+            AudioManager.Create();
+            AudioManager.StopMusic();
+            AudioManager.isMusicEnabled = true;
+            AudioManager.isSoundEnabled = true;
+            AudioManager.globalMusicVolume = 1f;
+            AudioManager.globalSoundVolume = 1f;
+        }
+
+        [Fact]
+        public void BootstrapLoadsFoldersAndListsAndUnloadsThemOnDestroy()
+        {
+            Assets.Add("BootSounds/beep", Clip("beep", 0.5f));
+            Assets.Add("BootMusic/theme", Clip("theme", 3f));
+            AudioManagerBootstrap boot = Make<AudioManagerBootstrap>(b =>
+            {
+                b.soundFolder = "BootSounds";
+                b.musicFolder = "BootMusic";
+                b.soundAutoUnload = true;
+                b.globalMusicVolume = 0.5f;
+                b.globalSoundVolume = 0.8f;
+                b.soundList = new List<AudioClipSetting> { new AudioClipSetting { name = "listed", clip = Clip("listed", 1f) } };
+            });
+
+            Assert.Equal(0.5f, AudioManager.globalMusicVolume);
+            Assert.Equal(0.8f, AudioManager.globalSoundVolume);
+            Assert.True(AudioManager.PlayMusic("theme", true, 1f));
+            Assert.Equal(0.5f, AudioManager.GetMusicAudioSource().volume);
+            AudioSource sound = AudioManager.GetSoundAudioSource();
+            AudioManager.PlaySound("listed");
+            Assert.Equal("listed", sound.oneShots[sound.oneShots.Count - 1].name);
+
+            Object.Destroy(boot.gameObject);
+            Frames.Run(1);
+            int before = sound.oneShots.Count;
+            AudioManager.PlaySound("beep");
+            AudioManager.PlaySound("listed");
+            Assert.Equal(before, sound.oneShots.Count);
+        }
+
+        [Fact]
+        public void PlaysSoundAndMusicByNameAtTheAskedVolume()
+        {
+            AudioManager.AddAudioList(new List<AudioClipSetting> { new AudioClipSetting { name = "pop", clip = Clip("pop", 0.2f) } }, Nortavik.Audio.AudioType.SOUND);
+            AudioManager.AddAudioList(new List<AudioClipSetting> { new AudioClipSetting { name = "song", clip = Clip("song", 5f) } }, Nortavik.Audio.AudioType.MUSIC);
+            AudioManager.globalSoundVolume = 0.5f;
+            Frames.RunSeconds(2);
+
+            AudioManager.PlaySound("pop", 0.6f);
+            AudioSource sound = AudioManager.GetSoundAudioSource();
+            Assert.Equal("pop", sound.oneShots[sound.oneShots.Count - 1].name);
+            Assert.Equal(0.3f, sound.lastOneShotVolume, 3);
+
+            Assert.True(AudioManager.PlayMusic("song", false, 0.4f));
+            Assert.True(AudioManager.GetMusicAudioSource().isPlaying);
+            Assert.Equal(0.4f, AudioManager.GetMusicAudioSource().volume, 3);
+
+            int count = sound.oneShots.Count;
+            AudioManager.PlaySound("nothing");
+            Assert.Equal(count, sound.oneShots.Count);
+            Assert.False(AudioManager.PlayMusic("nothing"));
+            Assert.Equal("song", AudioManager.GetMusicAudioSource().clip.name);
+        }
+
+        [Fact]
+        public void ToggleButtonsFlipTheSwitchesKeepThemInStepAndPersist()
+        {
+            Sprite on = Sprite.Create(new Texture2D(2, 2), new Rect(0, 0, 2, 2), Vector2.zero);
+            Sprite off = Sprite.Create(new Texture2D(2, 2), new Rect(0, 0, 2, 2), Vector2.zero);
+            MusicToggleButton[] music = new MusicToggleButton[2];
+            for (int i = 0; i < 2; i++)
+            {
+                music[i] = Make<MusicToggleButton>(b =>
+                {
+                    b.gameObject.AddComponent<Image>();
+                    b.gameObject.AddComponent<Button>();
+                    new GameObject("Label").transform.SetParent(b.transform);
+                    b.transform.GetChild(0).gameObject.AddComponent<Text>();
+                    b.enableImage = on; b.disableImage = off; b.enableText = "Music on"; b.disableText = "Music off";
+                });
+            }
+            SoundToggleButton sound = Make<SoundToggleButton>(b => b.gameObject.AddComponent<Button>());
+            Frames.Run(1);
+
+            music[0].GetComponent<Button>().onClick.Invoke();
+            Assert.False(AudioManager.isMusicEnabled);
+            Assert.Equal(0, PlayerPrefs.GetInt("isMusicEnabled"));
+            Assert.Same(off, music[1].GetComponent<Image>().sprite);
+            Assert.Equal("Music off", music[1].GetComponentInChildren<Text>().text);
+
+            sound.GetComponent<Button>().onClick.Invoke();
+            Assert.False(AudioManager.isSoundEnabled);
+            Assert.Equal(0, PlayerPrefs.GetInt("isSoundEnabled"));
+            Assert.True(AudioManager.isMusicEnabled == music[1].isEnabled);
+        }
+
+        [Fact]
+        public void BackgroundMusicPlayerPlaysItsPlaylistInTurn()
+        {
+            AudioManager.AddAudioList(new List<AudioClipSetting>
+            {
+                new AudioClipSetting { name = "first", clip = Clip("first", 1f) },
+                new AudioClipSetting { name = "second", clip = Clip("second", 1f) },
+            }, Nortavik.Audio.AudioType.MUSIC);
+            Make<BackgroundMusicPlayer>(p => { p.playList = new[] { "first", "second" }; p.loop = false; p.keepOnAllScene = false; });
+
+            Frames.Run(2);
+            Assert.Equal("first", AudioManager.GetMusicAudioSource().clip.name);
+            Frames.RunSeconds(1.2f);
+            Assert.Equal("second", AudioManager.GetMusicAudioSource().clip.name);
+            Assert.True(AudioManager.GetMusicAudioSource().isPlaying);
+            Frames.RunSeconds(1.2f);
+            Assert.False(AudioManager.GetMusicAudioSource().isPlaying);
+        }
+
+        [Fact]
+        public void ExamplePlaysTheTypedFileAddressAndLoadsTheNextScene()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "caltetra-test-tone.wav");
+            File.WriteAllBytes(path, Wav(2f));
+            example ex = Make<example>(e => e._input = new GameObject("Input").AddComponent<InputField>());
+
+            ex._input.text = "not an address";
+            ex.loadMusicFromURL();
+            Assert.NotEqual("not an address", AudioManager.currentURL);
+
+            ex._input.text = new System.Uri(path).AbsoluteUri;
+            ex.loadMusicFromURL();
+            Assert.True(Frames.RunUntil(() => AudioManager.GetURLAudioSource().isPlaying, 300));
+            Assert.Equal(2f, AudioManager.GetURLAudioSource().clip.length, 2);
+
+            bool built = false;
+            Assets.Scene("example_scene_2", () => built = true);
+            ex.loadNextScene();
+            Frames.Run(1);
+            Assert.True(built);
+            Assert.Equal("example_scene_2", SceneManager.GetActiveScene().name);
+        }
+
+        static byte[] Wav(float seconds)
+        {
+            int rate = 8000, size = (int)(rate * seconds);
+            MemoryStream ms = new MemoryStream();
+            BinaryWriter w = new BinaryWriter(ms);
+            w.Write("RIFF".ToCharArray()); w.Write(36 + size); w.Write("WAVE".ToCharArray());
+            w.Write("fmt ".ToCharArray()); w.Write(16); w.Write((short)1); w.Write((short)1); w.Write(rate); w.Write(rate); w.Write((short)1); w.Write((short)8);
+            w.Write("data".ToCharArray()); w.Write(size); w.Write(new byte[size]);
+            return ms.ToArray();
+        }
+    }
+}
