@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using Fenrelor;
+using ZionTrackedController = Fenrelor.FenrelorTrackedController;
 
 /// <summary>
 /// Re-centres the view by yawing the camera rig so the head's current heading becomes forward;

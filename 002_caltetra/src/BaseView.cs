@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Base view bound to a presenter.
 /// </summary>
-public class BaseView<P> : MonoBehaviour, IView<P> where P:IPresenter{
+public class BaseView<P> : ContextMono, IView<P> where P:IPresenter{
 
     /// <summary>
     /// The view's presenter.
@@ -31,6 +31,18 @@ public class BaseView<P> : MonoBehaviour, IView<P> where P:IPresenter{
     /// <summary>
     /// On Resume;
     /// </summary>
-    public virtual void OnResume()
+    public override void OnResume()
+    { }
+
+    public override void OnPause()
+    { }
+
+    public virtual void OnError(int errorCode, string msg)
+    { }
+
+    public virtual void ShowLoading()
+    { }
+
+    public virtual void HideLoading()
     { }
 }

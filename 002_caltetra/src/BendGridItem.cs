@@ -1,9 +1,6 @@
 using UnityEngine;
-using VRBrowser.ClassificationApi;
 using VRBrowser;
 using DG.Tweening;
-using VRBrowser.ContentApi;
-using PO = Vrbrowser.Performance.PerformanceOptimization;
 using UnityEngine.UI;
 
 /// <summary>

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using caltetra;
-using Zion.Localization;
 
 public class ClassificContPresenter : AbstractPagePresenter<VRVideo>, IPresenter, ClassificContContract.Presenter, IPagePresenter
 {

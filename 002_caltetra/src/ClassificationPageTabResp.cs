@@ -1,7 +1,5 @@
 using System.Linq;
 using UnityEngine;
-using VRBrowser.ClassificationApi;
-using VelnelorVR;
 
     public class ClassificationPageTabResp : MonoBehaviour,ITabSelectListener
     {

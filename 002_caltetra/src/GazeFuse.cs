@@ -10,7 +10,7 @@ public class GazeFuse : MonoBehaviour,IGazePointer
     public Image progress;
     public float distanceScale;
 
-    private Fenrelor.ZionTransform headTrans;
+    private Fenrelor.FenrelorTransform headTrans;
     private float distance = 4;
     private Vector3 targetPosition;
 
@@ -32,7 +32,7 @@ public class GazeFuse : MonoBehaviour,IGazePointer
         // Pose events with no arguments are ignored; the first argument is taken as the head
         // transform.
         if (args.Length <= 0) return;
-        headTrans = (Fenrelor.ZionTransform)args[0];
+        headTrans = (Fenrelor.FenrelorTransform)args[0];
         UpdatePosition();
     }
 

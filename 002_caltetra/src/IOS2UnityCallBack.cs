@@ -192,7 +192,6 @@ public class IOS2UnityCallBack : MonoBehaviour
     public void onWillShowUnityWithPicker(string data)
     {
         Logger.Log("IOS2UnityCallBack onWillShowUnityWithPicker");
-        GlobeStuff.Instance().willShowUnityWithPicker();
     }
 
     /**

@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
+using ZionImageDownloader = FenrelorImageDownloader;
 
 /// <summary>
 /// Created by ImageLoader.Load; Into and IntoNatvie hand the URL to Unity2AndroidProxy.

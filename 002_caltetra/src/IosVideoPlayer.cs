@@ -2,8 +2,8 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// Forwards playback commands to the native player through Unity2IOSProxy and mirrors its frames
-/// onto a Texture2D; state comes back through static callbacks.
+/// Forwards playback commands to the native player through Unity2IOSProxy and Unity2iOSPlayerProxy
+/// and mirrors its frames onto a Texture2D; state comes back through static callbacks.
 /// </summary>
 public class IosVideoPlayer : VideoPlayer
 {
@@ -12,8 +12,8 @@ public class IosVideoPlayer : VideoPlayer
         // The delegates are kept in static fields so the garbage collector cannot free them while
         // native code still holds the callback pointers.
         stateChangeDelegate = statedidchange;
-        progressUpdateDelagte = new PlayerProgressUpdateDelegate(progressDidUpdate);
-        Unity2IOSProxy.Instance.setUpCallBack(stateChangeDelegate, progressUpdateDelagte);
+        progressUpdateDelagte = progressDidUpdate;
+        playerProxy.setUpCallBack(stateChangeDelegate, progressUpdateDelagte, null);
     }
 
     #region Native mehtods list
@@ -39,9 +39,11 @@ public class IosVideoPlayer : VideoPlayer
         PrilenorVideoPlayerStateClosed ,
     }
 
-    private static PlayerStateChangeDelagte stateChangeDelegate;
+    private static Unity2iOSPlayerProxy.PlayerStateChangeDelagte stateChangeDelegate;
 
-    private static PlayerProgressUpdateDelegate progressUpdateDelagte;
+    private static Unity2iOSPlayerProxy.PlayerProgressUpdateDelegate progressUpdateDelagte;
+
+    private Unity2iOSPlayerProxy playerProxy = new Unity2iOSPlayerProxy();
 
     /// <summary>
     /// Native callbacks under AOT must be static and marked with this attribute; state is an
@@ -67,13 +69,13 @@ public class IosVideoPlayer : VideoPlayer
         int[] qualityTypeInfo = Unity2IOSProxy.Instance.getQualityTypes();
         Logger.Log("videodev: qualiy type length " + qualityTypeInfo[0]);
 
-        float[] widthHeight = Unity2IOSProxy.Instance.getVideoWidthHeight();
+        float[] widthHeight = playerProxy.getVideoWidthAndHeight();
         Logger.Log("videodev: width " + widthHeight[0]);
 
-        string videoTitle = Unity2IOSProxy.Instance.getVideoTitle();
+        string videoTitle = playerProxy.getVideoDetailModel();
         Logger.Log("videodev: title is" + videoTitle);
 
-        double fullDuration = Unity2IOSProxy.Instance.getVideoFullDuration();
+        double fullDuration = playerProxy.getDuration();
         Logger.Log("videodev: full duation is" + fullDuration);
     }
 
@@ -94,6 +96,11 @@ public class IosVideoPlayer : VideoPlayer
         // Size is read once here; if the native player reports a different size later, the texture
         // keeps the old one.
         unityTexture = new Texture2D(width, height, TextureFormat.RGBA32, false);
+        hostMaterial.mainTexture = unityTexture;
+    }
+
+    public override void SwitchPlayType(Material hostMaterial, int type)
+    {
         hostMaterial.mainTexture = unityTexture;
     }
 
@@ -172,19 +179,24 @@ public class IosVideoPlayer : VideoPlayer
     {
         // The native call returns width at index 0 and height at index 1; fractions are truncated
         // by the cast.
-        float[] widthHeight = Unity2IOSProxy.Instance.getVideoWidthHeight();
+        float[] widthHeight = playerProxy.getVideoWidthAndHeight();
         return (int)widthHeight[0];
     }
 
     public override int GetHeight()
     {
-        float[] widthHeight = Unity2IOSProxy.Instance.getVideoWidthHeight();
+        float[] widthHeight = playerProxy.getVideoWidthAndHeight();
         return (int)widthHeight[1];
+    }
+
+    public override int GetDegree()
+    {
+        return 0;
     }
 
     public override long GetDuration()
     {
-        return (long)Unity2IOSProxy.Instance.getVideoFullDuration();
+        return (long)playerProxy.getDuration();
     }
 
     public override long GetCurrentPosition()

@@ -1,5 +1,6 @@
 using UnityEngine;
 using Fenrelor;
+using ZionTrackedController = Fenrelor.FenrelorTrackedController;
 
 /// <summary>
 /// Laser driven by the right tracked controller's Enter button.

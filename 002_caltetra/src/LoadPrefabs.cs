@@ -1,5 +1,4 @@
 using UnityEngine;
-using ZionGameFramework;
 
 public class LoadPrefabs : MonoBehaviour {
     public GameObject pre;

@@ -1,9 +1,7 @@
 using UnityEngine;
 using System.Linq;
 using UnityEngine.UI;
-using VRBrowser.ClassificationApi;
 using DG.Tweening;
-using VelnelorVR;
 using DG.Tweening.Core;
 
 /// <summary>

@@ -1,5 +1,4 @@
 using UnityEngine.UI;
-using VRBrowser.ClassificationApi;
 using UnityEngine;
 
     /// <summary>

@@ -18,6 +18,15 @@ public class NetWorkState
 	public const int WIFI_NETWORK = 4;
 	public const int NO_NETWORK = 5;
 
+	/// <summary>
+	/// The codes NetworkState() returns for no network and for carrier data.
+	/// </summary>
+	public static class NetworkType
+	{
+		public const int NONE = NO_NETWORK;
+		public const int MOBILE = NETWORK_3G;
+	}
+
 	private static NetWorkState instance;
 	private NetworkReachability NetType;
 	/// <summary>

@@ -1,7 +1,5 @@
 using UnityEngine;
 using System.Linq;
-using VRBrowser.ClassificationApi;
-using VelnelorVR;
 
     public class PageTabResponder : ContextMono,ITabSelectListener
     {

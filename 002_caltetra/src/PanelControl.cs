@@ -1,6 +1,7 @@
 using System.Collections;
 using UnityEngine;
 using Fenrelor;
+using ZionTransform = Fenrelor.FenrelorTransform;
 
 /// <summary>
 /// Keeps the menu panel on a sphere around the viewer that follows head yaw, and shows the

@@ -5,10 +5,7 @@ using DG.Tweening;
 using UnityEngine.UI;
 using System.Linq;
 using Newtonsoft.Json;
-using AudioManager;
-using vrplayer;
 using caltetra;
-using VRTemplate;
 
 /// <summary>
 /// Drives the playback control bar: fade in and out of the bar and its content, hover nudges on the

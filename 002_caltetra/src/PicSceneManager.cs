@@ -4,6 +4,7 @@ using FenrelorGameFramework;
 using System.Collections.Generic;
 using VRBrowser;
 using Fenrelor;
+using FenrelorController = Fenrelor.ZionController;
 using Nortavik.Audio;
 
 /// <summary>

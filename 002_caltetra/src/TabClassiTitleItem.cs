@@ -1,10 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
-using VRBrowser.ClassificationApi;
 using DG.Tweening;
-using VelnelorVR;
-
-using Url = VelnelorVR.UrlTemplateFactory.UrlTemplate;
 
 [RequireComponent (typeof(Image))]
 public class TabClassiTitleItem : TabItem {

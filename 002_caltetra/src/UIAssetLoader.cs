@@ -52,6 +52,16 @@ public class UIAssetLoader : AssetLoader
 		instance = this;
 	}
 	
+	/// <summary>
+	/// Looks in Resources at Prefabs/resName first (UIResourceType member names match those prefab
+	/// file names), then in "basic_bundle".
+	/// </summary>
+	public new T LoadAsset<T>(string resName) where T : UnityEngine.Object
+	{
+		T t = Resources.Load<T>("Prefabs/"+resName);
+		return t != null ? t : base.LoadAsset<T>(resName);
+	}
+	
 	protected override string GetBundleName ()
 	{
 		return "basic_bundle";

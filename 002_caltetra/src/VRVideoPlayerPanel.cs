@@ -7,6 +7,8 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using VRBrowser;
 using Fenrelor;
+using ZionTrackedController = Fenrelor.FenrelorTrackedController;
+using ZionTransform = Fenrelor.FenrelorTransform;
 
 /// <summary>
 /// Single scene-level player panel: owns the native VideoPlayer, receives its events and switches

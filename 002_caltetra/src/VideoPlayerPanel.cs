@@ -2,6 +2,8 @@ using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
 using Fenrelor;
+using ZionTrackedController = Fenrelor.FenrelorTrackedController;
+using ZionTransform = Fenrelor.FenrelorTransform;
 
 public class VideoPlayerPanel : MonoBehaviour, VideoPlayer.IEventListener
 {
@@ -242,7 +244,7 @@ public class VideoPlayerPanel : MonoBehaviour, VideoPlayer.IEventListener
             // time
             if (mIsPositionUpdated && !mIsSeeking)
             {
-                mProgressTime.text = VideoPlayerUtils.formatMediaTime(mCurrentPosition, mPlayer.GetDuration());
+                mProgressTime.text = VideoPlayerUtils.FormatMediaTime(mCurrentPosition, mPlayer.GetDuration());
                 mSliderProgress.value = mCurrentPosition;
                 mIsPositionUpdated = false;
             }
@@ -1075,7 +1077,7 @@ public class VideoPlayerPanel : MonoBehaviour, VideoPlayer.IEventListener
             mCurrentQuality = quality;
 
             // 2d 3d switch
-            if (mCurMediaInfo.getType() == VideoMediaInfo.VideoType.VIDEO2D)
+            if (mCurMediaInfo.getType() == 0)
             {
                 mCinemaView.SetActive(true);
                 mRenderMaterial = mCinemaView.GetComponent<Renderer>().material;
@@ -1099,8 +1101,8 @@ public class VideoPlayerPanel : MonoBehaviour, VideoPlayer.IEventListener
                 mLikeButton.SetActive(true);
                 gameObject.GetComponent<VRPlayerVideoLike>().enabled = true;
                 mVRVideoLike = GetComponent<VRPlayerVideoLike>();
-                mVRVideoLike.setVideoId(mCurMediaInfo.getVideoId());
-                mVRVideoLike.refresh();
+                mVRVideoLike.SetVideoId(mCurMediaInfo.getVideoId());
+                mVRVideoLike.Refresh();
             }
             else
             {
@@ -1160,6 +1162,8 @@ public class VideoPlayerPanel : MonoBehaviour, VideoPlayer.IEventListener
     public void OnMediaExtra(VideoPlayer player, int type, AndroidJavaObject value)
     {
     }
+
+    public void OnUIEvent(VideoPlayer player, int uievent, int extra) { }
 
     public void OnPlayerInfo(VideoPlayer player, int info, int extra)
     {

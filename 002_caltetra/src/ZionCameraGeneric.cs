@@ -35,7 +35,7 @@ public class ZionCameraGeneric : Fenrelor.ZionCameraBase
 	    {
 	    	lastFrame = Time.frameCount;
 	        float eyeToeyeDis = dev.Profile.viewer.lenses.separation;
-	        Fenrelor.ZionVR vr = Fenrelor.ZionVR.instance;
+	        Fenrelor.FenrelorVR vr = Fenrelor.FenrelorVR.instance;
 	        // Each eye sits half the lens separation from the center. For example, a separation of
 	        // 0.064 gives -0.032 and +0.032.
 	        vr.eyes[0].position = -eyeToeyeDis / 2 * Vector3.right;

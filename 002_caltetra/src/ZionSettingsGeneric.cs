@@ -1,7 +1,7 @@
 using Fenrelor;
 using UnityEngine;
 
-public class ZionSettingsGeneric : ZionSettingsBase
+public class ZionSettingsGeneric : FenrelorSettingsBase
 {
 	public override void Dispose()
     { }
@@ -11,7 +11,7 @@ public class ZionSettingsGeneric : ZionSettingsBase
     /// </summary>
     public override void Setup()
     {
-        ZionVR vr = ZionVR.instance;
+        FenrelorVR vr = FenrelorVR.instance;
         vr.renderManually = true;
         vr.supportTrackedController = true;
         vr.monoscopic = false;

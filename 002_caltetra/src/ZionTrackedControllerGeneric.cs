@@ -2,7 +2,7 @@ using UnityEngine;
 using DG.Tweening;
 
 [System.Reflection.Obfuscation(Exclude = true)]
-public class ZionTrackedControllerGeneric : Fenrelor.ZionTrackedControllerBase
+public class ZionTrackedControllerGeneric : Fenrelor.FenrelorTrackedControllerBase
 {
 	public class InputListener : AndroidJavaProxy
 	{
@@ -21,7 +21,7 @@ public class ZionTrackedControllerGeneric : Fenrelor.ZionTrackedControllerBase
 			Debug.Log("tracked controller " + deviceName + " connected");
 			controller.controllerName = deviceName;
 			ZionLoom.QueueOnMainThread (()=> {
-				Fenrelor.ZionEvent.Send("device_connected", Fenrelor.ZionVR.EDeviceType.Controller, true);
+				Fenrelor.ZionEvent.Send("device_connected", Fenrelor.FenrelorVR.EDeviceType.Controller, true);
 			});
 		}
 
@@ -30,7 +30,7 @@ public class ZionTrackedControllerGeneric : Fenrelor.ZionTrackedControllerBase
 			Debug.Log("tracked controller " + deviceName + " disconnected");
 			controller.controllerName = string.Empty;
 			ZionLoom.QueueOnMainThread (()=> {
-				Fenrelor.ZionEvent.Send("device_connected", Fenrelor.ZionVR.EDeviceType.Controller, false);
+				Fenrelor.ZionEvent.Send("device_connected", Fenrelor.FenrelorVR.EDeviceType.Controller, false);
 			});
 		}
 	}
@@ -113,7 +113,7 @@ public class ZionTrackedControllerGeneric : Fenrelor.ZionTrackedControllerBase
 		return true;
 	}
 
-	public override void GetPose(ref Fenrelor.ZionTransform pose)
+	public override void GetPose(ref Fenrelor.FenrelorTransform pose)
 	{
 		// Reports the identity pose while no controller is connected.
 		if (controllerName.Length == 0 || controllerManager == null)

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class ZionTrackerGeneric : Fenrelor.ZionTrackerBase
+public class ZionTrackerGeneric : Fenrelor.FenrelorTrackerBase
 {
 	public Quaternion preOrientation;
 
@@ -10,7 +10,7 @@ public class ZionTrackerGeneric : Fenrelor.ZionTrackerBase
 	/// <summary>
 	/// posesOut needs at least 3 slots: head, then left and right controller.
 	/// </summary>
-	public override bool GetPoses(Fenrelor.ZionTransform[] posesOut)
+	public override bool GetPoses(Fenrelor.FenrelorTransform[] posesOut)
 	{
 		GvrViewer dev = GvrViewer.Instance;
         // UpdateState must run before HeadPose is read, or the previous pose is returned.
@@ -19,8 +19,8 @@ public class ZionTrackerGeneric : Fenrelor.ZionTrackerBase
         preOrientation = orientation;
         posesOut[0].Set(dev.HeadPose.Position, dev.HeadPose.Orientation);
 
-        Fenrelor.ZionTrackedController.GetPose(Fenrelor.ZionController.Index.Left, ref posesOut[1]);
-        Fenrelor.ZionTrackedController.GetPose(Fenrelor.ZionController.Index.Right, ref posesOut[2]);
+        Fenrelor.FenrelorTrackedController.GetPose(Fenrelor.ZionController.Index.Left, ref posesOut[1]);
+        Fenrelor.FenrelorTrackedController.GetPose(Fenrelor.ZionController.Index.Right, ref posesOut[2]);
 		return true;
 	}
 }

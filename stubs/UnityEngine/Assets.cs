@@ -58,6 +58,18 @@ namespace UnityEngine
         }
 
         public void Apply() { }
+
+        /// <summary>Stand-in only: the native texture id an external texture was made from or updated to.</summary>
+        public IntPtr StandInNativeTexture { get; private set; }
+
+        public static Texture2D CreateExternalTexture(int width, int height, TextureFormat format, bool mipmap, bool linear, IntPtr nativeTex)
+        {
+            return new Texture2D(width, height) { StandInNativeTexture = nativeTex };
+        }
+
+        public void UpdateExternalTexture(IntPtr nativeTex) { StandInNativeTexture = nativeTex; }
+
+
     }
 
     public class Sprite : Object
@@ -112,5 +124,8 @@ namespace UnityEngine
 
     public class Font : Object
     {
+        public int fontSize { get; set; } = 16;
+        public void RequestCharactersInTexture(string characters, int size = 0, FontStyle style = FontStyle.Normal) { }
+        public bool GetCharacterInfo(char ch, out CharacterInfo info, int size = 0, FontStyle style = FontStyle.Normal) { info = new CharacterInfo { index = ch, size = size, style = style, advance = StandIn.Glyphs.Advance(ch, size > 0 ? size : fontSize) }; return true; }
     }
 }

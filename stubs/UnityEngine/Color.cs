@@ -22,6 +22,7 @@ namespace UnityEngine
             return dr * dr + dg * dg + db * db + da * da < 1e-5f * 1e-5f;
         }
         public static bool operator !=(Color lhs, Color rhs) => !(lhs == rhs);
+        public static implicit operator Color32(Color c) => new Color32 { r = (byte)Math.Round(Math.Clamp(c.r, 0f, 1f) * 255), g = (byte)Math.Round(Math.Clamp(c.g, 0f, 1f) * 255), b = (byte)Math.Round(Math.Clamp(c.b, 0f, 1f) * 255), a = (byte)Math.Round(Math.Clamp(c.a, 0f, 1f) * 255) };
     }
 
     [Serializable]

@@ -18,6 +18,7 @@ namespace UnityEngine
         internal bool activeSelfValue = true;
         internal bool keepOnLoad;
         internal readonly bool isAsset;
+        internal int sceneHandle;
         Transform transformValue;
 
         public int layer;
@@ -37,6 +38,7 @@ namespace UnityEngine
         {
             this.name = name;
             isAsset = StandIn.Assets.Building;
+            sceneHandle = SceneManagement.SceneManager.HandleForNew;
             transformValue = new Transform();
             Attach(transformValue);
             if (!isAsset) lock (all) all.Add(this);
@@ -75,7 +77,7 @@ namespace UnityEngine
 
         public bool isStatic { get; set; }
 
-        public StandInScene scene { get { return new StandInScene(); } }
+        public SceneManagement.Scene scene { get { return SceneManagement.SceneManager.ByHandle(transformValue.root.gameObject.sceneHandle); } }
 
         public void SetActive(bool value)
         {
@@ -130,6 +132,8 @@ namespace UnityEngine
         }
 
         public T[] GetComponents<T>() { return components.Where(c => c is T && !c.destroyed).Cast<T>().ToArray(); }
+
+        public Component[] GetComponents(Type type) { return components.Where(c => type.IsInstanceOfType(c) && !c.destroyed).ToArray(); }
 
         public T GetComponentInChildren<T>() { return GetComponentInChildren<T>(false); }
 
@@ -238,6 +242,16 @@ namespace UnityEngine
             lock (all) all.Remove(this);
         }
 
+        internal static GameObject[] Roots(int handle)
+        {
+            return SceneObjects().Where(g => g.transform.parent == null && g.sceneHandle == handle && !g.keepOnLoad).ToArray();
+        }
+
+        internal static void UnloadScene(int handle)
+        {
+            foreach (GameObject g in Roots(handle)) g.DestroyNow();
+        }
+
         internal static void UnloadScene()
         {
             foreach (GameObject g in SceneObjects())
@@ -245,12 +259,6 @@ namespace UnityEngine
                 if (g.transform.parent == null && !g.keepOnLoad) g.DestroyNow();
             }
         }
-    }
-
-    /// <summary>Stand-in for the scene a GameObject belongs to.</summary>
-    public struct StandInScene
-    {
-        public string name { get { return SceneManagement.SceneManager.GetActiveScene().name; } }
     }
 
     public class Component : Object
@@ -276,6 +284,7 @@ namespace UnityEngine
         public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
         public Component GetComponent(string type) { return gameObject.GetComponent(type); }
         public T[] GetComponents<T>() { return gameObject.GetComponents<T>(); }
+        public Component[] GetComponents(Type type) { return gameObject.GetComponents(type); }
         public T GetComponentInChildren<T>() { return gameObject.GetComponentInChildren<T>(); }
         public T GetComponentInChildren<T>(bool includeInactive) { return gameObject.GetComponentInChildren<T>(includeInactive); }
         public T[] GetComponentsInChildren<T>() { return gameObject.GetComponentsInChildren<T>(); }

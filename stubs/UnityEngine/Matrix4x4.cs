@@ -27,6 +27,17 @@ namespace UnityEngine
             return m;
         }
 
+        public static Matrix4x4 Perspective(float fov, float aspect, float zNear, float zFar)
+        {
+            float f = 1f / (float)Math.Tan(fov * Math.PI / 360.0);
+            return new Matrix4x4
+            {
+                m00 = f / aspect, m11 = f,
+                m22 = (zFar + zNear) / (zNear - zFar), m23 = 2f * zFar * zNear / (zNear - zFar),
+                m32 = -1f,
+            };
+        }
+
         // General inverse by Gauss-Jordan elimination; a singular matrix gives the zero matrix, as in Unity.
         public Matrix4x4 inverse
         {

@@ -139,6 +139,7 @@ namespace UnityEngine
             static readonly List<Behaviour> behaviours = new List<Behaviour>();
             static readonly List<KeyValuePair<Object, float>> destroys = new List<KeyValuePair<Object, float>>();
             static readonly Queue<Action> beforeFrame = new Queue<Action>();
+            static readonly List<KeyValuePair<float, Action>> timers = new List<KeyValuePair<float, Action>>();
 
             public static int frameCount { get; private set; }
             public static float time { get; private set; }
@@ -150,11 +151,28 @@ namespace UnityEngine
                 lock (destroys) destroys.Add(new KeyValuePair<Object, float>(obj, time + delay));
             }
 
+            /// <summary>Work to run after Update once delay seconds of simulated time have passed (animation events).</summary>
+            internal static void After(float delay, Action action)
+            {
+                lock (timers) timers.Add(new KeyValuePair<float, Action>(time + delay, action));
+            }
+
+            static void RunTimers()
+            {
+                KeyValuePair<float, Action>[] due;
+                lock (timers)
+                {
+                    due = timers.Where(t => t.Key <= time + 1e-4f).ToArray();
+                    timers.RemoveAll(t => t.Key <= time + 1e-4f);
+                }
+                foreach (KeyValuePair<float, Action> t in due) t.Value();
+            }
+
             /// <summary>Work to do at the start of the next frame (scene loads).</summary>
             internal static void AtNextFrame(Action action) { lock (beforeFrame) beforeFrame.Enqueue(action); }
 
-            /// <summary>Destroys the scene's objects, as a scene load does; DontDestroyOnLoad ones stay.</summary>
-            public static void ClearScene() { GameObject.UnloadScene(); }
+            /// <summary>Destroys the scene's objects, as a scene load does (DontDestroyOnLoad ones stay), and forgets the loaded scenes.</summary>
+            public static void ClearScene() { SceneManagement.SceneManager.Clear(); }
 
             /// <summary>Runs n frames.</summary>
             public static void Run(int n = 1)
@@ -211,6 +229,7 @@ namespace UnityEngine
                 }
                 Call("Update");
                 RunCoroutines(false);
+                RunTimers();
                 Call("LateUpdate");
                 RunCoroutines(true);
                 KeyValuePair<Object, float>[] due;

@@ -34,6 +34,7 @@ namespace UnityEngine
 
         internal void SetParentRaw(Transform p)
         {
+            if (parentValue != null && p == null) gameObject.sceneHandle = root.gameObject.sceneHandle;
             if (parentValue != null) parentValue.children.Remove(this);
             parentValue = p;
             if (p != null) p.children.Add(this);

@@ -1,4 +1,4 @@
-// Stand-in for Unity's WWW: real reads of file:// and loopback http:// addresses on a thread of
+// Stand-in for Unity's WWW: real reads (or posts) of file:// and loopback http:// addresses on a thread of
 // its own; done when the read ends.
 using System;
 using System.Threading.Tasks;
@@ -17,15 +17,28 @@ namespace UnityEngine
         public WWW(string url)
         {
             this.url = url;
-            task = Task.Run(() => Read(url));
+            task = Task.Run(() => Read(url, null));
         }
 
-        void Read(string address)
+        /// <summary>Posts the data (loopback http only).</summary>
+        public WWW(string url, byte[] postData)
+        {
+            this.url = url;
+            task = Task.Run(() => Read(url, postData));
+        }
+
+        void Read(string address, byte[] postData)
         {
             try
             {
                 Uri uri = new Uri(address);
-                if (uri.IsFile) data = System.IO.File.ReadAllBytes(uri.LocalPath);
+                if (postData != null && (uri.Scheme == "http" || uri.Scheme == "https") && uri.IsLoopback)
+                {
+                    System.Net.Http.HttpResponseMessage r = client.PostAsync(uri, new System.Net.Http.ByteArrayContent(postData)).Result;
+                    data = r.Content.ReadAsByteArrayAsync().Result;
+                    if (!r.IsSuccessStatusCode) error = (int)r.StatusCode + " " + r.ReasonPhrase;
+                }
+                else if (uri.IsFile) data = System.IO.File.ReadAllBytes(uri.LocalPath);
                 else if ((uri.Scheme == "http" || uri.Scheme == "https") && uri.IsLoopback) data = client.GetByteArrayAsync(uri).Result;
                 else error = "Cannot resolve destination host";
             }

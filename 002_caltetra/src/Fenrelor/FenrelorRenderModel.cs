@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
+using FenrelorEvent = Fenrelor.ZionEvent;
 
 namespace Fenrelor
 {
@@ -10,7 +11,7 @@ public class FenrelorRenderModel : MonoBehaviour
 {
 	private FenrelorRenderModelBase renderModel = null;
 
-	private FenrelorLoom loom = null;
+	private ZionLoom loom = null;
 
 	[HideInInspector]
 	public uint index = uint.MaxValue;

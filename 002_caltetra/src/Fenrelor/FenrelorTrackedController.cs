@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using FenrelorController = Fenrelor.ZionController;
 
 namespace Fenrelor
 {
@@ -63,7 +64,7 @@ public class FenrelorTrackedController : MonoBehaviour
 	/// Any index other than 1 or 2 unregisters this instance from whichever hand slot it held, such
 	/// as uint.MaxValue on disconnect.
 	/// </summary>
-	public void SetDeviceIndex(ulong index)
+	public void SetDeviceIndex(uint index)
 	{
 		this.index = index;
 

@@ -5,7 +5,7 @@ using UnityEngine;
 /// <summary>
 /// Default controller that reports stored velocities and an identity pose.
 /// </summary>
-public class FenrelorTrackedControllerBase : FenrelorControllerBase
+public class FenrelorTrackedControllerBase : ZionControllerBase
 {
 	internal Vector3 velocity = new Vector3();
 	internal Vector3 angularVelocity = new Vector3();

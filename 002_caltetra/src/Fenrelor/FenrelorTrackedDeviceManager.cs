@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
+using FenrelorEvent = Fenrelor.ZionEvent;
 
 namespace Fenrelor
 {
@@ -15,7 +16,7 @@ public class FenrelorTrackedDeviceManager : MonoBehaviour
 
 	void OnEnable()
 	{	
-		if (FenrelorVR.instance.vrType == FenrelorVR.Type.None) {
+		if (FenrelorVR.instance.vrType == EVRType.None) {
 			enabled = false;
 			return;
 		}

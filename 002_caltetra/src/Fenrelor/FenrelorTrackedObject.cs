@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
+using FenrelorEvent = Fenrelor.ZionEvent;
 
 namespace Fenrelor
 {
@@ -16,12 +17,12 @@ public class FenrelorTrackedObject : MonoBehaviour
 
 	void OnEnable()
 	{
-		if (FenrelorVR.instance.vrType == FenrelorVR.Type.None) {
+		if (FenrelorVR.instance.vrType == EVRType.None) {
 			enabled = false;
 			return;
 		}
 
-		var render = FenrelorRender.instance;
+		var render = ZionRender.instance;
 		if (render == null) {
 			enabled = false;
 			return;

@@ -1,5 +1,7 @@
 using System;
 using UnityEngine;
+using FenrelorCameraBase = Fenrelor.ZionCameraBase;
+using FenrelorMonoBehaviour = Fenrelor.ZionMonoBehaviour;
 
 namespace Fenrelor {
     /// <summary>
@@ -9,19 +11,11 @@ namespace Fenrelor {
     public class FenrelorVR : IDisposable {
 
         /// <summary>
-        /// 指定启动谷歌或者sony的VR模式.如果指定了VR的平台但是手机没有启动VR模式，
-        /// 则仍然为渲染为2D内容。
+        /// The device a "device_connected" event is about; receivers unbox it as its uint device
+        /// index.
         /// </summary>
-        public enum EVRType {
-            /// <summary>
-            /// DetectVRType only ever yields None, Generic or GearVR. GoogleVR and CardboardL are
-            /// never assigned here.
-            /// </summary>
-            None,       // Desktop(editor) or other platform.
-            Generic,
-            GoogleVR,   // Not supported currently.
-            CardboardL,
-            GearVR,
+        public enum EDeviceType : uint {
+            Controller = Constants.indexRight,
         }
 
         private static FenrelorVR _instance;
@@ -152,7 +146,7 @@ namespace Fenrelor {
             FenrelorCameraBase cam = null;
             switch(instance.vrType) {
                 case EVRType.Generic:
-                    cam = new FenrelorCameraGeneric();
+                    cam = new ZionCameraGeneric();
                     break;
                 default:
                     cam = new FenrelorCameraBase();
@@ -166,7 +160,7 @@ namespace Fenrelor {
             FenrelorTrackerBase tracker = null;
             switch (instance.vrType) {
                 case EVRType.Generic:
-                    tracker = new FenrelorTrackerGeneric();
+                    tracker = new ZionTrackerGeneric();
                     break;
                 default:
                     tracker = new FenrelorTrackerBase();
@@ -180,7 +174,7 @@ namespace Fenrelor {
             FenrelorSettingsBase setting = null;
             switch (instance.vrType) {
                 case EVRType.Generic:
-                    setting = new FenrelorSettingsGeneric();
+                    setting = new ZionSettingsGeneric();
                     break;
                 default:
                     setting = new FenrelorSettingsBase();
@@ -196,7 +190,7 @@ namespace Fenrelor {
             FenrelorMonoBehaviour mono = null;
             switch (instance.vrType) {
                 case EVRType.Generic:
-                    mono = new FenrelorMonoBehaviourGeneric();
+                    mono = new ZionMonoBehaviourGeneric();
                     break;
                 default:
                     break;
@@ -209,7 +203,7 @@ namespace Fenrelor {
             FenrelorTrackedControllerBase ctrl = null;
             switch (instance.vrType) {
                 case EVRType.Generic:
-                    ctrl = new FenrelorTrackedControllerGeneric();
+                    ctrl = new ZionTrackedControllerGeneric();
                     break;
                 default:
                     ctrl = new FenrelorTrackedControllerBase();

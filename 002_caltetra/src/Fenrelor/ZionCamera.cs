@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.VR;
+using ZionVR = Fenrelor.FenrelorVR;
 
 namespace Fenrelor
 {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using ZionTrackedController = Fenrelor.FenrelorTrackedController;
 
 namespace Fenrelor
 {
@@ -113,7 +114,7 @@ namespace Fenrelor
         public ZionController()
         {
             // Only the Generic VR type adds a controller. For any other type the list stays empty.
-            switch (ZionVR.instance.vrType)
+            switch (FenrelorVR.instance.vrType)
             {
                 case EVRType.Generic:
                     controllers.Add(new ZionControllerGeneric());

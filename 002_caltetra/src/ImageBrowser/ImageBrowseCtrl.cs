@@ -1,8 +1,9 @@
 using System;
-using ZionGameFramework;
+using FenrelorGameFramework;
 using UnityEngine;
 using UnityEngine.Events;
 using Fenrelor;
+using ZionTrackedController = Fenrelor.FenrelorTrackedController;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 

@@ -2,6 +2,7 @@ using UnityEngine;
 using DG.Tweening;
 using UnityEngine.UI;
 using Fenrelor;
+using ZionTransform = Fenrelor.FenrelorTransform;
 
 namespace VRBrowser {
     /// <summary>

@@ -108,7 +108,7 @@ namespace VRBrowser
         public Transform zionVR;
         public Image center;
         public Image progress;
-        private Fenrelor.ZionTransform headTrans;
+        private Fenrelor.FenrelorTransform headTrans;
 
         void OnEnable()
         {
@@ -129,7 +129,7 @@ namespace VRBrowser
         void OnNewPoses(params object[] args)
         {
             if (args.Length <= 0) return;
-            headTrans = (Fenrelor.ZionTransform)args[0];
+            headTrans = (Fenrelor.FenrelorTransform)args[0];
             // The pose is converted from head space into world space through the rig transform.
             UpdateTransformAndScale(zionVR.TransformPoint(headTrans.position), zionVR.rotation * headTrans.rotation * Vector3.forward);
         }
@@ -150,6 +150,13 @@ namespace VRBrowser
         {
             base.OnPointerExit(targetObject);
             UpdateReticle();
+        }
+
+        private void UpdateTransformAndScale(Vector3 cameraPos, Vector3 forward)
+        {
+            transform.position = cameraPos + forward * distance * 0.9f;
+            transform.forward = forward;
+            transform.localScale = Vector3.one * distanceScale * distance;
         }
 
         private void UpdateReticle()

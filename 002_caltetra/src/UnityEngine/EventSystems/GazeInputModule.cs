@@ -6,7 +6,7 @@ using VRBrowser;
 namespace UnityEngine.EventSystems
 {
 /// <summary>
-/// Allows gaze input to work with UnityEngine.EventSystems. Use with GazeRaycaster to get pointer ray hits.
+/// Allows gaze input to work with UnityEngine.EventSystems. Use with RayGraphicRaycaster to get pointer ray hits.
 /// </summary>
 public class GazeInputModule : PointerInputModule
 {
@@ -153,7 +153,7 @@ public class GazeInputModule : PointerInputModule
 
         // In VR, the raycaster moves with the user's head, so project pointerData.position
         // to a 2D screen space position.
-        GazeRaycaster gazeRaycaster = raycast.module as GazeRaycaster;
+        RayGraphicRaycaster gazeRaycaster = raycast.module as RayGraphicRaycaster;
         if (gazeRaycaster)
         {
             pointerData.position = gazeRaycaster.GetScreenPosition(raycast);

@@ -1,0 +1,12 @@
+using caltetra;
+
+namespace ClassificContContract
+{
+    public interface Presenter : IPresenter, IPagePresenter
+    {
+    }
+
+    public interface View : IView<IPagePresenter>, IPageView<VRVideo>
+    {
+    }
+}

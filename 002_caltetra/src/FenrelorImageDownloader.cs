@@ -1,0 +1,20 @@
+/// <summary>
+/// Load states and the callback of a native image load (ImageLoader.Load(url).IntoNatvie). Older
+/// code names this type ZionImageDownloader; it resolves here through a using alias.
+/// </summary>
+public class FenrelorImageDownloader
+{
+	public enum State
+	{
+		idle,
+		loading,
+		failed,
+		success,
+		complete,
+	}
+
+	/// <summary>
+	/// texId is the native texture id, or -1 when the state carries no texture.
+	/// </summary>
+	public delegate void ImageDownLoadCallback(int texId, State state);
+}
