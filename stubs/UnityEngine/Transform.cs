@@ -16,7 +16,7 @@ namespace UnityEngine
         public Quaternion localRotation = Quaternion.identity;
         public Vector3 localScale = Vector3.one;
 
-        public bool hasChanged { get; set; }
+        public bool hasChanged { get; set; } = true;   // true on a new transform, as in Unity; changes don't set it again here
 
         public Transform parent
         {
@@ -218,10 +218,22 @@ namespace UnityEngine
             foreach (Transform c in old.children.ToArray()) c.SetParentRaw(this);
         }
 
+        /// <summary>Where the pivot sits in the parent's rect at anchoredPosition zero: the anchors' point at the pivot.</summary>
+        Vector2 AnchorReference
+        {
+            get
+            {
+                RectTransform p = parent as RectTransform;
+                if (p == null) return Vector2.zero;
+                Rect r = p.rect;
+                return new Vector2(r.x + (anchorMin.x + (anchorMax.x - anchorMin.x) * pivot.x) * r.width, r.y + (anchorMin.y + (anchorMax.y - anchorMin.y) * pivot.y) * r.height);
+            }
+        }
+
         public Vector2 anchoredPosition
         {
-            get { return new Vector2(localPosition.x, localPosition.y); }
-            set { localPosition = new Vector3(value.x, value.y, localPosition.z); }
+            get { return new Vector2(localPosition.x, localPosition.y) - AnchorReference; }
+            set { Vector2 a = value + AnchorReference; localPosition = new Vector3(a.x, a.y, localPosition.z); }
         }
 
         public Vector3 anchoredPosition3D
@@ -232,7 +244,12 @@ namespace UnityEngine
 
         public Rect rect
         {
-            get { return new Rect(-pivot.x * sizeDelta.x, -pivot.y * sizeDelta.y, sizeDelta.x, sizeDelta.y); }
+            get
+            {
+                RectTransform p = parent as RectTransform;
+                Vector2 size = sizeDelta + (p != null ? Vector2.Scale(anchorMax - anchorMin, p.rect.size) : Vector2.zero);
+                return new Rect(-pivot.x * size.x, -pivot.y * size.y, size.x, size.y);
+            }
         }
 
         public Vector2 offsetMin

@@ -1,0 +1,198 @@
+// The Player's DetailPrefabs: the ui_content prefabs of the detail panels (VideoDetail, VideoDetailMovie,
+// TopicDetail, TopicHeader, PanoramaDetail, PanoramaHeader, PanoramaDetailItem) and the PanelSwitch
+// with its Animator events, built from the project's own components with their fields set as the
+// editor would have; art is blank.
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace Player
+{
+    public static class DetailPrefabs
+    {
+        static BendConfigAsset bendConfig;
+
+        static Text Text(Transform parent, string name, float w = 400, float h = 60, int size = 28)
+        {
+            Text t = Ui.Text(parent.gameObject, name, "", w, h);
+            t.fontSize = size;
+            return t;
+        }
+
+        static Image Image(Transform parent, string name) { return Ui.Image(parent.gameObject, name); }
+
+        /// <summary>The root of a panel under ContentCanvas: rect, CanvasGroup, a Graphic, the bend root.</summary>
+        static void PanelRoot(GameObject go)
+        {
+            go.AddComponent<RectTransform>().sizeDelta = new Vector2(1800, 1000);
+            go.AddComponent<CanvasGroup>();
+            go.AddComponent<Image>();
+            BendUIEffect bend = go.AddComponent<BendUIEffect>();
+            bend.isRoot = true;
+            bend.bendConfig = bendConfig;
+        }
+
+        /// <summary>The like count and button (VideoLikeView on go, its image clicks ThumbsUpCountClick).</summary>
+        static GameObject Like(GameObject go)
+        {
+            VideoLikeView like = go.AddComponent<VideoLikeView>();
+            like.iconVideoLike = Resources.Load<Sprite>("IconLike");
+            like.iconVideoLikeHover = Resources.Load<Sprite>("IconLikeHover");
+            like.likeCountImage = Image(go.transform, "LikeButton");
+            like.likeCountText = Text(like.likeCountImage.transform, "LikeCount", 200, 40);
+            Ui.Click(like.likeCountImage.gameObject, like, "ThumbsUpCountClick");
+            return like.likeCountImage.gameObject;
+        }
+
+        /// <summary>The three page panels an AbstractPageView finds among its children (prev, current, next).</summary>
+        static void Pages(GameObject view, int rows, int columns)
+        {
+            for (int i = 0; i < 3; i++)
+            {
+                GameObject page = Ui.Go(view, "Page" + i, 1600, 900);
+                page.transform.localPosition = new Vector3((i - 1) * 1800, 0, 0);
+                GridPanel grid = page.AddComponent<GridPanel>();
+                grid.rowCount = rows;
+                grid.columnCount = columns;
+                grid.rowDevider = grid.columnDevider = 20;
+            }
+        }
+
+        /// <summary>A tile of a grid page (GridItem) spanning rows x columns.</summary>
+        static GridItem Tile(GameObject go, int rows = 1, int columns = 1)
+        {
+            go.AddComponent<RectTransform>().sizeDelta = new Vector2(380, 280);
+            GridItem item = go.AddComponent<GridItem>();
+            item.expandRow = rows;
+            item.expandColumn = columns;
+            return item;
+        }
+
+        static void VideoDetailFields(GameObject go, out Text title, out Text introduce, out Text duration, out Text playCount,
+            out Image preview, out GameObject play, out GameObject back, out GameObject moreBtn, out GameObject morePanel,
+            out GameObject likeBtn, out Text rating, out Image rateYellow, out Image[] rate, Component panel)
+        {
+            preview = Image(go.transform, "Preview");
+            title = Text(go.transform, "Title", 800, 60, 40);
+            introduce = Text(go.transform, "Introduce", 800, 160);
+            duration = Text(go.transform, "Duration", 200, 40);
+            playCount = Text(go.transform, "PlayCount", 200, 40);
+            rating = Text(go.transform, "Rating", 100, 40);
+            rate = new Image[5];
+            for (int i = 0; i < 5; i++) rate[i] = Image(go.transform, "IconRate" + i);
+            rateYellow = Image(go.transform, "IconRateYellow");
+            play = Image(go.transform, "PlayButton").gameObject;
+            Ui.Click(play, panel, "ToPlay");
+            back = Image(go.transform, "BackButton").gameObject;
+            Ui.Click(back, panel, "Back");
+            moreBtn = Image(go.transform, "MoreWordsButton").gameObject;
+            Ui.Click(moreBtn, panel, "MoreWordsButtonClick");
+            morePanel = Image(go.transform, "MoreWordsPanel").gameObject;
+            Text(morePanel.transform, "Text", 800, 400);
+            morePanel.SetActive(false);
+            likeBtn = Like(go);
+        }
+
+        public static void Register()
+        {
+            bendConfig = new BendConfigAsset();
+
+            UnityEngine.StandIn.Assets.Prefab("ui_content/VideoDetail", go =>
+            {
+                PanelRoot(go);
+                VideoDetailPanel p = go.AddComponent<VideoDetailPanel>();
+                VideoDetailFields(go, out p.mTitle, out p.mIntroduce, out p.mDuration, out p.mPlayCount, out p.mPreview,
+                    out p.mPlayButton, out p.mBackButton, out p.moreWordsDetailBtn, out p.moreWordsDetailPanel, out p.IconLikeBtn,
+                    out p.Rating, out p.IconRateYellow, out p.IconRate, p);
+                p.RateYellow = p.IconRateYellow.gameObject;
+                p.hoverImage = Resources.Load<Sprite>("Star_highlighted");
+                p.noHoverImage = Resources.Load<Sprite>("Star_noHighlight");
+                p.Director = Text(go.transform, "Director", 800, 40);
+                p.Actor = Text(go.transform, "Actor", 800, 40);
+                p.IntroduceUp = Text(go.transform, "IntroduceUp", 800, 120);
+                p.ActorUp = Text(go.transform, "ActorUp", 800, 40);
+            });
+            UnityEngine.StandIn.Assets.Prefab("ui_content/VideoDetailMovie", go =>
+            {
+                PanelRoot(go);
+                VideoDetailMovie p = go.AddComponent<VideoDetailMovie>();
+                VideoDetailFields(go, out p.mTitle, out p.mIntroduce, out p.mDuration, out p.mPlayCount, out p.mPreview,
+                    out p.mPlayButton, out p.mBackButton, out p.moreWordsDetailBtn, out p.moreWordsDetailPanel, out p.IconLikeBtn,
+                    out p.Rating, out p.IconRateYellow, out p.IconRate, p);
+                p.RateYellow = p.IconRateYellow.gameObject;
+                p.hoverImage = Resources.Load<Sprite>("Star_highlighted");
+                p.noHoverImage = Resources.Load<Sprite>("Star_noHighlight");
+            });
+
+            UnityEngine.StandIn.Assets.Prefab("ui_content/TopicDetail", go =>
+            {
+                PanelRoot(go);
+                TopicDetailPanel p = go.AddComponent<TopicDetailPanel>();
+                GameObject content = Ui.Go(go, "Content", 1600, 900);
+                content.SetActive(false);
+                Pages(content, 3, 4);
+                p.mContent = content.AddComponent<TopicDetailView>();
+                p.mBackButton = Image(go.transform, "BackButton").gameObject;
+                Ui.Click(p.mBackButton, p, "Back");
+            });
+            UnityEngine.StandIn.Assets.Prefab("ui_content/TopicHeader", go =>
+            {
+                Tile(go, 1, 3);
+                TopicHeader h = go.AddComponent<TopicHeader>();
+                h.mPreview = Image(go.transform, "Preview");
+                h.mTitle = Text(go.transform, "Title", 600, 60, 40);
+                h.mVideoNum = Text(go.transform, "VideoNum", 200, 40);
+                h.mIntroduce = Text(go.transform, "Introduce", 600, 160);
+            });
+
+            UnityEngine.StandIn.Assets.Prefab("ui_content/PanoramaDetail", go =>
+            {
+                PanelRoot(go);
+                PanoramaDetailPanel p = go.AddComponent<PanoramaDetailPanel>();
+                GameObject content = Ui.Go(go, "Content", 1600, 900);
+                content.SetActive(false);
+                Pages(content, 3, 4);
+                p.mContent = content.AddComponent<PanoramaDetailContentView>();
+                p.mBackButton = Image(go.transform, "BackButton").gameObject;
+                Ui.Click(p.mBackButton, p, "Back");
+            });
+            UnityEngine.StandIn.Assets.Prefab("ui_content/PanoramaHeader", go =>
+            {
+                Tile(go, 1, 3);
+                PanoramaDetailHeader h = go.AddComponent<PanoramaDetailHeader>();
+                h.mPreview = Image(go.transform, "Preview");
+                h.mTitle = Text(go.transform, "Title", 600, 60, 40);
+                h.mViewNum = Text(go.transform, "ViewNum", 300, 40);
+                h.mIntroduce = Text(go.transform, "Introduce", 600, 160);
+                h.IconLikeBtn = Like(go);
+                h.mLikeNum = go.GetComponent<VideoLikeView>().likeCountText;
+            });
+            UnityEngine.StandIn.Assets.Prefab("ui_content/PanoramaDetailItem", go =>
+            {
+                Tile(go);
+                go.AddComponent<Image>();
+                PanoramaDetailItem item = go.AddComponent<PanoramaDetailItem>();
+                item.mTitle = Text(go.transform, "Title", 360, 40);
+                item.selectFrame = Image(go.transform, "SelectFrame").gameObject;
+                item.selectFrame.AddComponent<CanvasGroup>().alpha = 0;
+                item.playButton = Image(go.transform, "PlayButton").gameObject;
+                item.playButton.AddComponent<CanvasGroup>().alpha = 0;
+                Ui.Click(item.playButton, item, "ToPlay");
+            });
+
+            // The switch animation (art): its controller's events end each switch.
+            UnityEngine.StandIn.Assets.Prefab("ui_content/PanelSwitch", go =>
+            {
+                Animator animator = go.AddComponent<Animator>();
+                animator.StandInEvent("PanelIn", 0f, "OnPanelInStart");
+                animator.StandInEvent("PanelIn", 0.5f, "OnPanelInEnd");
+                animator.StandInEvent("PanelOut", 0f, "OnPanelOutStart");
+                animator.StandInEvent("PanelOut", 0.5f, "OnPanelOutEnd");
+                PanelSwitchCtrl ctrl = go.AddComponent<PanelSwitchCtrl>();
+                ctrl.nodeFront = new GameObject("NodeFront").transform;
+                ctrl.nodeFront.SetParent(go.transform, false);
+                ctrl.nodeBack = new GameObject("NodeBack").transform;
+                ctrl.nodeBack.SetParent(go.transform, false);
+            });
+        }
+    }
+}

@@ -1,0 +1,47 @@
+// Stand-in of the Unity player: fills the asset table with the scenes and prefabs (as the
+// editor's scene and prefab files would), installs the host and loads BaseScene.
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+namespace Player
+{
+    public static class Player
+    {
+        static bool registered;
+
+        /// <summary>Registers the assets once, sets the host's entrance and loads BaseScene.</summary>
+        public static void Start(int sceneType, int prefabsType, int valueId)
+        {
+            Host.HostApp.Install();
+            Host.HostApp.SceneType = sceneType;
+            Host.HostApp.PrefabsType = prefabsType;
+            Host.HostApp.ValueId = valueId;
+            if (!registered)
+            {
+                registered = true;
+                BaseScene.Register();
+                MainContent.Register();
+                NoticePrefabs.Register();
+                ContentPrefabs.Register();
+                DetailPrefabs.Register();
+                VideoPlayerScene.Register();
+                PicPlayerScene.Register();
+            }
+            SceneManager.LoadScene("BaseScene");
+        }
+
+        public static void RunSeconds(float seconds) { UnityEngine.StandIn.Frames.RunSeconds(seconds); }
+
+        /// <summary>Each active Text with its object's path, as the Player prints them.</summary>
+        public static List<string> Screen()
+        {
+            return Object.FindObjectsOfType<Text>()
+                .Where(t => !string.IsNullOrEmpty(t.text))
+                .Select(t => t.transform.Path() + ": " + t.text)
+                .ToList();
+        }
+    }
+}

@@ -1,0 +1,246 @@
+// The Player's VideoPlayerScene: the VRVideoPlayer scene (camera rig and input, VRVideoPlayerPanel with its
+// control bar, pop-up panels, cinema screen and sphere), the ui_playcontent prefabs quality_item and
+// video_preview_item and the Resources prefab movie_env, built from the project's own components with their
+// fields set as the editor would have; art is blank.
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using VRBrowser;
+
+namespace Player
+{
+    /// <summary>Stands in for the editor's EventTrigger entries: a pointer enter, exit, up or click on this
+    /// object calls target's public method of that name, with arg when the method takes one.</summary>
+    public class PointerTo : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler, IPointerUpHandler, IPointerClickHandler
+    {
+        public Component target;
+        public string enter, exit, up, click;
+        public Object arg;
+
+        public void OnPointerEnter(PointerEventData e) { Call(enter); }
+        public void OnPointerExit(PointerEventData e) { Call(exit); }
+        public void OnPointerUp(PointerEventData e) { Call(up); }
+        public void OnPointerClick(PointerEventData e) { Call(click); }
+
+        void Call(string method)
+        {
+            if (string.IsNullOrEmpty(method)) return;
+            MethodInfo m = target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public);
+            m.Invoke(target, m.GetParameters().Length == 0 ? null : new object[] { arg });
+        }
+
+        /// <summary>Wires go's pointer events to target's methods (null: none).</summary>
+        public static PointerTo Wire(GameObject go, Component target, string click, string enter = null, string exit = null, string up = null, Object arg = null)
+        {
+            PointerTo p = go.AddComponent<PointerTo>();
+            p.target = target;
+            p.click = click;
+            p.enter = enter;
+            p.exit = exit;
+            p.up = up;
+            p.arg = arg;
+            return p;
+        }
+    }
+
+    public static class VideoPlayerScene
+    {
+        /// <summary>Adds a component of a project class that is internal to its assembly.</summary>
+        static Component Add(GameObject go, string type) { return go.AddComponent(typeof(VRVideoPlayerPanel).Assembly.GetType(type)); }
+
+        static void Set(Component c, string field, object value) { c.GetType().GetField(field).SetValue(c, value); }
+
+        static string Const(string name) { return (string)typeof(VRVideoPlayerPanel).Assembly.GetType("VideoPlayerUtils").GetField(name).GetValue(null); }
+
+        static GameObject Node(Transform parent, string name, float w = 100, float h = 60) { return Ui.Go(parent, name, w, h); }
+
+        static Text Text(Transform parent, string name, float w = 400, float h = 60) { return Ui.Text(parent.gameObject, name, "", w, h); }
+
+        static Image Image(Transform parent, string name, float w = 100, float h = 100) { return Ui.Image(parent.gameObject, name, w, h); }
+
+        /// <summary>A labelled button: an Image with a "Text" child (and a "background" Image for list items).</summary>
+        static Image Item(Transform parent, string name, string label, bool background)
+        {
+            Image img = Image(parent, name, 200, 64);
+            if (background) Image(img.transform, "background", 200, 64);
+            Text(img.transform, "Text", 200, 64).text = label;
+            return img;
+        }
+
+        static void Scene()
+        {
+            // The rig as the notes describe; the panel finds it as "[ZionVR]".
+            Transform head = Ui.InputRig().GetComponent<InputConfigGeneric>().gazeRayCamera.transform;
+            Transform rig = head.parent;
+            rig.name = "[ZionVR]";
+
+            GameObject adjust = new GameObject("AdjustPanel");
+            adjust.SetActive(false);
+            adjust.transform.position = new Vector3(0, 0, 2);
+            AdjustPanel adjustPanel = adjust.AddComponent<AdjustPanel>();
+            adjustPanel.cameraHead = head;
+            adjustPanel.cameraRig = rig;
+            adjustPanel.pitch = 30;
+            adjustPanel.adjustTrigger = new GameObject("AdjustTrigger");
+            adjustPanel.adjustTrigger.transform.SetParent(adjust.transform, false);
+            adjust.SetActive(true);
+
+            GameObject loader = new GameObject("UIPlayContentAssetLoader");
+            loader.AddComponent<UIPlayContentAssetLoader>();
+
+            // The screens: the flat cinema (with its environment, a child of the same parent) and the sphere.
+            GameObject cinema = new GameObject("Cinema");
+            cinema.SetActive(false);
+            GameObject cinemaView = new GameObject("CinemaView");
+            cinemaView.transform.SetParent(cinema.transform, false);
+            cinemaView.transform.localPosition = new Vector3(0, 0, 10);
+            cinemaView.transform.localScale = new Vector3(16, 1, 9);
+            cinemaView.AddComponent<MeshRenderer>();
+            GameObject env = new GameObject("CinemaEnviroment");
+            env.transform.SetParent(cinema.transform, false);
+            GameObject sphere = new GameObject("SphereView");
+            sphere.transform.SetParent(cinema.transform, false);
+            sphere.AddComponent<MeshRenderer>();
+            sphere.SetActive(false);
+            cinema.SetActive(true);
+
+            // The panel: a world-space canvas in front of the viewer.
+            GameObject root = Node(null, "VRVideoPlayerPanel", 1600, 900);
+            root.SetActive(false);
+            root.transform.position = new Vector3(0, -0.5f, 2);
+            root.transform.localScale = Vector3.one * 0.002f;
+            Ui.WorldCanvas(root);
+            root.AddComponent<Image>();
+            BendUIEffect bend = root.AddComponent<BendUIEffect>();
+            bend.isRoot = true;
+            bend.bendConfig = new BendConfigAsset();
+            VRVideoPlayerPanel panel = root.AddComponent<VRVideoPlayerPanel>();
+            panel.mSphereView = sphere;
+            panel.mCinemaView = cinemaView;
+            panel.mCinemaEnviroment = env;
+
+            // Control bar: trigger, back, cinema locker and the content.
+            GameObject bar = Node(root.transform, "PanelController", 1600, 120);
+            bar.AddComponent<CanvasGroup>();
+            PanelController controller = bar.AddComponent<PanelController>();
+            controller.mPanelTrigger = Image(bar.transform, "PanelTrigger").gameObject;
+            controller.mPanelTrigger.transform.localPosition = new Vector3(-100, -300, 0);
+            controller.mBackButton = Image(bar.transform, "BackButton").gameObject;
+            controller.mBackButton.transform.localPosition = new Vector3(100, -300, 0);
+            controller.mPanelLocker = Image(bar.transform, "PanelLocker").gameObject;
+            controller.mPanelLocker.transform.localPosition = new Vector3(-300, -300, 0);
+            controller.mPanelLocker.SetActive(false);
+            PointerTo.Wire(controller.mPanelTrigger, controller, "OnPointerClickForPanelTriggerBtn", "OnPointerEnterForPanelTriggerBtn", "OnPointerExitForPanelTriggerBtn");
+            PointerTo.Wire(controller.mBackButton, controller, "OnPointerClickForBackBtn", "OnPointerEnterForBackBtn", "OnPointerExitForBackBtn");
+            PointerTo.Wire(controller.mPanelLocker, controller, "OnPointerClickForPanelLocker", "OnPointerEnterForPanelLocker", "OnPointerExitForPanelLocker");
+            foreach (string s in new[] { "mPanelTriggerShowSprite", "mPanelTriggerHideSprite", "mPanelLockInitSprite", "mPanelLockedSprite", "mPanelUnlockedSprite" })
+                typeof(PanelController).GetField(s).SetValue(controller, Resources.Load<Sprite>(s));
+
+            GameObject contentGo = Node(bar.transform, "PanelContent", 1600, 700);
+            contentGo.AddComponent<CanvasGroup>();
+            PanelContent content = contentGo.AddComponent<PanelContent>();
+            VRPlayerVideoLike like = contentGo.AddComponent<VRPlayerVideoLike>();
+            controller.mPanelContent = contentGo;
+            content.mVideoName = Text(contentGo.transform, "VideoName", 800);
+            content.mProgressTime = Text(contentGo.transform, "ProgressTime", 300);
+            Slider progress = Node(contentGo.transform, "ProgressSlider", 1200, 20).AddComponent<Slider>();
+            content.mSliderProgress = progress;
+            GameObject tips = Text(progress.transform, "ProgressTips", 200, 40).gameObject;
+            Set(Add(progress.gameObject, "ProgressSlider"), "mProgressTipsText", tips);
+            tips.SetActive(false);
+            PointerTo.Wire(progress.gameObject, content, null, up: "OnPointerUpForProgressSlider");
+            Image play = Image(contentGo.transform, "PlayButton");
+            content.mPlayButton = play;
+            PointerTo.Wire(play.gameObject, content, "OnPointerClickForPlayBtn", "OnPointerEnterForPlayBtn", "OnPointerExitForPlayBtn");
+            content.mVolumeButton = Image(contentGo.transform, "VolumeButton").gameObject;
+            content.mVolumeButton.transform.localPosition = new Vector3(300, -200, 0);
+            PointerTo.Wire(content.mVolumeButton, content, "OnPointerClickForVolumeBtn", exit: "OnPointerExitForVolumeBtn");
+            content.mCurrentQualityBtn = Item(contentGo.transform, "CurrentQualityBtn", "", false).gameObject;
+            content.mCurrentQualityBtn.transform.localPosition = new Vector3(450, -200, 0);
+            PointerTo.Wire(content.mCurrentQualityBtn, content, "OnPointerClickForCurQualityBtn", exit: "OnPointerExitForCurQualityBtn");
+            like.mLikeImage = Image(contentGo.transform, "LikeButton");
+            like.mIconVideoLike = Resources.Load<Sprite>("IconLike");
+            like.mIconVideoLikeHover = Resources.Load<Sprite>("IconLikeHover");
+            content.mLikeButton = like.mLikeImage.gameObject;
+            content.mLikeButton.transform.localPosition = new Vector3(600, -200, 0);
+            PointerTo.Wire(content.mLikeButton, like, "ThumbsUpCountClick");
+            content.mCurLocalPlayTypeBtn = Item(contentGo.transform, "CurPlayTypeBtn", "", false).gameObject;
+            content.mCurLocalPlayTypeBtn.SetActive(false);
+            PointerTo.Wire(content.mCurLocalPlayTypeBtn, content, "OnPointerClickForCurPlayTypeBtn", exit: "OnPointerExitForCurPlayTypeBtn");
+            content.mMoreVideo = Image(contentGo.transform, "MoreVideo").gameObject;
+            content.mMoreVideo.SetActive(false);
+            PointerTo.Wire(content.mMoreVideo, content, "OnPointerClickForMoreVideo", exit: "OnPointerExitForMoreVideo");
+            foreach (string s in new[] { "mPauseSprite", "mPlaySprite", "mVolumeMuteSprite", "mVolumeSprite", "mMoreVideoSelectedSprite", "mMoreVideoSprite" })
+                typeof(PanelContent).GetField(s).SetValue(content, Resources.Load<Sprite>(s));
+
+            // Pop-up panels of the content.
+            GameObject quality = Node(contentGo.transform, "PanelQualityList", 200, 100);
+            PanelQualityList qualityList = quality.AddComponent<PanelQualityList>();
+            PointerTo.Wire(quality, qualityList, null, "OnPointerEnterForQualityList", "OnPointerExitForQualityList");
+            quality.SetActive(false);
+
+            GameObject types = Node(contentGo.transform, "PanelVideoTypeSwitch", 200, 260);
+            PanelVideoTypeSwitch typeSwitch = types.AddComponent<PanelVideoTypeSwitch>();
+            string[] names = { Const("VIDEO_VR_TYPE_NORMAL_NAME"), Const("VIDEO_VR_TYPE_360_NAME"),
+                Const("VIDEO_VR_TYPE_3D_LEFT_RIGHT_NAME"), Const("VIDEO_VR_TYPE_3D_TOP_BOTTOM_NAME") };
+            for (int i = 0; i < names.Length; i++)
+            {
+                GameObject item = Item(types.transform, "TypeItem" + i, names[i], true).gameObject;
+                PointerTo.Wire(item, typeSwitch, "OnPointerClickForVideoTypeItem", "OnPointerEnterForVideoTypeItem", "OnPointerExitForVideoTypeItem", arg: item);
+            }
+            types.SetActive(false);
+
+            Slider volume = Node(contentGo.transform, "PanelVolumeSlider", 40, 300).AddComponent<Slider>();
+            PanelVolumeSlider volumeSlider = volume.gameObject.AddComponent<PanelVolumeSlider>();
+            PointerTo.Wire(volume.gameObject, volumeSlider, null, "OnPointerEnterForVolumeSlider", "OnPointerExitForVolumeSlider", "OnPointerUpForVolumeSlider");
+            volume.gameObject.SetActive(false);
+
+            Image related = Image(contentGo.transform, "PanelRelatedRecommend", 1400, 240);
+            related.gameObject.AddComponent<BendImage>();
+            PanelRelatedRecommend relatedPanel = related.gameObject.AddComponent<PanelRelatedRecommend>();
+            PointerTo.Wire(related.gameObject, relatedPanel, null, "OnPointerEnterForRelatedRecommendPanel", "OnPointerExitForRelatedRecommendPanel");
+            related.gameObject.SetActive(false);
+
+            content.mPanelQualityList = panel.mPanelQualityList = quality;
+            content.mPanelTypeList = panel.mPanelPlayTypeList = types;
+            content.mPanelVolumeSlider = panel.mPanelVolumeSlider = volume.gameObject;
+            content.mPanelRelatedRecommend = panel.mPanelRelatedRecommend = related.gameObject;
+            panel.mPanelController = bar;
+            panel.mPanelContent = contentGo;
+            // The bar and its content start hidden: OnPrepared shows them (building their fades) and hides them later.
+            contentGo.SetActive(false);
+            bar.SetActive(false);
+            root.SetActive(true);
+        }
+
+        public static void Register()
+        {
+            UnityEngine.StandIn.Assets.Scene("VRVideoPlayer", Scene);
+            UnityEngine.StandIn.Assets.Prefab("ui_playcontent/quality_item", go =>
+            {
+                go.AddComponent<RectTransform>().sizeDelta = new Vector2(200, 64);
+                go.AddComponent<Image>();
+                Image(go.transform, "background", 200, 64);
+                Text text = Text(go.transform, "Text", 200, 64);
+                PointerTo.Wire(go, Add(go, "QualitySelect"), "OnPointerClickForQualityItem", "OnPointerEnterForQualityItem", "OnPointerExitForQualityItem", arg: text);
+            });
+            UnityEngine.StandIn.Assets.Prefab("ui_playcontent/video_preview_item", go =>
+            {
+                go.AddComponent<RectTransform>().sizeDelta = new Vector2(310, 200);
+                go.AddComponent<Image>();
+                Component item = Add(go, "RelatedRecommendVideoItem");
+                PointerTo.Wire(go, item, null, "PointerEnter", "PointerExit");
+                GameObject frame = Image(go.transform, "SelectFrame", 310, 200).gameObject;
+                frame.AddComponent<CanvasGroup>().alpha = 0;
+                Set(item, "selectFrame", frame);
+                Set(item, "mTitle", Text(go.transform, "Title", 310, 40));
+                GameObject playBtn = Image(go.transform, "PlayButton").gameObject;
+                PointerTo.Wire(playBtn, item, "OnPointerClickForPlayBtn");
+                playBtn.SetActive(false);
+                Set(item, "playButton", playBtn);
+            });
+            UnityEngine.StandIn.Assets.Prefab(Const("CINEMA_ENVIROMENT_PREFAB"), go => go.AddComponent<MeshRenderer>());
+        }
+    }
+}
