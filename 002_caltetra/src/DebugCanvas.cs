@@ -45,7 +45,7 @@ public class DebugCanvas : MonoBehaviour
         // nothing.
         if (Application.platform == RuntimePlatform.Android)
         {
-            string path = "/storage/emulated/0/Android/data/com.tencent.qvrplay/files/";
+            string path = Application.persistentDataPath + "/";
             if (!Directory.Exists(path))
             {
                 Directory.CreateDirectory(path);
@@ -80,7 +80,7 @@ public class DebugCanvas : MonoBehaviour
     {
         if (Application.platform == RuntimePlatform.Android)
         {
-            string path = "/storage/emulated/0/Android/data/com.tencent.qvrplay/files/";
+            string path = Application.persistentDataPath + "/";
             if (!Directory.Exists(path))
             {
                 Directory.CreateDirectory(path);

@@ -123,10 +123,12 @@ public class DialogPanel : ContextMono
                 panel.transform.localScale = Vector3.one * distance / defaultDistance;
                 panel.Show();
                 // A new handler is added on each Show and the old ones are never removed, so Reset
-                // runs once per earlier Show.
+                // runs once per earlier Show. The buttons hide the panel itself, so the input request
+                // is released here too.
                 panel.OnHide += () =>
                 {
                     Reset();
+                    InputController.Instance.RequireInputActive(panel.gameObject, false);
                 };
                 if (fromCanvas != null)
                 {

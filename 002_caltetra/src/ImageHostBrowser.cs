@@ -51,7 +51,7 @@ public class ImageHostBrowser : MonoBehaviour {
 	public void ImageDownLoadCallback (int texId, FenrelorImageDownloader.State state)
 	{
 		// Every state is copied to PicSceneManager. Play and d-pad switching act only while it is
-		// idle, and only the end of the fade sets it back to idle.
+		// idle; the end of the fade or a failed load sets it back to idle.
 		PicSceneManager.Instance.mCurLoadState = state;
 		switch (state) {
 			case FenrelorImageDownloader.State.loading:
@@ -63,6 +63,7 @@ public class ImageHostBrowser : MonoBehaviour {
 			case FenrelorImageDownloader.State.failed:
 			{
 				Debug.Log("load failed");
+				PicSceneManager.Instance.mCurLoadState = FenrelorImageDownloader.State.idle;
 				NoticeCanvas.Instance.LoadingHolder().HideLoading();
 				PicSceneManager.Instance.EnableInputController();
                 break;

@@ -313,7 +313,7 @@ public class PanelContent : MonoBehaviour
 
     public void UpdateCurQualityBtn(string quality)
     {
-        mCurrentQualityBtn.GetComponentInChildren<Text>().text = quality;
+        mCurrentQualityBtn.GetComponentInChildren<Text>(true).text = quality;
     }
 
     public void UpdateCurPlayTypeBtn(string typeText)
@@ -382,7 +382,7 @@ public class PanelContent : MonoBehaviour
 
                 string videoType = VideoPlayerUtils.GetVideoTypeNameByType(media.getType());
 
-                mCurLocalPlayTypeBtn.GetComponentInChildren<Text>().text = videoType;
+                mCurLocalPlayTypeBtn.GetComponentInChildren<Text>(true).text = videoType;
 
                 Logger.Log("<playerpanel>UpdateVideoTypeListPanel:" + videoType);
 
@@ -417,7 +417,7 @@ public class PanelContent : MonoBehaviour
                 TranslateLikeBtnPosition(false);
 
                 mCurrentQualityBtn.SetActive(true);
-                mCurrentQualityBtn.GetComponentInChildren<Text>().text = currentQuality;
+                mCurrentQualityBtn.GetComponentInChildren<Text>(true).text = currentQuality;
                 mCurrentQualityBtn.GetComponent<Image>().raycastTarget = false;
             }
 
@@ -433,7 +433,7 @@ public class PanelContent : MonoBehaviour
             // Raycasting is turned back on here because the single-source branch may have turned
             // it off for an earlier video.
             mCurrentQualityBtn.GetComponent<Image>().raycastTarget = true;
-            mCurrentQualityBtn.GetComponentInChildren<Text>().text = currentQuality;
+            mCurrentQualityBtn.GetComponentInChildren<Text>(true).text = currentQuality;
 
 
             //初始化清晰度list

@@ -44,6 +44,7 @@ public class PanoramaDetailPresenter : AbstractPagePresenter<SSPicture>, IPresen
         );
         
         List<SSPicture> datas = sceneryDetail.vPictures;
+        mTotalNum = datas.Count;
         SchedulePage(isFirstPage, datas);
         DispatchData();
     }
@@ -63,9 +64,9 @@ public class PanoramaDetailPresenter : AbstractPagePresenter<SSPicture>, IPresen
     public int GetItemIndex(int pageNum, int indexInPage)
     {
         int index = indexInPage;
-        for (int i=0; i<pageNum-1; i++)
+        for (int i=0; i<pageNum; i++)
         {
-            index = index + PageItemCount(pageNum);
+            index = index + PageItemCount(i);
         }
         return index;
     }

@@ -29,7 +29,7 @@ public class PicSceneManager : QMonoSingleton<PicSceneManager>
 	protected int mCurSelectedIndex = -1; //切换选中的id
 	/// <summary>
 	/// Thumbnails and the d-pad start a new load only while this is idle. ImageHostBrowser sets it
-	/// back to idle when the fade ends.
+	/// back to idle when the fade ends or the load fails.
 	/// </summary>
 	public FenrelorImageDownloader.State mCurLoadState = FenrelorImageDownloader.State.idle;
 
@@ -110,15 +110,15 @@ public class PicSceneManager : QMonoSingleton<PicSceneManager>
 			// Presses made during a load or a fade are ignored.
 			if(mCurLoadState == FenrelorImageDownloader.State.idle) {
 				int targetIndex = mCurSelectedIndex;
-				//向左向右键的快捷键切换
-				if(FenrelorTrackedController.GetButtonUp(FenrelorController.Index.Right, FenrelorController.Button.DpadLeft)){
+				//向左向右键的快捷键切换; at the first or last picture the press is ignored.
+				if(FenrelorTrackedController.GetButtonUp(FenrelorController.Index.Right, FenrelorController.Button.DpadLeft) && targetIndex > 0){
 					// The thumbnail's Play checks the selection and the idle state again before
 					// loading.
 					targetIndex--;
 					ThumbnailsData data = ImageList.GetComponent<ThumbnailsList>().data[targetIndex];
 					ThumbnailsItem item = (ThumbnailsItem)data.item;
 					item.Play();
-				}else if(FenrelorTrackedController.GetButtonUp(FenrelorController.Index.Right, FenrelorController.Button.DpadRight)){
+				}else if(FenrelorTrackedController.GetButtonUp(FenrelorController.Index.Right, FenrelorController.Button.DpadRight) && targetIndex < ssPictureList.Count - 1){
 					targetIndex++;
 					ThumbnailsData data = ImageList.GetComponent<ThumbnailsList>().data[targetIndex];
 					ThumbnailsItem item = (ThumbnailsItem)data.item;

@@ -141,20 +141,25 @@ public class SceneController : MonoBehaviour
 
     public void OnGetEntrance(params object[] args)
     {
-        var entranceData = (EntranceUnityParaInfo)args[0];
-        // Scene type 0 opens content, 1 the video player, and any other value the picture browser.
-        if (entranceData.mUnitySceneType == 0)
+        // The host answers "" when it has no entrance: the content opens on the main page then.
+        var entranceData = args[0] as EntranceUnityParaInfo ?? new EntranceUnityParaInfo(0, 0, 0);
+        // The answer comes on the host's thread; coroutines start on the main thread.
+        DoOnMainThread.Enqueue(() =>
         {
-            StartCoroutine(LoadMainContentScene(entranceData.mUnityPrefabsType, entranceData.mUnityValueId));
-        }
-        else if (entranceData.mUnitySceneType == 1)
-        {
-            StartCoroutine(LoadPlayerScene());
-        }
-        else
-        {
-            StartCoroutine(LoadPicBrowser(1, entranceData.mUnityValueId));
-        }
+            // Scene type 0 opens content, 1 the video player, and any other value the picture browser.
+            if (entranceData.mUnitySceneType == 0)
+            {
+                StartCoroutine(LoadMainContentScene(entranceData.mUnityPrefabsType, entranceData.mUnityValueId));
+            }
+            else if (entranceData.mUnitySceneType == 1)
+            {
+                StartCoroutine(LoadPlayerScene());
+            }
+            else
+            {
+                StartCoroutine(LoadPicBrowser(1, entranceData.mUnityValueId));
+            }
+        });
     }
 
     public void InitPlayerScene()
@@ -189,8 +194,9 @@ public class SceneController : MonoBehaviour
 
     public void OnVRVideoMediaItemData(params object[] args)
     {
-        var videoMediaItem = (VideoMediaItem) args[0];
-        Logger.Log("SceneController OnVRVideoMediaItemData item ; title = " + videoMediaItem.getTitle() + "; progress = " + videoMediaItem.getPlayProgress()+"; referer = " + videoMediaItem.getReferer());
+        // "" (no media item) becomes null, which setVideoDataSource answers with its can't-play notice.
+        var videoMediaItem = args[0] as VideoMediaItem;
+        Logger.Log("SceneController OnVRVideoMediaItemData item ; title = " + videoMediaItem?.getTitle() + "; progress = " + videoMediaItem?.getPlayProgress()+"; referer = " + videoMediaItem?.getReferer());
         DoOnMainThread.Enqueue(() =>
         {
             SetPlayerSceneData(videoMediaItem);

@@ -45,8 +45,8 @@ public class TextUtils
             // Drops characters until the text and the ellipsis fit within the width.
             while (length > 0 && sum > width - dotLength)
             {
-                sum -= textGenerator.characters[length].charWidth;
                 length--;
+                sum -= textGenerator.characters[length].charWidth;
             }
 
             // Cuts from the original string, so leading whitespace removed by Trim is counted
@@ -160,11 +160,11 @@ public class TextUtils
             if (origin[i] == '\n')
             {
                 lineCount ++;
-                // On reaching the limit at a newline, the character before the newline is dropped
-                // to make room for the ellipsis.
+                // On reaching the limit at a newline, the last line (already measured with room for
+                // the ellipsis) is kept whole.
                 if (lineCount == maxLine)
                 {
-                    resultText += origin.Substring(startIndex, i - 1 - startIndex);
+                    resultText += origin.Substring(startIndex, i - startIndex);
                     resultText += Ellipsis_3;
                     break;
                 }

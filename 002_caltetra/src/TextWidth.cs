@@ -218,9 +218,7 @@ public class TextWidth : MonoBehaviour
                 lineNum++;
                 if (lineNum == maxLine)
                 {
-                    // i - 1 - index drops the char before the newline too; with index equal to i
-                    // this length would be negative and Substring throws.
-                    newString += origin.Substring(index, i - 1 - index);
+                    newString += origin.Substring(index, i - index);
                     newString += suffix;
                     break;
                 }

@@ -85,6 +85,8 @@ public class ToastPanel : MonoBehaviour {
 	{
 		content.text = text;
 		gameObject.SetActive(true);
+		// A new toast replaces the shown one: its pending dismiss must not cut the new one short.
+		StopAllCoroutines();
 	    StartCoroutine(ShowToast(retain));
 	}
 

@@ -8,9 +8,9 @@ public class UILayout : UIItem
 {
 
     /// <summary>
-    /// 所有的子 items 从 UIItem 继承
+    /// 所有的子 items 从 UIItem 继承; empty before Awake (a page panel the offline branch disabled never wakes).
     /// </summary>
-    protected List<UIItem> directChildern;
+    protected List<UIItem> directChildern = new List<UIItem>();
 
     protected override void Awake()
     {

@@ -77,7 +77,7 @@ public class VideoDetailMovie : UIPanel, VideoDetailContract.View ,IView<VideoDe
 		mVideoLikeView = GetComponent<VideoLikeView>();
 		mVideoLikeView.setVideoId(mVideoId);
 
-
+		OnResume();
 	}
 
 	/// <summary>
@@ -253,11 +253,12 @@ public class VideoDetailMovie : UIPanel, VideoDetailContract.View ,IView<VideoDe
 	}
 
 	/// <summary>
-	/// Type 5 marks a video detail page; the value carries the video id.
+	/// Type 6 marks a movie detail page, as ContentCanvas.SetEntrance opens it; the value carries the
+	/// video id.
 	/// </summary>
 	public override void GetExitType(out int type, out int value)
 	{
-		type = 5;
+		type = 6;
 		value = mVideoId;
 	}
 

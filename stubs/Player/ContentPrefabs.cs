@@ -38,7 +38,7 @@ namespace Player
             {
                 Tile(go);
                 VideoItem item = go.AddComponent<VideoItem>();
-                item.mTitle = Ui.Text(go, "Title", "", 360, 40);
+                item.mTitle = Title(go);
                 item.selectFrame = Frame(go);
                 Ui.Click(go, item, "ToDetail");
             });
@@ -46,7 +46,7 @@ namespace Player
             {
                 Tile(go);
                 TopicItem item = go.AddComponent<TopicItem>();
-                item.title = Ui.Text(go, "Title", "", 360, 40);
+                item.title = Title(go);
                 item.selectFrame = Frame(go);
                 item.detailButton = Ui.Image(go, "DetailButton", 120, 40).gameObject;
                 Ui.Group(item.detailButton, 0);
@@ -56,7 +56,7 @@ namespace Player
             {
                 Tile(go);
                 PanoramaItem item = go.AddComponent<PanoramaItem>();
-                item.mTitle = Ui.Text(go, "Title", "", 360, 40);
+                item.mTitle = Title(go);
                 item.selectFrame = Frame(go);
                 item.playButton = Ui.Button(go, "PlayButton", item, "ToPlay", 120, 40).gameObject;
                 Ui.Group(item.playButton, 0);
@@ -67,7 +67,7 @@ namespace Player
             {
                 Tile(go);
                 LocalVideoItem item = go.AddComponent<LocalVideoItem>();
-                item.mTitle = Ui.Text(go, "Title", "", 360, 40);
+                item.mTitle = Title(go);
                 item.selectFrame = Frame(go);
                 item.topTitle = Ui.Image(go, "TopTitle", 80, 30).gameObject;
                 item.playButton = Ui.Button(go, "PlayButton", item, "ToPlay", 120, 40).gameObject;
@@ -182,6 +182,14 @@ namespace Player
             ((RectTransform)go.transform).sizeDelta = new Vector2(380, 240);
             go.AddComponent<Image>();
             go.AddComponent<GridItem>();
+        }
+
+        /// <summary>A tile's title: hidden until its page is shown (PageItem.OnShow).</summary>
+        static Text Title(GameObject tile)
+        {
+            Text t = Ui.Text(tile, "Title", "", 360, 40);
+            t.gameObject.SetActive(false);
+            return t;
         }
 
         static GameObject Frame(GameObject tile)

@@ -20,6 +20,13 @@ namespace Player
 
         static Image Image(Transform parent, string name) { return Ui.Image(parent.gameObject, name); }
 
+        /// <summary>Places a part on its panel (the layout the editor gives it), off the centre the gaze rests on.</summary>
+        static T At<T>(T c, float x, float y) where T : Component
+        {
+            c.transform.localPosition = new Vector3(x, y, 0);
+            return c;
+        }
+
         /// <summary>The root of a panel under ContentCanvas: rect, CanvasGroup, a Graphic, the bend root.</summary>
         static void PanelRoot(GameObject go)
         {
@@ -37,7 +44,7 @@ namespace Player
             VideoLikeView like = go.AddComponent<VideoLikeView>();
             like.iconVideoLike = Resources.Load<Sprite>("IconLike");
             like.iconVideoLikeHover = Resources.Load<Sprite>("IconLikeHover");
-            like.likeCountImage = Image(go.transform, "LikeButton");
+            like.likeCountImage = At(Image(go.transform, "LikeButton"), 200, -300);
             like.likeCountText = Text(like.likeCountImage.transform, "LikeCount", 200, 40);
             Ui.Click(like.likeCountImage.gameObject, like, "ThumbsUpCountClick");
             return like.likeCountImage.gameObject;
@@ -71,20 +78,20 @@ namespace Player
             out Image preview, out GameObject play, out GameObject back, out GameObject moreBtn, out GameObject morePanel,
             out GameObject likeBtn, out Text rating, out Image rateYellow, out Image[] rate, Component panel)
         {
-            preview = Image(go.transform, "Preview");
-            title = Text(go.transform, "Title", 800, 60, 40);
-            introduce = Text(go.transform, "Introduce", 800, 160);
-            duration = Text(go.transform, "Duration", 200, 40);
-            playCount = Text(go.transform, "PlayCount", 200, 40);
-            rating = Text(go.transform, "Rating", 100, 40);
+            preview = At(Image(go.transform, "Preview"), -500, 150);
+            title = At(Text(go.transform, "Title", 800, 60, 40), 300, 400);
+            introduce = At(Text(go.transform, "Introduce", 800, 160), 300, 100);
+            duration = At(Text(go.transform, "Duration", 200, 40), 300, 330);
+            playCount = At(Text(go.transform, "PlayCount", 200, 40), 550, 330);
+            rating = At(Text(go.transform, "Rating", 100, 40), 100, 260);
             rate = new Image[5];
-            for (int i = 0; i < 5; i++) rate[i] = Image(go.transform, "IconRate" + i);
-            rateYellow = Image(go.transform, "IconRateYellow");
-            play = Image(go.transform, "PlayButton").gameObject;
+            for (int i = 0; i < 5; i++) rate[i] = At(Image(go.transform, "IconRate" + i), 200 + i * 60, 260);
+            rateYellow = At(Image(go.transform, "IconRateYellow"), 200, 260);
+            play = At(Image(go.transform, "PlayButton"), -500, -300).gameObject;
             Ui.Click(play, panel, "ToPlay");
-            back = Image(go.transform, "BackButton").gameObject;
+            back = At(Image(go.transform, "BackButton"), -850, 450).gameObject;
             Ui.Click(back, panel, "Back");
-            moreBtn = Image(go.transform, "MoreWordsButton").gameObject;
+            moreBtn = At(Image(go.transform, "MoreWordsButton"), 700, -150).gameObject;
             Ui.Click(moreBtn, panel, "MoreWordsButtonClick");
             morePanel = Image(go.transform, "MoreWordsPanel").gameObject;
             Text(morePanel.transform, "Text", 800, 400);
@@ -106,10 +113,10 @@ namespace Player
                 p.RateYellow = p.IconRateYellow.gameObject;
                 p.hoverImage = Resources.Load<Sprite>("Star_highlighted");
                 p.noHoverImage = Resources.Load<Sprite>("Star_noHighlight");
-                p.Director = Text(go.transform, "Director", 800, 40);
-                p.Actor = Text(go.transform, "Actor", 800, 40);
-                p.IntroduceUp = Text(go.transform, "IntroduceUp", 800, 120);
-                p.ActorUp = Text(go.transform, "ActorUp", 800, 40);
+                p.Director = At(Text(go.transform, "Director", 800, 40), 300, -50);
+                p.Actor = At(Text(go.transform, "Actor", 800, 40), 300, -100);
+                p.IntroduceUp = At(Text(go.transform, "IntroduceUp", 800, 120), 300, 100);
+                p.ActorUp = At(Text(go.transform, "ActorUp", 800, 40), 300, -50);
             });
             UnityEngine.StandIn.Assets.Prefab("ui_content/VideoDetailMovie", go =>
             {
@@ -131,17 +138,17 @@ namespace Player
                 content.SetActive(false);
                 Pages(content, 3, 4);
                 p.mContent = content.AddComponent<TopicDetailView>();
-                p.mBackButton = Image(go.transform, "BackButton").gameObject;
+                p.mBackButton = At(Image(go.transform, "BackButton"), -850, 450).gameObject;
                 Ui.Click(p.mBackButton, p, "Back");
             });
             UnityEngine.StandIn.Assets.Prefab("ui_content/TopicHeader", go =>
             {
                 Tile(go, 1, 3);
                 TopicHeader h = go.AddComponent<TopicHeader>();
-                h.mPreview = Image(go.transform, "Preview");
-                h.mTitle = Text(go.transform, "Title", 600, 60, 40);
-                h.mVideoNum = Text(go.transform, "VideoNum", 200, 40);
-                h.mIntroduce = Text(go.transform, "Introduce", 600, 160);
+                h.mPreview = At(Image(go.transform, "Preview"), -400, 0);
+                h.mTitle = At(Text(go.transform, "Title", 600, 60, 40), 200, 100);
+                h.mVideoNum = At(Text(go.transform, "VideoNum", 200, 40), 200, 40);
+                h.mIntroduce = At(Text(go.transform, "Introduce", 600, 160), 200, -60);
             });
 
             UnityEngine.StandIn.Assets.Prefab("ui_content/PanoramaDetail", go =>
@@ -152,18 +159,18 @@ namespace Player
                 content.SetActive(false);
                 Pages(content, 3, 4);
                 p.mContent = content.AddComponent<PanoramaDetailContentView>();
-                p.mBackButton = Image(go.transform, "BackButton").gameObject;
+                p.mBackButton = At(Image(go.transform, "BackButton"), -850, 450).gameObject;
                 Ui.Click(p.mBackButton, p, "Back");
             });
             UnityEngine.StandIn.Assets.Prefab("ui_content/PanoramaHeader", go =>
             {
                 Tile(go, 1, 3);
                 PanoramaDetailHeader h = go.AddComponent<PanoramaDetailHeader>();
-                h.mPreview = Image(go.transform, "Preview");
-                h.mTitle = Text(go.transform, "Title", 600, 60, 40);
-                h.mViewNum = Text(go.transform, "ViewNum", 300, 40);
-                h.mIntroduce = Text(go.transform, "Introduce", 600, 160);
-                h.IconLikeBtn = Like(go);
+                h.mPreview = At(Image(go.transform, "Preview"), -400, 0);
+                h.mTitle = At(Text(go.transform, "Title", 600, 60, 40), 200, 100);
+                h.mViewNum = At(Text(go.transform, "ViewNum", 300, 40), 200, 40);
+                h.mIntroduce = At(Text(go.transform, "Introduce", 600, 160), 200, -60);
+                h.IconLikeBtn = At(Like(go).transform, 500, 40).gameObject;
                 h.mLikeNum = go.GetComponent<VideoLikeView>().likeCountText;
             });
             UnityEngine.StandIn.Assets.Prefab("ui_content/PanoramaDetailItem", go =>
@@ -174,7 +181,7 @@ namespace Player
                 item.mTitle = Text(go.transform, "Title", 360, 40);
                 item.selectFrame = Image(go.transform, "SelectFrame").gameObject;
                 item.selectFrame.AddComponent<CanvasGroup>().alpha = 0;
-                item.playButton = Image(go.transform, "PlayButton").gameObject;
+                item.playButton = At(Image(go.transform, "PlayButton"), 0, -60).gameObject;
                 item.playButton.AddComponent<CanvasGroup>().alpha = 0;
                 Ui.Click(item.playButton, item, "ToPlay");
             });

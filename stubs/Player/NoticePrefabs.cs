@@ -6,21 +6,8 @@ using UnityEngine.UI;
 
 namespace Player
 {
-    /// <summary>Kept for the builders that wire buttons through it: the same as Ui.Click.</summary>
-    public static class ClickTo
-    {
-        public static Button Wire(GameObject go, Component target, string method) { return Ui.Click(go, target, method); }
-    }
-
     public static class NoticePrefabs
     {
-        /// <summary>Shapes other builders call (the same as Ui's): a UI child, a Text, an Image.</summary>
-        internal static GameObject Node(Transform parent, string name) { return Ui.Go(parent, name); }
-
-        internal static Text Text(Transform parent, string name, string text = "") { return Ui.Text(parent.gameObject, name, text); }
-
-        internal static Image Image(Transform parent, string name) { return Node(parent, name).AddComponent<Image>(); }
-
         public static void Register()
         {
             UnityEngine.StandIn.Assets.Prefab("ui_notice/DialogPanel", go =>
@@ -30,11 +17,14 @@ namespace Player
                 go.AddComponent<CanvasGroup>();
                 DialogPanel panel = go.AddComponent<DialogPanel>();
                 panel.titleText = Ui.Text(go, "Title");
+                panel.titleText.transform.localPosition = new Vector3(0, 120, 0);
                 panel.messageText = Ui.Text(go, "Content");
                 GameObject neg = Ui.Go(go, "NegativeButton", 200, 80);
+                neg.transform.localPosition = new Vector3(-160, -120, 0);
                 panel.negativeText = Ui.Text(neg, "Text", "取消", 200, 80);
                 Ui.Click(neg, panel, "OnNegativeClick");
                 GameObject pos = Ui.Go(go, "PositiveButton", 200, 80);
+                pos.transform.localPosition = new Vector3(160, -120, 0);
                 panel.positiveText = Ui.Text(pos, "Text", "确定", 200, 80);
                 Ui.Click(pos, panel, "OnPositiveClick");
             });

@@ -33,7 +33,17 @@ namespace Player
             SceneManager.LoadScene("BaseScene");
         }
 
-        public static void RunSeconds(float seconds) { UnityEngine.StandIn.Frames.RunSeconds(seconds); }
+        /// <summary>Runs one frame, then lets the host's thread send the replies it owes, as frames take real time on a device.</summary>
+        public static void RunFrame()
+        {
+            UnityEngine.StandIn.Frames.Run(1);
+            Host.HostApp.WaitIdle();
+        }
+
+        public static void RunSeconds(float seconds)
+        {
+            for (int i = Mathf.CeilToInt(seconds / UnityEngine.StandIn.Frames.Step); i > 0; i--) RunFrame();
+        }
 
         /// <summary>Each active Text with its object's path, as the Player prints them.</summary>
         public static List<string> Screen()

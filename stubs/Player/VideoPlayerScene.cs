@@ -84,6 +84,8 @@ namespace Player
             adjustPanel.pitch = 30;
             adjustPanel.adjustTrigger = new GameObject("AdjustTrigger");
             adjustPanel.adjustTrigger.transform.SetParent(adjust.transform, false);
+            adjustPanel.adjustTrigger.AddComponent<AdjustTrigger>();
+            adjustPanel.adjustTrigger.SetActive(false);
             adjust.SetActive(true);
 
             GameObject loader = new GameObject("UIPlayContentAssetLoader");

@@ -82,7 +82,8 @@ namespace UnityEngine
         /// <summary>Called by the Java side: runs this object's method of that name.</summary>
         public virtual AndroidJavaObject Invoke(string methodName, object[] args)
         {
-            object r = StandIn.Java.Invoke(this, methodName, args ?? new object[0], StandInInterface, true);
+            object r;
+            lock (StandIn.Frames.Gate) r = StandIn.Java.Invoke(this, methodName, args ?? new object[0], StandInInterface, true);
             return r == null ? null : r as AndroidJavaObject ?? new AndroidJavaObject(r, null, true);
         }
     }

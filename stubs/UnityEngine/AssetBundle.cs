@@ -32,7 +32,13 @@ namespace UnityEngine
             return o ?? StandIn.Assets.Placeholder(name, type);
         }
 
-        public AssetBundleRequest LoadAssetAsync(string name, Type type) { return new AssetBundleRequest { asset = LoadAsset(name, type), isDone = true }; }
+        /// <summary>As in Unity, the request is done on the next frame, never within the call.</summary>
+        public AssetBundleRequest LoadAssetAsync(string name, Type type)
+        {
+            AssetBundleRequest request = new AssetBundleRequest { asset = LoadAsset(name, type) };
+            StandIn.Frames.AtNextFrame(() => request.isDone = true);
+            return request;
+        }
 
         public AssetBundleRequest LoadAssetAsync<T>(string name) { return LoadAssetAsync(name, typeof(T)); }
 

@@ -235,11 +235,19 @@ namespace UnityEngine
         internal override void DestroyNow()
         {
             if (destroyed) return;
+            DisableTree();
             foreach (Transform child in transformValue.children.ToArray()) child.gameObject.DestroyNow();
             foreach (Component c in components.ToArray()) c.DestroyNow();
             destroyed = true;
             transformValue.SetParentRaw(null);
             lock (all) all.Remove(this);
+        }
+
+        /// <summary>As in Unity, a destroyed tree gets OnDisable everywhere (parent first) before any of it is destroyed.</summary>
+        void DisableTree()
+        {
+            foreach (Component c in components.ToArray()) if (c is Behaviour b && !b.destroyed) b.Disable();
+            foreach (Transform child in transformValue.children.ToArray()) child.gameObject.DisableTree();
         }
 
         internal static GameObject[] Roots(int handle)
@@ -355,13 +363,18 @@ namespace UnityEngine
             if (!live && this is MonoBehaviour m) m.StopAllCoroutines();
         }
 
-        internal void Shutdown()
+        internal void Disable()
         {
             if (enabledActive)
             {
                 enabledActive = false;
                 StandIn.Messages.Call(this, "OnDisable", null, false);
             }
+        }
+
+        internal void Shutdown()
+        {
+            Disable();
             if (this is MonoBehaviour m) m.StopAllCoroutines();
             if (awoken) StandIn.Messages.Call(this, "OnDestroy", null, false);
         }

@@ -144,6 +144,11 @@ namespace UnityEngine
             public static int frameCount { get; private set; }
             public static float time { get; private set; }
 
+            /// <summary>Held while a frame runs. The Java side's callbacks (AndroidJavaProxy.Invoke) take it, so a
+            /// reply from the host's thread lands between frames, as on a device, where it takes longer than a frame.
+            /// Tests hold it while they give input (a click), which on a device comes within a frame.</summary>
+            public static readonly object Gate = new object();
+
             internal static void Register(Behaviour b) { lock (behaviours) behaviours.Add(b); }
 
             internal static void ScheduleDestroy(Object obj, float delay)
@@ -206,6 +211,11 @@ namespace UnityEngine
             }
 
             static void RunFrame()
+            {
+                lock (Gate) RunFrameNow();
+            }
+
+            static void RunFrameNow()
             {
                 frameCount++;
                 time += Step;

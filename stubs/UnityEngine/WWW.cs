@@ -9,6 +9,7 @@ namespace UnityEngine
     {
         static readonly System.Net.Http.HttpClient client = new System.Net.Http.HttpClient();
         readonly Task task;
+        readonly int startFrame = StandIn.Frames.frameCount;
         byte[] data;
 
         public string url { get; private set; }
@@ -48,7 +49,9 @@ namespace UnityEngine
             }
         }
 
-        public bool isDone { get { return task.IsCompleted; } }
+        /// <summary>Done from the frame after the request, once the read has ended (waited for, so the
+        /// simulated frames don't outrun it).</summary>
+        public bool isDone { get { return StandIn.Frames.frameCount > startFrame && task.Wait(10000); } }
 
         public float progress { get { return isDone ? 1f : 0f; } }
 

@@ -1,0 +1,168 @@
+using System.Linq;
+using Host;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Caltetra.Tests
+{
+    /// <summary>Issue 8: the detail panels, navigation, likes and back to the host app, from the Player's scenes and the host.</summary>
+    public class DetailTests
+    {
+        const string Offline = "无法连接网络，请检查网络情况。";
+
+        static GameObject Tile(string title)
+        {
+            return Object.FindObjectsOfType<Text>().Where(t => t.isActiveAndEnabled && t.text == title && t.name == "Title")
+                .Select(t => t.transform.parent.gameObject).FirstOrDefault();
+        }
+
+        static void Click(string path)
+        {
+            GameObject go = App.Find(path);
+            Assert.NotNull(go);
+            Assert.True(App.Click(go));
+        }
+
+        [Fact]
+        public void VideoDetailByIdShowsTheHostsDetailAndPlayAsksTheHost()
+        {
+            App.Boot(0, 5, 104);
+            HostApp.Content.videos.First(v => v.id == 104).rating = 86;
+            Assert.True(App.RunUntil(() => App.Shows("The Long Voyage")));
+            Assert.Equal(1, HostApp.Calls("getVRVideoDetail"));
+            Assert.True(App.Shows("1:30:00"));
+            Assert.True(App.Shows("导演：Anna Berg"));
+            Assert.Contains(App.Texts(), t => t.StartsWith("演员：Tom Hale"));
+            Assert.Contains(App.Texts(), t => t.Contains("two sailors"));
+            Assert.True(App.Shows("8.6"));
+            VideoDetailPanel panel = App.Find("VideoDetail(Clone)").GetComponent<VideoDetailPanel>();
+            Assert.Equal(new[] { "Star_highlighted", "Star_highlighted", "Star_highlighted", "Star_highlighted", "Star_noHighlight" },
+                panel.IconRate.Select(i => i.sprite.name).ToArray());
+            Assert.Equal(0.3f, panel.IconRateYellow.fillAmount, 3);
+
+            Click("VideoDetail(Clone)/PlayButton");
+            Assert.True(App.RunUntil(() => HostApp.Calls("playOnlineVideo") == 1));
+            Assert.Contains(HostApp.UserEvents, e => e[0] == 0 && e[1] == 104);
+        }
+
+        [Fact]
+        public void OnMobileDataPlayAsksFirstInADialog()
+        {
+            App.Boot(0, 5, 101);
+            Assert.True(App.RunUntil(() => App.Shows("Coral Reef Dive")));
+            HostApp.SetApn(NetWorkState.NETWORK_4G);
+            Click("VideoDetail(Clone)/PlayButton");
+            Assert.True(App.RunUntil(() => App.Shows("流量提醒")));
+            Assert.Equal(0, HostApp.Calls("playOnlineVideo"));
+
+            Click("DialogPanel(Clone)/PositiveButton");
+            Assert.True(App.RunUntil(() => HostApp.Calls("playOnlineVideo") == 1));
+            Assert.False(App.Shows("流量提醒"));
+        }
+
+        [Fact]
+        public void MovieDetailLoadsIsCurrentAndReportsItsType()
+        {
+            App.Boot(0, 6, 104);
+            Assert.True(App.RunUntil(() => App.Shows("The Long Voyage")));
+            Assert.IsType<VideoDetailMovie>(ContentCanvas.Instance.CurrPanel);
+
+            HostApp.BackToApp();
+            Assert.True(App.RunUntil(() => HostApp.LastStatus != null));
+            Assert.Equal(6, HostApp.LastStatus.type);
+            Assert.Equal(104, HostApp.LastStatus.value);
+        }
+
+        [Fact]
+        public void TopicDetailShowsItsHeaderAndVideosInPages()
+        {
+            App.Boot(0, 4, 1);
+            Assert.True(App.RunUntil(() => App.Shows("Wonders of the Earth") && App.Shows("Canyon Rafting")));
+            Assert.True(App.Shows("Far places you can visit from your sofa."));
+            Assert.False(App.Shows("Volcano Rim Hike"));
+
+            Click("Next");
+            Assert.True(App.RunUntil(() => App.Shows("Volcano Rim Hike") && App.Shows("River Market")));
+            Assert.False(App.Shows("Coral Reef Dive"));
+        }
+
+        [Fact]
+        public void PanoramaDetailPagesItsPicturesAndPlaysThePictureClicked()
+        {
+            App.Boot(0, 7, 301);
+            Content.Spot spot = HostApp.Content.spots.First(s => s.id == 301);
+            for (int i = 1; i <= 12; i++) spot.pictures.Add("Cave " + i);
+            Assert.True(App.RunUntil(() => App.Shows("Lakeside Pagoda") && App.Shows("Willow Bank")));
+            Click("Next");
+            Assert.True(App.RunUntil(() => App.Shows("Moon Gate")));
+            Click("Next");
+            Assert.True(App.RunUntil(() => App.Shows("Cave 12")));
+
+            App.Click(Tile("Cave 12").transform.Find("PlayButton").gameObject);
+            Assert.True(App.RunUntil(() => App.Find("CenterTitleName") != null && App.Find("CenterTitleName").GetComponent<Text>().text == "Cave 12"));
+            Assert.Equal(22, PanoramaDataStorage.Instance().StartParams);
+        }
+
+        [Fact]
+        public void LikeShowsTheHostsCountAndLikesOnce()
+        {
+            App.Boot(0, 5, 101);
+            Assert.True(App.RunUntil(() => App.Shows("Coral Reef Dive") && App.Shows("120")));
+            Click("VideoDetail(Clone)/LikeButton");
+            Assert.True(App.RunUntil(() => App.Shows("121")));
+            Assert.Contains(HostApp.UserEvents, e => e[0] == 1 && e[1] == 101);
+            Assert.Equal(1, HostApp.Calls("sendVideoLike"));
+            Assert.False(App.Find("VideoDetail(Clone)/LikeButton").GetComponent<Image>().raycastTarget);
+        }
+
+        [Fact]
+        public void BackFromADetailReachedFromTheMainPageResumesIt()
+        {
+            App.Boot();
+            Assert.True(App.RunUntil(() => Tile("Coral Reef Dive") != null));
+            GameObject main = ContentCanvas.Instance.CurrPanel.gameObject;
+            Assert.True(App.Click(Tile("Coral Reef Dive")));
+            Assert.True(App.RunUntil(() => ContentCanvas.Instance.CurrPanel is VideoDetailPanel && App.Shows("03:05")));
+            Assert.False(main.GetComponent<CanvasGroup>().blocksRaycasts);
+
+            Click("VideoDetail(Clone)/BackButton");
+            Assert.True(App.RunUntil(() => App.Find("VideoDetail(Clone)") == null));
+            Assert.Same(main, ContentCanvas.Instance.CurrPanel.gameObject);
+            Assert.True(main.GetComponent<CanvasGroup>().blocksRaycasts);
+            Assert.NotNull(Tile("Coral Reef Dive"));
+        }
+
+        [Fact]
+        public void BackWithAnEmptyStackFromADetailRebuildsTheMainPage()
+        {
+            App.Boot(0, 4, 2);
+            Assert.True(App.RunUntil(() => App.Shows("Game Day")));
+            Click("TopicDetail(Clone)/BackButton");
+            Assert.True(App.RunUntil(() => App.Find("TopicDetail(Clone)") == null && Tile("Coral Reef Dive") != null));
+            Assert.IsType<MainPagePanel>(ContentCanvas.Instance.CurrPanel);
+        }
+
+        [Fact]
+        public void BackToTheAppReportsTheMainPagesTab()
+        {
+            App.Boot(0, 1, 0);
+            Assert.True(App.RunUntil(() => App.Shows("Wonders of the Earth")));
+            HostApp.BackToApp();
+            Assert.True(App.RunUntil(() => HostApp.LastStatus != null));
+            Assert.Equal(1, HostApp.LastStatus.type);
+            Assert.Equal(-1, HostApp.LastStatus.value);
+        }
+
+        [Fact]
+        public void WithoutNetworkPlayShowsTheOfflineToast()
+        {
+            App.Boot(0, 5, 101);
+            Assert.True(App.RunUntil(() => App.Shows("Coral Reef Dive")));
+            HostApp.SetApn(NetWorkState.NO_NETWORK);
+            Click("VideoDetail(Clone)/PlayButton");
+            Assert.True(App.RunUntil(() => App.Shows(Offline)));
+            Assert.Equal(0, HostApp.Calls("playOnlineVideo"));
+        }
+    }
+}

@@ -1,0 +1,156 @@
+using System.Linq;
+using Host;
+using Xunit;
+
+namespace Caltetra.Tests
+{
+    /// <summary>Issue 7: the main page's tabs, tab switching and paging, from the start through the host.</summary>
+    public class MainPageTests
+    {
+        static int[] Ids(string beacon) { return HostApp.BeaconsOf(beacon).Select(b => (int)b.Args[0]).ToArray(); }
+
+        static void Tab(string name) { Assert.True(App.Click(App.Find("MainTab/" + name))); }
+
+        [Fact]
+        public void RecommendTabShowsVideoTilesAndReportsExposureAndClick()
+        {
+            App.Boot(0, 0, 0);
+
+            Assert.True(App.RunUntil(() => App.Shows("Coral Reef Dive")));
+            Assert.DoesNotContain("Wonders of the Earth", App.Texts());
+            Assert.Equal(new[] { 101, 201, 104, 105, 202, 110, 203 }, Ids("videoExposure"));
+            App.Click(App.FindText("Northern Lights"));
+            Assert.Equal(new[] { 105 }, Ids("videoClick"));
+        }
+
+        [Fact]
+        public void TopicsTabShowsTopicTilesAndSwitchingTabsPausesAndResumesPages()
+        {
+            App.Boot(0, 0, 0);
+            Assert.True(App.RunUntil(() => App.Shows("Coral Reef Dive")));
+
+            Tab("Topics");
+            Assert.True(App.RunUntil(() => App.Shows("Wonders of the Earth") && App.Shows("Game Day")));
+            Assert.DoesNotContain("Coral Reef Dive", App.Texts());
+            Assert.Equal(new[] { 1, 2 }, Ids("videoTopicExposure"));
+
+            Tab("Recommend");
+            Assert.True(App.RunUntil(() => App.Shows("Coral Reef Dive")));
+            Assert.DoesNotContain("Game Day", App.Texts());
+            Assert.Equal(2, HostApp.Calls("getVRRecommentVideoData"));
+
+            Tab("Topics");
+            Assert.True(App.RunUntil(() => App.Shows("Game Day")));
+            App.Click(App.FindText("Game Day"));
+            Assert.Equal(new[] { 2 }, Ids("videoTopicClick"));
+        }
+
+        [Fact]
+        public void CategoriesTabShowsTitlesVideoPagesAndScenerySpots()
+        {
+            App.Boot(0, 0, 0);
+            Assert.True(App.RunUntil(() => App.Shows("Coral Reef Dive")));
+
+            Tab("Categories");
+            Assert.True(App.RunUntil(() => App.Shows("Nature and Travel") && App.Shows("Sports") && App.Shows("Scenic Spots") && App.Shows("Desert Sunrise")));
+            Assert.Equal(Enumerable.Range(101, 12), Ids("videoExposure").Skip(7));
+
+            App.Click(App.FindText("Scenic Spots"));
+            Assert.True(App.RunUntil(() => App.Shows("Lakeside Pagoda") && App.Shows("Old Town Square") && App.Shows("Cliff Lighthouse")));
+            Assert.DoesNotContain("Desert Sunrise", App.Texts());
+            Assert.Single(HostApp.BeaconsOf("sceneryCategoryExposure"));
+            Assert.Equal(new[] { 301, 302, 303 }, Ids("sceneryExposure"));
+
+            App.Click(App.FindText("Nature and Travel"));
+            Assert.True(App.RunUntil(() => App.Shows("Desert Sunrise")));
+            Assert.DoesNotContain("Lakeside Pagoda", App.Texts());
+            App.Click(App.FindText("Desert Sunrise"));
+            Assert.Equal(new[] { 102 }, Ids("videoClick"));
+            Assert.Equal(new[] { 1 }, Ids("videoCategoryClick"));
+        }
+
+        [Fact]
+        public void CategoryEntrancesOpenTheCategoryAndExitReportsIt()
+        {
+            App.Boot(0, 2, 2);
+            Assert.True(App.RunUntil(() => App.Shows("Cup Final Highlights")));
+            Assert.DoesNotContain("Coral Reef Dive", App.Texts());
+            HostApp.BackToApp();
+            Assert.True(App.RunUntil(() => HostApp.LastStatus != null));
+            Assert.Equal((2, 2), (HostApp.LastStatus.type, HostApp.LastStatus.value));
+
+            App.Boot(0, 8, 0);
+            Assert.True(App.RunUntil(() => App.Shows("Lakeside Pagoda")));
+            HostApp.BackToApp();
+            Assert.True(App.RunUntil(() => HostApp.LastStatus != null));
+            Assert.Equal((8, -1), (HostApp.LastStatus.type, HostApp.LastStatus.value));
+        }
+
+        [Fact]
+        public void LocalTabShowsLocalVideosAndPlaysOne()
+        {
+            App.Boot(0, 0, 0);
+            Assert.True(App.RunUntil(() => App.Shows("Coral Reef Dive")));
+
+            Tab("Local");
+            Assert.True(App.RunUntil(() => App.Shows("harbor_walk.mp4") && App.Shows("rooftop_sunset_360.mp4")));
+            App.Click(App.FindText("rooftop_sunset_360.mp4"));
+            Assert.True(App.RunUntil(() => HostApp.Calls("playLocalVideo") == 1));
+            Assert.Equal(new[] { 2 }, Ids("videoDownloadedPlay"));
+        }
+
+        [Fact]
+        public void NextAndPreviousMovePagesUntilTheLastPage()
+        {
+            App.Boot(0, 2, 1);
+            Assert.True(App.RunUntil(() => App.Shows("Coral Reef Dive")));
+            Assert.DoesNotContain("Volcano Rim Hike", App.Texts());
+
+            App.Click(App.Find("Next"));
+            Assert.True(App.RunUntil(() => App.Shows("Volcano Rim Hike") && App.Shows("River Market")));
+            Assert.DoesNotContain("Coral Reef Dive", App.Texts());
+            Assert.Equal(new[] { 113, 114 }, Ids("videoExposure").Skip(12));
+            App.Run(60);
+            App.Click(App.Find("Next"));
+            App.Run(60);
+            Assert.True(App.Shows("Volcano Rim Hike"));
+
+            App.Click(App.Find("Prev"));
+            Assert.True(App.RunUntil(() => App.Shows("Coral Reef Dive")));
+            Assert.DoesNotContain("Volcano Rim Hike", App.Texts());
+
+            App.Click(App.FindText("Sports"));
+            Assert.True(App.RunUntil(() => App.Shows("Cup Final Highlights")));
+            App.Click(App.Find("Next"));
+            App.Run(60);
+            Assert.True(App.Shows("Cup Final Highlights"));
+        }
+
+        [Fact]
+        public void NoNetworkShowsTheNoNetworkPage()
+        {
+            App.Boot(0, 0, 0);
+            HostApp.SetApn(NetWorkState.NO_NETWORK);
+
+            Assert.True(App.RunUntil(() => App.Shows(Constants.No_Network)));
+            Assert.DoesNotContain("Coral Reef Dive", App.Texts());
+            Assert.Equal(0, HostApp.Calls("getVRRecommentVideoData"));
+
+            HostApp.SetApn(NetWorkState.WIFI_NETWORK);
+            Tab("Topics");
+            App.Run(2);
+            Tab("Recommend");
+            Assert.True(App.RunUntil(() => App.Shows("Coral Reef Dive")));
+            Assert.DoesNotContain(Constants.No_Network, App.Texts());
+        }
+
+        [Fact]
+        public void EmptyAnswerShowsTheEmptyPage()
+        {
+            App.Boot(0, 0, 0);
+            HostApp.Content.recommend.Clear();
+
+            Assert.True(App.RunUntil(() => App.Shows(Constants.RequestNetworkFail)));
+        }
+    }
+}

@@ -1,0 +1,273 @@
+using System.Linq;
+using Host;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Caltetra.Tests
+{
+    /// <summary>Issue 9: the video player screen, through the Player's VRVideoPlayer scene and the host.</summary>
+    public class VideoPlayerTests
+    {
+        const string Content = "PanelController/PanelContent/";
+
+        /// <summary>Entrance 1 with the host opening that video; runs until it plays.</summary>
+        static void Open(int videoId)
+        {
+            App.Boot(1);
+            HostApp.OpenVideoId = videoId;
+            Assert.True(App.RunUntil(() => HostApp.VideoPlayer != null && HostApp.VideoPlayer.isPlaying()), Log());
+            App.Run(5);
+        }
+
+        static string Log() { return string.Join(" | ", App.Texts()); }
+
+        /// <summary>An object of the player panel by its path, active or not.</summary>
+        static GameObject Get(string path) { return VRVideoPlayerPanel.Instance.transform.Find(path).gameObject; }
+
+        static string Text(string path) { return Get(path).GetComponentInChildren<Text>(true).text; }
+
+        static long Position() { return HostApp.VideoPlayer.getCurrentPosition(); }
+
+        static void Send<T>(GameObject go, ExecuteEvents.EventFunction<T> f, PointerEventData data = null) where T : IEventSystemHandler
+        {
+            ExecuteEvents.Execute(go, data ?? new PointerEventData(EventSystem.current), f);
+        }
+
+        /// <summary>Shows the bar and its content as the viewer does: look down (bar), then click its trigger.</summary>
+        static void ShowBar()
+        {
+            if (Get(Content.TrimEnd('/')).activeInHierarchy) return;
+            GvrViewer.Instance.HeadPose = new Pose3D(Vector3.zero, Quaternion.Euler(45, 0, 0));
+            Assert.True(App.RunUntil(() => Get("PanelController").activeSelf, 60));
+            App.Click(Get("PanelController/PanelTrigger"));
+            Assert.True(App.RunUntil(() => Get(Content.TrimEnd('/')).activeInHierarchy, 60));
+            GvrViewer.Instance.HeadPose = new Pose3D(Vector3.zero, Quaternion.identity);
+            App.Run(10);
+        }
+
+        [Fact]
+        public void PlayingShowsTitleScreenProgressAndRelatedVideosAtTheEnd()
+        {
+            Open(101);
+            Assert.True(App.Shows("Coral Reef Dive"), Log());
+            Assert.True(VRVideoPlayerPanel.Instance.mSphereView.activeSelf);
+            Assert.False(VRVideoPlayerPanel.Instance.mCinemaView.activeSelf);
+
+            Open(107);
+            Assert.True(App.Shows("City Lights at Night"), Log());
+            Assert.True(VRVideoPlayerPanel.Instance.mCinemaView.activeSelf);
+            Assert.False(VRVideoPlayerPanel.Instance.mSphereView.activeSelf);
+            App.Run(120);
+            Assert.Matches(@"^00:0[23] / 01:15$", Text(Content + "ProgressTime"));
+            float slider = Get(Content + "ProgressSlider").GetComponent<Slider>().value;
+            Assert.InRange(slider, 1500, Position());
+            Assert.Equal(75000, Get(Content + "ProgressSlider").GetComponent<Slider>().maxValue);
+
+            Assert.True(App.RunUntil(() => Get(Content + "PanelRelatedRecommend").activeInHierarchy, 75 * 60), Log());
+            Assert.Equal("01:15 / 01:15", Text(Content + "ProgressTime"));
+            Assert.True(App.RunUntil(() => App.Shows("Coral Reef Dive"), 60), Log());
+        }
+
+        [Fact]
+        public void PlayButtonPausesAndResumesAndThePlayRecordGoesToTheHost()
+        {
+            Open(102);
+            App.Run(240);
+            Assert.False(Get("PanelController").activeSelf);
+            ShowBar();
+            App.Click(Get(Content + "PlayButton"));
+            Assert.True(App.RunUntil(() => !HostApp.VideoPlayer.isPlaying(), 10));
+            long paused = Position();
+            App.Run(120);
+            Assert.Equal(paused, Position());
+            foreach (GameObject root in VRVideoPlayerPanel.Instance.gameObject.scene.GetRootGameObjects())
+                root.BroadcastMessage("OnApplicationPause", true, SendMessageOptions.DontRequireReceiver);
+            Assert.Contains(HostApp.PlayRecords, r => r[1] == (int)paused);
+
+            App.Click(Get(Content + "PlayButton"));
+            App.Run(60);
+            Assert.True(HostApp.VideoPlayer.isPlaying());
+            Assert.True(Position() > paused);
+        }
+
+        [Fact]
+        public void ProgressSliderShowsTheTimeUnderThePointerAndSeeks()
+        {
+            Open(102);
+            GameObject slider = Get(Content + "ProgressSlider");
+            PointerEventData hover = new PointerEventData(EventSystem.current);
+            hover.pointerCurrentRaycast = new RaycastResult { gameObject = slider, worldPosition = slider.transform.TransformPoint(new Vector3(300, 0, 0)) };
+            Send(slider, ExecuteEvents.pointerEnterHandler, hover);
+            Assert.Equal("01:11", Text(Content + "ProgressSlider/ProgressTips"));
+
+            slider.GetComponent<Slider>().value = 60000;
+            Send(slider, ExecuteEvents.pointerUpHandler);
+            App.Run(20);
+            Assert.InRange(Position(), 60000, 61000);
+            Assert.StartsWith("01:00 / 01:35", Text(Content + "ProgressTime"));
+        }
+
+        [Fact]
+        public void VolumeFollowsTheSliderAndTheControllerKeysInTwelfths()
+        {
+            Open(102);
+            App.Click(Get(Content + "VolumeButton"));
+            Slider volume = Get(Content + "PanelVolumeSlider").GetComponent<Slider>();
+            Assert.True(volume.gameObject.activeInHierarchy);
+            Assert.Equal(1f, volume.value);
+            volume.value = 0.5f;
+            Send(volume.gameObject, ExecuteEvents.pointerUpHandler);
+            Assert.Equal(0.5f, HostApp.VideoPlayer.Volume);
+
+            HostApp.AttachController();
+            App.Run(5);
+            uint increase = (uint)Fenrelor.ZionController.Button.Increase, decrease = (uint)Fenrelor.ZionController.Button.Decrease;
+            foreach (uint key in new[] { increase, increase, decrease })
+            {
+                HostApp.SetControllerButtons(key);
+                App.Run(2);
+                HostApp.SetControllerButtons(0);
+                App.Run(2);
+            }
+            Assert.Equal(0.5f + 1f / 12f, HostApp.VideoPlayer.Volume, 4);
+            for (int i = 0; i < 8; i++) { HostApp.SetControllerButtons(increase); App.Run(2); HostApp.SetControllerButtons(0); App.Run(2); }
+            Assert.Equal(1f, HostApp.VideoPlayer.Volume);
+        }
+
+        [Fact]
+        public void QualityListSwitchesTheSourceAtTheSamePositionAndSavesTheLevel()
+        {
+            Open(101);
+            App.Run(120);
+            App.Click(Get(Content + "CurrentQualityBtn"));
+            App.Run(2);
+            GameObject list = Get(Content + "PanelQualityList");
+            Assert.True(list.activeInHierarchy);
+            Text[] items = list.GetComponentsInChildren<Text>().OrderBy(t => t.transform.parent.localPosition.y).ToArray();
+            Assert.Equal(new[] { "标清", "高清", "超清" }, items.Select(t => t.text));
+            long before = Position();
+            App.Click(items[1].transform.parent.gameObject);
+            Assert.True(App.RunUntil(() => HostApp.VideoPlayer.isPlaying(), 60));
+            Assert.Equal("https://videos.host/101/hd.mp4", HostApp.VideoPlayer.Url);
+            Assert.InRange(Position(), before, before + 1000);
+            Assert.Equal(2, HostApp.PlayQuality);
+            Assert.Equal("高清", Text(Content + "CurrentQualityBtn"));
+            Assert.False(list.activeSelf);
+
+            Open(103);
+            GameObject single = Get(Content + "CurrentQualityBtn");
+            Assert.True(single.activeSelf);
+            Assert.Equal("高清", Text(Content + "CurrentQualityBtn"));
+            Assert.False(single.GetComponent<Image>().raycastTarget);
+        }
+
+        /// <summary>Local videos (no quality sources) get the play type button; entrance 0 3 0 opens the local tab.</summary>
+        [Fact]
+        public void PlayTypeSwitchMovesALocalVideoBetweenCinemaAndSphere()
+        {
+            App.Boot(0, 3, 0);
+            Assert.True(App.RunUntil(() => Object.FindObjectsOfType<LocalVideoItem>().Any(i => i.mTitle.text == "harbor_walk.mp4")), Log());
+            App.Click(Object.FindObjectsOfType<LocalVideoItem>().First(i => i.mTitle.text == "harbor_walk.mp4").playButton);
+            Assert.True(App.RunUntil(() => HostApp.VideoPlayer != null && HostApp.VideoPlayer.isPlaying()), Log());
+            App.Run(5);
+            Assert.False(Get(Content + "CurrentQualityBtn").activeSelf);
+            Assert.Equal("普通播放", Text(Content + "CurPlayTypeBtn"));
+            Assert.True(VRVideoPlayerPanel.Instance.mCinemaView.activeSelf);
+
+            App.Click(Get(Content + "CurPlayTypeBtn"));
+            App.Run(2);
+            GameObject types = Get(Content + "PanelVideoTypeSwitch");
+            Assert.Equal(new[] { "普通播放", "360°播放", "360°左右", "360°上下" }, App.Texts(types));
+            App.Click(types.transform.GetChild(1).gameObject);
+            Assert.Equal("360°播放", Text(Content + "CurPlayTypeBtn"));
+            Assert.True(VRVideoPlayerPanel.Instance.mSphereView.activeSelf);
+            Assert.False(VRVideoPlayerPanel.Instance.mCinemaView.activeSelf);
+            Assert.False(types.activeSelf);
+        }
+
+        [Fact]
+        public void RelatedVideosShowAndAClickSwitchesTheVideo()
+        {
+            Open(101);
+            App.Click(Get(Content + "MoreVideo"));
+            GameObject related = Get(Content + "PanelRelatedRecommend");
+            Assert.True(related.activeInHierarchy);
+            Assert.True(App.RunUntil(() => App.Texts(related).Contains("Desert Sunrise"), 60), Log());
+            Assert.True(HostApp.Calls("getVRVideoDetail") >= 1);
+
+            GameObject tile = related.GetComponentsInChildren<Text>().First(t => t.text == "Desert Sunrise").transform.parent.gameObject;
+            Send(tile, ExecuteEvents.pointerEnterHandler);
+            App.Click(tile.transform.Find("PlayButton").gameObject);
+            Assert.True(App.RunUntil(() => HostApp.CurrentVideoId == 102 && HostApp.VideoPlayer.isPlaying() && HostApp.VideoPlayer.Url.Contains("/102/"), 120), Log());
+            Assert.Equal(1, HostApp.Calls("playOnlineVideo"));
+            Assert.True(App.Shows("Desert Sunrise"), Log());
+            Assert.True(VRVideoPlayerPanel.Instance.mCinemaView.activeSelf);
+        }
+
+        [Fact]
+        public void LikeInThePlayerLikesOnceAtTheHost()
+        {
+            Open(101);
+            Image like = Get(Content + "LikeButton").GetComponent<Image>();
+            Assert.True(like.raycastTarget);
+            App.Click(like.gameObject);
+            Sprite liked = Get(Content.TrimEnd('/')).GetComponent<VRPlayerVideoLike>().mIconVideoLikeHover;
+            Assert.True(App.RunUntil(() => HostApp.Likes.TryGetValue(101, out int n) && n == 1 && like.sprite == liked, 60));
+            Assert.False(like.raycastTarget);
+        }
+
+        [Fact]
+        public void BackReturnsToTheContentSceneAndReportsTheTotalPlayTime()
+        {
+            Open(102);
+            App.Run(120);
+            App.Click(Get("PanelController/BackButton"));
+            Assert.True(App.RunUntil(() => App.Shows("Cup Final Highlights")), Log());
+            Assert.True(VRVideoPlayerPanel.Instance == null);
+            Assert.Contains(HostApp.BeaconsOf("videoPlayDuration"), r => (int)r.Args[0] == 102 && (int)r.Args.Last() >= 2);
+            Assert.Contains(HostApp.PlayRecords, r => r[1] >= 2000);
+            Assert.Equal(0, HostApp.VideoPlayer.getState());
+        }
+
+        static void Accept()
+        {
+            Assert.True(App.RunUntil(() => App.Shows("流量提醒"), 60), Log());
+            App.Click(Object.FindObjectsOfType<DialogPanel>().First().transform.Find("PositiveButton").gameObject);
+        }
+
+        [Fact]
+        public void OnMobileDataResumeAndSeekWaitForTheConsentDialog()
+        {
+            Open(102);
+            HostApp.SetApn(NetWorkState.NETWORK_4G);
+            Assert.True(App.RunUntil(() => App.Shows("流量提醒"), 60), Log());
+            Assert.False(HostApp.VideoPlayer.isPlaying());
+            Accept();
+            Assert.True(App.RunUntil(() => HostApp.VideoPlayer.isPlaying(), 60), Log());
+
+            Open(102);
+            App.Click(Get(Content + "PlayButton"));
+            HostApp.SetApn(NetWorkState.NETWORK_4G);
+            App.Run(30);
+            Assert.False(App.Shows("流量提醒"));
+            Get(Content + "ProgressSlider").GetComponent<Slider>().value = 30000;
+            Send(Get(Content + "ProgressSlider"), ExecuteEvents.pointerUpHandler);
+            App.Run(30);
+            Assert.True(Position() < 30000);
+            Accept();
+            App.Run(10);
+            Assert.InRange(Position(), 30000, 30500);
+        }
+
+        [Fact]
+        public void AnEmptyMediaItemShowsTheCantPlayNotice()
+        {
+            App.Boot(1);
+            HostApp.OpenVideoId = 999;
+            Assert.True(App.RunUntil(() => App.Shows("该视频暂时无法播放")), Log());
+            Assert.True(HostApp.VideoPlayer == null || HostApp.VideoPlayer.Url == null);
+        }
+    }
+}
