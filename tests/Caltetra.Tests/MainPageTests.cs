@@ -105,19 +105,24 @@ namespace Caltetra.Tests
             App.Boot(0, 2, 1);
             Assert.True(App.RunUntil(() => App.Shows("Coral Reef Dive")));
             Assert.DoesNotContain("Volcano Rim Hike", App.Texts());
+            Assert.Equal(1, HostApp.Calls("getVRClassificationData"));   // 24 of the 26 videos
 
             App.Click(App.Find("Next"));
-            Assert.True(App.RunUntil(() => App.Shows("Volcano Rim Hike") && App.Shows("River Market")));
+            Assert.True(App.RunUntil(() => App.Shows("Volcano Rim Hike") && App.Shows("Lighthouse Keeper")));
             Assert.DoesNotContain("Coral Reef Dive", App.Texts());
-            Assert.Equal(new[] { 113, 114 }, Ids("videoExposure").Skip(12));
+            Assert.Equal(Enumerable.Range(113, 12), Ids("videoExposure").Skip(12));
+            Assert.True(App.RunUntil(() => HostApp.Calls("getVRClassificationData") == 2));   // the page after it
+            App.Run(60);
+            App.Click(App.Find("Next"));
+            Assert.True(App.RunUntil(() => App.Shows("Forest Canopy")));
             App.Run(60);
             App.Click(App.Find("Next"));
             App.Run(60);
-            Assert.True(App.Shows("Volcano Rim Hike"));
+            Assert.True(App.Shows("Forest Canopy"));   // the last page
 
             App.Click(App.Find("Prev"));
-            Assert.True(App.RunUntil(() => App.Shows("Coral Reef Dive")));
-            Assert.DoesNotContain("Volcano Rim Hike", App.Texts());
+            Assert.True(App.RunUntil(() => App.Shows("Volcano Rim Hike")));
+            Assert.DoesNotContain("Forest Canopy", App.Texts());
 
             App.Click(App.FindText("Sports"));
             Assert.True(App.RunUntil(() => App.Shows("Cup Final Highlights")));
