@@ -19,6 +19,8 @@ namespace Player
             Host.HostApp.SceneType = sceneType;
             Host.HostApp.PrefabsType = prefabsType;
             Host.HostApp.ValueId = valueId;
+            // The host app that opens the video player says which video: `1 0 id` picks it here.
+            if (sceneType == 1 && valueId != 0) Host.HostApp.OpenVideoId = valueId;
             if (!registered)
             {
                 registered = true;
