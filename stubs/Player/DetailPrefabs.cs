@@ -51,6 +51,17 @@ namespace Player
         }
 
         /// <summary>The three page panels an AbstractPageView finds among its children (prev, current, next).</summary>
+        /// <summary>A detail panel's paged content (hidden until shown) and its back button, wired to Back.</summary>
+        static GameObject PagedContent(GameObject go, UIPanel panel, out GameObject back)
+        {
+            GameObject content = Ui.Go(go, "Content", 1600, 900);
+            content.SetActive(false);
+            Pages(content, 3, 4);
+            back = At(Image(go.transform, "BackButton"), -850, 450).gameObject;
+            Ui.Click(back, panel, "Back");
+            return content;
+        }
+
         static void Pages(GameObject view, int rows, int columns)
         {
             for (int i = 0; i < 3; i++)
@@ -134,12 +145,7 @@ namespace Player
             {
                 PanelRoot(go);
                 TopicDetailPanel p = go.AddComponent<TopicDetailPanel>();
-                GameObject content = Ui.Go(go, "Content", 1600, 900);
-                content.SetActive(false);
-                Pages(content, 3, 4);
-                p.mContent = content.AddComponent<TopicDetailView>();
-                p.mBackButton = At(Image(go.transform, "BackButton"), -850, 450).gameObject;
-                Ui.Click(p.mBackButton, p, "Back");
+                p.mContent = PagedContent(go, p, out p.mBackButton).AddComponent<TopicDetailView>();
             });
             UnityEngine.StandIn.Assets.Prefab("ui_content/TopicHeader", go =>
             {
@@ -155,12 +161,7 @@ namespace Player
             {
                 PanelRoot(go);
                 PanoramaDetailPanel p = go.AddComponent<PanoramaDetailPanel>();
-                GameObject content = Ui.Go(go, "Content", 1600, 900);
-                content.SetActive(false);
-                Pages(content, 3, 4);
-                p.mContent = content.AddComponent<PanoramaDetailContentView>();
-                p.mBackButton = At(Image(go.transform, "BackButton"), -850, 450).gameObject;
-                Ui.Click(p.mBackButton, p, "Back");
+                p.mContent = PagedContent(go, p, out p.mBackButton).AddComponent<PanoramaDetailContentView>();
             });
             UnityEngine.StandIn.Assets.Prefab("ui_content/PanoramaHeader", go =>
             {

@@ -35,41 +35,6 @@ namespace Wup.Jce
 			return this;
 		}
 
-		public JceDisplayer Display(byte n, string fieldName)
-		{
-			ps(fieldName);
-			sb.Append(n).Append('\n');
-			return this;
-		}
-
-		public JceDisplayer Display(short n, string fieldName)
-		{
-			ps(fieldName);
-			sb.Append(n).Append('\n');
-			return this;
-		}
-
-		public JceDisplayer Display(int n, string fieldName)
-		{
-			ps(fieldName);
-			sb.Append(n).Append('\n');
-			return this;
-		}
-
-		public JceDisplayer Display(long n, string fieldName)
-		{
-			ps(fieldName);
-			sb.Append(n).Append('\n');
-			return this;
-		}
-
-		public JceDisplayer Display(float n, string fieldName)
-		{
-			ps(fieldName);
-			sb.Append(n).Append('\n');
-			return this;
-		}
-
 		public JceDisplayer Display(string s, string fieldName)
 		{
 			ps(fieldName);
@@ -98,8 +63,8 @@ namespace Wup.Jce
 		}
 
 		/// <summary>
-		/// Lists and maps print their size and then each element one level deeper; anything else
-		/// falls back to the typed overloads or ToString.
+		/// Lists and maps print their size and then each element one level deeper; numbers and
+		/// anything else print their ToString.
 		/// </summary>
 		public JceDisplayer Display(object o, string fieldName)
 		{
