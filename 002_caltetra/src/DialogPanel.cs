@@ -123,12 +123,10 @@ public class DialogPanel : ContextMono
                 panel.transform.localScale = Vector3.one * distance / defaultDistance;
                 panel.Show();
                 // A new handler is added on each Show and the old ones are never removed, so Reset
-                // runs once per earlier Show. The buttons hide the panel itself, so the input request
-                // is released here too.
+                // runs once per earlier Show.
                 panel.OnHide += () =>
                 {
                     Reset();
-                    InputController.Instance.RequireInputActive(panel.gameObject, false);
                 };
                 if (fromCanvas != null)
                 {
@@ -245,6 +243,8 @@ public class DialogPanel : ContextMono
         // OnHide is called before the panel is turned off, so the holder's Reset runs while the
         // panel is still active.
         if (OnHide != null) OnHide();
+        // The buttons hide the panel itself, so the input request is released here too.
+        InputController.Instance.RequireInputActive(gameObject, false);
         this.GetComponent<CanvasGroup>().alpha = 0;
         gameObject.SetActive(false);
     }

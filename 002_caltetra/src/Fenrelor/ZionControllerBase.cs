@@ -44,13 +44,15 @@ namespace Fenrelor
                 axisData == null ? null : (TrackedAxisDataHandler)((index, id, data) => axisData(id, data)));
         }
 
+        private static readonly ZionController.ButtonIndex[] sButtonIndices = (ZionController.ButtonIndex[])Enum.GetValues(typeof(ZionController.ButtonIndex));
+
         /// <summary>
         /// Calls the handlers for each button and touch that went down or up in the last poll, then
         /// the axis handler for each axis the poll reported.
         /// </summary>
         public void Notify(ZionController.Index index, TrackedButtonDownHandler buttonDown, TrackedButtonUpHandler buttonUp, TrackedTouchDownHandler touchDown, TrackedTouchUpHandler touchUp, TrackedAxisDataHandler axisData)
         {
-            foreach (ZionController.ButtonIndex bit in (ZionController.ButtonIndex[])Enum.GetValues(typeof(ZionController.ButtonIndex)))
+            foreach (ZionController.ButtonIndex bit in sButtonIndices)
             {
                 ZionController.Button id = (ZionController.Button)(1 << (int)bit);
                 if (buttonDown != null && GetButtonDown(id)) buttonDown(index, id);

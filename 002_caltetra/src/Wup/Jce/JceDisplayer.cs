@@ -78,6 +78,11 @@ namespace Wup.Jce
 				sb.Append("null\n");
 				return this;
 			}
+			if (!(o is IDictionary) && !(o is IList))
+			{
+				sb.Append(o).Append('\n');
+				return this;
+			}
 			JceDisplayer inner = new JceDisplayer(sb, _level + 1);
 			if (o is IDictionary)
 			{
@@ -89,7 +94,7 @@ namespace Wup.Jce
 					inner.Display(en.Value, null);
 				}
 			}
-			else if (o is IList)
+			else
 			{
 				IList list = (IList)o;
 				sb.Append(list.Count).Append(", [\n");
@@ -97,11 +102,6 @@ namespace Wup.Jce
 				{
 					inner.Display(e, null);
 				}
-			}
-			else
-			{
-				sb.Append(o).Append('\n');
-				return this;
 			}
 			ps(null);
 			sb.Append(o is IDictionary ? "}\n" : "]\n");
