@@ -94,6 +94,7 @@ namespace UnityEngine
         public static class Java
         {
             static readonly Dictionary<string, object> classes = new Dictionary<string, object>();
+            static readonly Dictionary<(Type, string, int, bool), MethodInfo[]> methods = new Dictionary<(Type, string, int, bool), MethodInfo[]>();
 
             public static void RegisterClass(string javaClassName, object staticSide) { lock (classes) classes[javaClassName] = staticSide; }
 
@@ -135,13 +136,25 @@ namespace UnityEngine
                 return arg == null ? !to.IsValueType : to.IsInstanceOfType(arg);
             }
 
+            /// <summary>The type's instance methods by that name that take argCount arguments, in GetMethods' order.</summary>
+            static MethodInfo[] Candidates(Type type, string name, int argCount, bool nonPublic)
+            {
+                lock (methods)
+                {
+                    if (methods.TryGetValue((type, name, argCount, nonPublic), out MethodInfo[] found)) return found;
+                    BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | (nonPublic ? BindingFlags.NonPublic : 0);
+                    found = type.GetMethods(flags)
+                        .Where(m => m.Name == name && m.GetParameters().Length == argCount && !m.IsGenericMethod).ToArray();
+                    methods[(type, name, argCount, nonPublic)] = found;
+                    return found;
+                }
+            }
+
             internal static object Invoke(object target, string name, object[] args, string className, bool nonPublic = false)
             {
                 args = args ?? new object[0];
                 if (target == null) throw new AndroidJavaException("java.lang.NullPointerException: " + name);
-                BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | (nonPublic ? BindingFlags.NonPublic : 0);
-                MethodInfo[] candidates = target.GetType().GetMethods(flags)
-                    .Where(m => m.Name == name && m.GetParameters().Length == args.Length && !m.IsGenericMethod).ToArray();
+                MethodInfo[] candidates = Candidates(target.GetType(), name, args.Length, nonPublic);
                 MethodInfo chosen = candidates.FirstOrDefault(m => m.GetParameters().Select((p, i) => Exact(args[i], p.ParameterType)).All(b => b))
                     ?? candidates.FirstOrDefault(m => m.GetParameters().Select((p, i) => Convert(args[i], p.ParameterType, out _)).All(b => b));
                 if (chosen == null)

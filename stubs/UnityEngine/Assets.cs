@@ -29,13 +29,7 @@ namespace UnityEngine
     {
         public virtual int width { get; set; }
         public virtual int height { get; set; }
-        public FilterMode filterMode { get; set; }
-        public TextureWrapMode wrapMode { get; set; }
     }
-
-    public enum FilterMode { Point, Bilinear, Trilinear }
-
-    public enum TextureWrapMode { Repeat, Clamp }
 
     public enum TextureFormat { Alpha8 = 1, RGB24 = 3, RGBA32 = 4, ARGB32 = 5 }
 
@@ -115,11 +109,6 @@ namespace UnityEngine
 
         public void SetFloat(string name, float value) { properties[name] = value; }
         public float GetFloat(string name) { return properties.TryGetValue(name, out object v) && v is float f ? f : 0f; }
-        public void SetColor(string name, Color value) { properties[name] = value; }
-        public Color GetColor(string name) { return properties.TryGetValue(name, out object v) && v is Color c ? c : Color.white; }
-        public void SetTexture(string name, Texture value) { properties[name] = value; if (name == "_MainTex") mainTexture = value; }
-        public Texture GetTexture(string name) { return properties.TryGetValue(name, out object v) ? v as Texture : null; }
-        public bool HasProperty(string name) { return true; }
     }
 
     public class Font : Object

@@ -8,7 +8,6 @@ namespace UnityEngine
         public float length { get; internal set; }
         public int frequency { get; internal set; } = 44100;
         public int channels { get; internal set; } = 1;
-        public int samples { get { return (int)(length * frequency); } }
 
         public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream)
         {
@@ -49,8 +48,6 @@ namespace UnityEngine
         public float volume = 1f;
         public float pitch = 1f;
         public bool loop;
-        public bool mute;
-        public bool playOnAwake = true;
 
         public AudioClip clip
         {

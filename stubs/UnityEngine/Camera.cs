@@ -1,8 +1,5 @@
-// Stand-in for Unity's Camera, Ray, Plane, Physics (ray casts against box colliders),
-// RaycastHit, LayerMask and the 2D cast the code makes (which hits nothing: there are no 2D colliders).
-using System;
-using System.Collections.Generic;
-using System.Linq;
+// Stand-in for Unity's Camera, Ray, Plane, Physics, RaycastHit, LayerMask and the 2D cast the code
+// makes. The ray casts hit nothing: there are no colliders.
 
 namespace UnityEngine
 {
@@ -14,7 +11,7 @@ namespace UnityEngine
         public int eventMask = -1;
         public bool orthographic;
         public Rect rect = new Rect(0, 0, 1, 1);
-        Matrix4x4? projection;
+        public Matrix4x4 projectionMatrix;
 
         /// <summary>The first enabled camera tagged MainCamera.</summary>
         public static Camera main
@@ -34,12 +31,6 @@ namespace UnityEngine
         public int pixelWidth { get { return (int)(Screen.width * rect.width); } }
         public int pixelHeight { get { return (int)(Screen.height * rect.height); } }
         public float aspect { get { return pixelHeight == 0 ? 1f : (float)pixelWidth / pixelHeight; } }
-
-        public Matrix4x4 projectionMatrix
-        {
-            get { return projection ?? Matrix4x4.Perspective(fieldOfView, aspect, nearClipPlane, farClipPlane); }
-            set { projection = value; }
-        }
 
         float TanHalf { get { return Mathf.Tan(fieldOfView * Mathf.Deg2Rad / 2f); } }
 
@@ -123,44 +114,7 @@ namespace UnityEngine
         public Transform transform { get { return collider != null ? collider.transform : null; } }
     }
 
-    public class Collider : Component
-    {
-        public bool enabled = true;
-
-        /// <summary>Distance along the ray to the hit, or false.</summary>
-        internal virtual bool Cast(Ray ray, out float distance) { distance = 0; return false; }
-    }
-
-    public class BoxCollider : Collider
-    {
-        public Vector3 center = Vector3.zero;
-        public Vector3 size = Vector3.one;
-
-        /// <summary>Slab test in the collider's local space.</summary>
-        internal override bool Cast(Ray ray, out float distance)
-        {
-            distance = 0;
-            Vector3 o = transform.InverseTransformPoint(ray.origin) - center;
-            Vector3 d = transform.InverseTransformPoint(ray.origin + ray.direction) - center - o;
-            float tmin = float.NegativeInfinity, tmax = float.PositiveInfinity;
-            for (int i = 0; i < 3; i++)
-            {
-                float oi = i == 0 ? o.x : i == 1 ? o.y : o.z, di = i == 0 ? d.x : i == 1 ? d.y : d.z;
-                float h = (i == 0 ? size.x : i == 1 ? size.y : size.z) / 2f;
-                if (Math.Abs(di) < 1e-9f) { if (oi < -h || oi > h) return false; continue; }
-                float t1 = (-h - oi) / di, t2 = (h - oi) / di;
-                if (t1 > t2) { float t = t1; t1 = t2; t2 = t; }
-                tmin = Math.Max(tmin, t1);
-                tmax = Math.Min(tmax, t2);
-                if (tmin > tmax) return false;
-            }
-            float tl = tmin >= 0 ? tmin : tmax;
-            if (tl < 0) return false;
-            Vector3 hit = transform.TransformPoint(o + d * tl + center);
-            distance = (hit - ray.origin).magnitude;
-            return true;
-        }
-    }
+    public class Collider : Component { }
 
     public static class Physics
     {
@@ -173,20 +127,8 @@ namespace UnityEngine
             return hits.Length > 0;
         }
 
-        /// <summary>Hits on enabled colliders of active objects in the mask, nearest first.</summary>
-        public static RaycastHit[] RaycastAll(Ray ray, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)
-        {
-            List<RaycastHit> hits = new List<RaycastHit>();
-            foreach (GameObject g in GameObject.SceneObjects())
-            {
-                if (!g.activeInHierarchy || (layerMask & (1 << g.layer)) == 0) continue;
-                foreach (Collider c in g.GetComponents<Collider>())
-                {
-                    if (c.enabled && c.Cast(ray, out float d) && d <= maxDistance) hits.Add(new RaycastHit { collider = c, distance = d });
-                }
-            }
-            return hits.OrderBy(h => h.distance).ToArray();
-        }
+        /// <summary>There are no colliders in the stand-in: nothing is hit.</summary>
+        public static RaycastHit[] RaycastAll(Ray ray, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers) { return new RaycastHit[0]; }
     }
 
     public class Collider2D : Component { }

@@ -17,7 +17,6 @@ namespace UnityEngine
             lock (gate) Console.Out.WriteLine(level + (message == null ? "Null" : message.ToString()));
         }
 
-        public static bool isDebugBuild { get { return true; } }
         public static void Log(object message) { Write("", message); }
         public static void Log(object message, Object context) { Write("", message); }
         public static void LogFormat(string format, params object[] args) { Write("", string.Format(format, args)); }
@@ -25,12 +24,7 @@ namespace UnityEngine
         public static void LogWarning(object message, Object context) { Write("Warning: ", message); }
         public static void LogError(object message) { Write("Error: ", message); }
         public static void LogError(object message, Object context) { Write("Error: ", message); }
-        public static void LogErrorFormat(string format, params object[] args) { Write("Error: ", string.Format(format, args)); }
         public static void LogException(Exception exception) { Write("Exception: ", exception); }
-        public static void DrawRay(Vector3 start, Vector3 dir) { }
-        public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
-        public static void DrawLine(Vector3 start, Vector3 end) { }
-        public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
     }
 
     public static class Time
@@ -38,11 +32,8 @@ namespace UnityEngine
         public static float time { get { return StandIn.Frames.time; } }
         public static float unscaledTime { get { return StandIn.Frames.time; } }
         public static float realtimeSinceStartup { get { return StandIn.Frames.time; } }
-        public static float timeSinceLevelLoad { get { return StandIn.Frames.time; } }
         public static float deltaTime { get { return StandIn.Frames.Step * timeScale; } }
         public static float unscaledDeltaTime { get { return StandIn.Frames.Step; } }
-        public static float smoothDeltaTime { get { return deltaTime; } }
-        public static float fixedDeltaTime { get; set; } = StandIn.Frames.Step;
         public static int frameCount { get { return StandIn.Frames.frameCount; } }
         public static float timeScale { get; set; } = 1f;
     }
@@ -50,16 +41,9 @@ namespace UnityEngine
     public static class Application
     {
         public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
-        public static bool isEditor { get { return false; } }
         public static bool isPlaying { get { return true; } }
-        public static bool isMobilePlatform { get { return true; } }
-        public static bool runInBackground { get; set; }
-        public static int targetFrameRate { get; set; }
-        public static string version { get { return "1.0"; } }
         public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
-        public static string dataPath { get { return Folder("data"); } }
         public static string persistentDataPath { get { return Folder("persistent"); } }
-        public static string temporaryCachePath { get { return Folder("cache"); } }
         public static string streamingAssetsPath { get { return Folder("streaming"); } }
 
         static string Folder(string name)
@@ -70,7 +54,6 @@ namespace UnityEngine
         }
 
         public static void Quit() { Debug.Log("Application.Quit"); }
-        public static void OpenURL(string url) { Debug.Log("Application.OpenURL " + url); }
     }
 
     /// <summary>In memory, as the tests and the Player need.</summary>
@@ -87,17 +70,8 @@ namespace UnityEngine
 
         public static int GetInt(string key) { return Get(key, 0); }
         public static int GetInt(string key, int defaultValue) { return Get(key, defaultValue); }
-        public static float GetFloat(string key) { return Get(key, 0f); }
-        public static float GetFloat(string key, float defaultValue) { return Get(key, defaultValue); }
-        public static string GetString(string key) { return Get(key, ""); }
-        public static string GetString(string key, string defaultValue) { return Get(key, defaultValue); }
         public static void SetInt(string key, int value) { Set(key, value); }
-        public static void SetFloat(string key, float value) { Set(key, value); }
-        public static void SetString(string key, string value) { Set(key, value); }
         public static bool HasKey(string key) { lock (values) return values.ContainsKey(key); }
-        public static void DeleteKey(string key) { lock (values) values.Remove(key); }
-        public static void DeleteAll() { lock (values) values.Clear(); }
-        public static void Save() { }
     }
 
     public abstract class PropertyAttribute : Attribute

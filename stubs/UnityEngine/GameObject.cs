@@ -9,8 +9,6 @@ namespace UnityEngine
 {
     public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
 
-    public enum HideFlags { None = 0, HideInHierarchy = 1, DontSave = 52, HideAndDontSave = 61 }
-
     public class GameObject : Object
     {
         static readonly List<GameObject> all = new List<GameObject>();
@@ -23,7 +21,6 @@ namespace UnityEngine
 
         public int layer;
         public string tag = "Untagged";
-        public HideFlags hideFlags;
 
         public GameObject() : this("New Game Object") { }
 
@@ -75,8 +72,6 @@ namespace UnityEngine
         /// <summary>Active in a loaded scene, so its behaviours live.</summary>
         internal bool Live { get { return !isAsset && !destroyed && activeInHierarchy; } }
 
-        public bool isStatic { get; set; }
-
         public SceneManagement.Scene scene { get { return SceneManagement.SceneManager.ByHandle(transformValue.root.gameObject.sceneHandle); } }
 
         public void SetActive(bool value)
@@ -124,11 +119,6 @@ namespace UnityEngine
         {
             foreach (Component c in components) if (type.IsInstanceOfType(c) && !c.destroyed) return c;
             return null;
-        }
-
-        public Component GetComponent(string type)
-        {
-            return components.FirstOrDefault(c => c.GetType().Name == type && !c.destroyed);
         }
 
         public T[] GetComponents<T>() { return components.Where(c => c is T && !c.destroyed).Cast<T>().ToArray(); }
@@ -181,8 +171,6 @@ namespace UnityEngine
             return default(T);
         }
 
-        public bool CompareTag(string value) { return tag == value; }
-
         public static GameObject Find(string name)
         {
             return SceneObjects().FirstOrDefault(g => g.activeInHierarchy && (g.name == name || g.transform.Path().EndsWith("/" + name.TrimStart('/'))));
@@ -191,15 +179,6 @@ namespace UnityEngine
         public static GameObject FindWithTag(string tag) { return SceneObjects().FirstOrDefault(g => g.activeInHierarchy && g.tag == tag); }
 
         public static GameObject FindGameObjectWithTag(string tag) { return FindWithTag(tag); }
-
-        public static GameObject[] FindGameObjectsWithTag(string tag)
-        {
-            return SceneObjects().Where(g => g.activeInHierarchy && g.tag == tag).ToArray();
-        }
-
-        public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-
-        public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
 
         public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
 
@@ -213,17 +192,6 @@ namespace UnityEngine
             if (!received && options == SendMessageOptions.RequireReceiver)
                 Debug.LogError("SendMessage " + methodName + " has no receiver!");
         }
-
-        public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-        {
-            for (Transform t = transformValue; t != null; t = t.parent) t.gameObject.SendMessage(methodName, value, SendMessageOptions.DontRequireReceiver);
-        }
-
-        public void BroadcastMessage(string methodName) { BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-
-        public void BroadcastMessage(string methodName, object parameter) { BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver); }
-
-        public void BroadcastMessage(string methodName, SendMessageOptions options) { BroadcastMessage(methodName, null, options); }
 
         public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
         {
@@ -279,18 +247,10 @@ namespace UnityEngine
 
         public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 
-        internal virtual object CloneForInstantiate()
-        {
-            Component c = (Component)MemberwiseClone();
-            c.destroyed = false;
-            typeof(Object).GetField("id", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                .SetValue(c, new Object().GetInstanceID());
-            return c;
-        }
+        internal virtual object CloneForInstantiate() { return CloneObject(); }
 
         public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
         public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
-        public Component GetComponent(string type) { return gameObject.GetComponent(type); }
         public T[] GetComponents<T>() { return gameObject.GetComponents<T>(); }
         public Component[] GetComponents(Type type) { return gameObject.GetComponents(type); }
         public T GetComponentInChildren<T>() { return gameObject.GetComponentInChildren<T>(); }
@@ -298,15 +258,6 @@ namespace UnityEngine
         public T[] GetComponentsInChildren<T>() { return gameObject.GetComponentsInChildren<T>(); }
         public T[] GetComponentsInChildren<T>(bool includeInactive) { return gameObject.GetComponentsInChildren<T>(includeInactive); }
         public T GetComponentInParent<T>() { return gameObject.GetComponentInParent<T>(); }
-        public bool CompareTag(string value) { return gameObject.tag == value; }
-        public void SendMessage(string methodName) { gameObject.SendMessage(methodName); }
-        public void SendMessage(string methodName, object value) { gameObject.SendMessage(methodName, value); }
-        public void SendMessage(string methodName, object value, SendMessageOptions options) { gameObject.SendMessage(methodName, value, options); }
-        public void SendMessage(string methodName, SendMessageOptions options) { gameObject.SendMessage(methodName, options); }
-        public void BroadcastMessage(string methodName) { gameObject.BroadcastMessage(methodName); }
-        public void BroadcastMessage(string methodName, object parameter) { gameObject.BroadcastMessage(methodName, parameter); }
-        public void BroadcastMessage(string methodName, SendMessageOptions options) { gameObject.BroadcastMessage(methodName, options); }
-        public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options) { gameObject.BroadcastMessage(methodName, parameter, options); }
 
         internal override void DestroyNow()
         {
@@ -355,11 +306,7 @@ namespace UnityEngine
                 enabledActive = true;
                 StandIn.Messages.Call(this, "OnEnable", null, false);
             }
-            else if (!shouldEnable && enabledActive)
-            {
-                enabledActive = false;
-                StandIn.Messages.Call(this, "OnDisable", null, false);
-            }
+            else if (!shouldEnable) Disable();
             if (!live && this is MonoBehaviour m) m.StopAllCoroutines();
         }
 
@@ -384,8 +331,6 @@ namespace UnityEngine
     {
         internal readonly List<Coroutine> coroutines = new List<Coroutine>();
 
-        public bool useGUILayout { get; set; }
-
         public static void print(object message) { Debug.Log(message); }
 
         public Coroutine StartCoroutine(IEnumerator routine)
@@ -402,13 +347,6 @@ namespace UnityEngine
             return co;
         }
 
-        public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
-
-        public Coroutine StartCoroutine(string methodName, object value)
-        {
-            return StartCoroutine(StandIn.Messages.Invoke(this, methodName, value) as IEnumerator);
-        }
-
         public void StopCoroutine(Coroutine routine)
         {
             if (routine != null) routine.Stop();
@@ -419,44 +357,11 @@ namespace UnityEngine
             foreach (Coroutine co in CoroutinesNow()) if (co.Runs(routine)) co.Stop();
         }
 
-        public void StopCoroutine(string methodName)
-        {
-            foreach (Coroutine co in CoroutinesNow()) if (co.MethodName == methodName) co.Stop();
-        }
-
         public void StopAllCoroutines()
         {
             foreach (Coroutine co in CoroutinesNow()) co.Stop();
         }
 
         internal Coroutine[] CoroutinesNow() { lock (coroutines) return coroutines.ToArray(); }
-
-        public void Invoke(string methodName, float time)
-        {
-            Coroutine co = StartCoroutine(InvokeLater(methodName, time, -1));
-            if (co != null) co.InvokeName = methodName;
-        }
-
-        public void InvokeRepeating(string methodName, float time, float repeatRate)
-        {
-            Coroutine co = StartCoroutine(InvokeLater(methodName, time, repeatRate));
-            if (co != null) co.InvokeName = methodName;
-        }
-
-        public void CancelInvoke() { foreach (Coroutine co in CoroutinesNow()) if (co.InvokeName != null) co.Stop(); }
-
-        public void CancelInvoke(string methodName) { foreach (Coroutine co in CoroutinesNow()) if (co.InvokeName == methodName) co.Stop(); }
-
-        public bool IsInvoking(string methodName) { return CoroutinesNow().Any(co => co.InvokeName == methodName && !co.done); }
-
-        IEnumerator InvokeLater(string methodName, float time, float repeatRate)
-        {
-            if (time > 0) yield return new WaitForSeconds(time); else yield return null;
-            do
-            {
-                StandIn.Messages.Call(this, methodName, null, false);
-                if (repeatRate >= 0) yield return new WaitForSeconds(repeatRate);
-            } while (repeatRate >= 0);
-        }
     }
 }

@@ -1,7 +1,6 @@
-// Stand-in for Unity's Input (mouse buttons and touches, read from the stand-in-only StandIn.InputState that
-// tests and the Player set), Screen, SystemInfo and Random.
+// Stand-in for Unity's Input (no mouse button is ever pressed and there are no touches; the device lies
+// landscape), Screen, SystemInfo and Random.
 using System;
-using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -19,11 +18,11 @@ namespace UnityEngine
 
     public static class Input
     {
-        public static bool GetMouseButtonDown(int button) { return StandIn.InputState.Edge(button, true); }
-        public static bool GetMouseButtonUp(int button) { return StandIn.InputState.Edge(button, false); }
-        public static int touchCount { get { lock (StandIn.InputState.touches) return StandIn.InputState.touches.Count; } }
-        public static Touch GetTouch(int index) { lock (StandIn.InputState.touches) return StandIn.InputState.touches[index]; }
-        public static DeviceOrientation deviceOrientation { get { return StandIn.InputState.deviceOrientation; } }
+        public static bool GetMouseButtonDown(int button) { return false; }
+        public static bool GetMouseButtonUp(int button) { return false; }
+        public static int touchCount { get { return 0; } }
+        public static Touch GetTouch(int index) { throw new ArgumentOutOfRangeException(nameof(index)); }
+        public static DeviceOrientation deviceOrientation { get { return DeviceOrientation.LandscapeLeft; } }
     }
 
     public struct Resolution
@@ -85,43 +84,5 @@ namespace UnityEngine
         static readonly System.Random random = new System.Random(0);
 
         public static float value { get { lock (random) return (float)random.NextDouble(); } }
-    }
-
-    namespace StandIn
-    {
-        /// <summary>Stand-in only: the mouse buttons, touches and device orientation that Input reports.</summary>
-        public static class InputState
-        {
-            static readonly Dictionary<int, int> downFrame = new Dictionary<int, int>(), upFrame = new Dictionary<int, int>();
-            static readonly HashSet<int> held = new HashSet<int>();
-
-            public static DeviceOrientation deviceOrientation { get; set; } = DeviceOrientation.LandscapeLeft;
-
-            /// <summary>Touches reported by Input.touchCount/GetTouch; set them between frames.</summary>
-            public static readonly List<Touch> touches = new List<Touch>();
-
-            /// <summary>Presses or releases a mouse button; GetMouseButtonDown/Up report it during the next frame.</summary>
-            public static void SetMouseButton(int button, bool down)
-            {
-                lock (held)
-                {
-                    if (down == held.Contains(button)) return;
-                    if (down) { held.Add(button); downFrame[button] = Frames.frameCount + 1; }
-                    else { held.Remove(button); upFrame[button] = Frames.frameCount + 1; }
-                }
-            }
-
-            /// <summary>Releases every button and clears the touches.</summary>
-            public static void Reset()
-            {
-                lock (held) { held.Clear(); downFrame.Clear(); upFrame.Clear(); }
-                lock (touches) touches.Clear();
-            }
-
-            internal static bool Edge(int button, bool down)
-            {
-                lock (held) return (down ? downFrame : upFrame).TryGetValue(button, out int f) && f == Frames.frameCount;
-            }
-        }
     }
 }

@@ -11,12 +11,21 @@ namespace UnityEngine
     public class Object
     {
         static int nextId;
-        readonly int id = System.Threading.Interlocked.Increment(ref nextId);
+        int id = System.Threading.Interlocked.Increment(ref nextId);
         internal bool destroyed;
 
         public virtual string name { get; set; } = "";
 
         public int GetInstanceID() { return id; }
+
+        /// <summary>A shallow copy that is alive and has an id of its own.</summary>
+        internal Object CloneObject()
+        {
+            Object copy = (Object)MemberwiseClone();
+            copy.destroyed = false;
+            copy.id = System.Threading.Interlocked.Increment(ref nextId);
+            return copy;
+        }
 
         public override string ToString() { return name + " (" + GetType().Name + ")"; }
 
@@ -88,10 +97,7 @@ namespace UnityEngine
         public static Object Instantiate(Object original)
         {
             if (original is GameObject || original is Component) return Instantiate(original, null, false);
-            Object copy = (Object)original.MemberwiseClone();
-            copy.destroyed = false;
-            System.Reflection.FieldInfo idField = typeof(Object).GetField("id", BindingFlags.Instance | BindingFlags.NonPublic);
-            idField.SetValue(copy, System.Threading.Interlocked.Increment(ref nextId));
+            Object copy = original.CloneObject();
             copy.name = original.name + "(Clone)";
             return copy;
         }

@@ -41,12 +41,7 @@ namespace UnityEngine
 
     public class LineRenderer : Renderer
     {
-        Vector3 start, end;
-
-        public void SetPosition(int index, Vector3 position) { if (index == 0) start = position; else end = position; }
-
-        /// <summary>Stand-in only: the start (0) or end (1) point set by SetPosition, for tests.</summary>
-        public Vector3 StandInPosition(int index) { return index == 0 ? start : end; }
+        public void SetPosition(int index, Vector3 position) { }
     }
 
     public class RenderTexture : Texture
@@ -71,9 +66,6 @@ namespace UnityEngine
         readonly List<KeyValuePair<string, KeyValuePair<float, string>>> events = new List<KeyValuePair<string, KeyValuePair<float, string>>>();
         int playId;
 
-        /// <summary>The state played last, for tests.</summary>
-        public string StandInState { get; private set; }
-
         /// <summary>Stand-in only, the controller the editor would hold: when a state is played (Play, or a
         /// trigger of the same name), after time seconds the animation event `message` is sent to the
         /// object's behaviours (SendMessage).</summary>
@@ -87,7 +79,6 @@ namespace UnityEngine
         /// <summary>Plays the state: its events are sent on the frame loop, the earlier play's pending ones are dropped.</summary>
         public void Play(string stateName)
         {
-            StandInState = stateName;
             int id = ++playId;
             foreach (KeyValuePair<string, KeyValuePair<float, string>> e in events)
             {

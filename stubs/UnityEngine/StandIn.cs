@@ -18,8 +18,6 @@ namespace UnityEngine
 
     public sealed class WaitForEndOfFrame : YieldInstruction { }
 
-    public sealed class WaitForFixedUpdate : YieldInstruction { }
-
     public abstract class CustomYieldInstruction : IEnumerator
     {
         public abstract bool keepWaiting { get; }
@@ -28,26 +26,10 @@ namespace UnityEngine
         public void Reset() { }
     }
 
-    public sealed class WaitUntil : CustomYieldInstruction
-    {
-        readonly Func<bool> predicate;
-        public WaitUntil(Func<bool> predicate) { this.predicate = predicate; }
-        public override bool keepWaiting { get { return !predicate(); } }
-    }
-
-    public sealed class WaitWhile : CustomYieldInstruction
-    {
-        readonly Func<bool> predicate;
-        public WaitWhile(Func<bool> predicate) { this.predicate = predicate; }
-        public override bool keepWaiting { get { return predicate(); } }
-    }
-
     public class AsyncOperation : YieldInstruction
     {
         public bool isDone { get; internal set; }
         public float progress { get { return isDone ? 1f : 0f; } }
-        public bool allowSceneActivation { get; set; } = true;
-        public int priority { get; set; }
     }
 
     public sealed class Coroutine : YieldInstruction
@@ -59,23 +41,12 @@ namespace UnityEngine
         int readyFrame;
         float readyTime;
         internal bool done;
-        internal string InvokeName;
 
         internal Coroutine(MonoBehaviour owner, IEnumerator routine)
         {
             this.owner = owner;
             first = routine;
             stack.Push(routine);
-        }
-
-        internal string MethodName
-        {
-            get
-            {
-                string n = first.GetType().Name;
-                int a = n.IndexOf('<'), b = n.IndexOf('>');
-                return a >= 0 && b > a ? n.Substring(a + 1, b - a - 1) : n;
-            }
         }
 
         internal bool Runs(IEnumerator routine) { return ReferenceEquals(first, routine) || stack.Contains(routine); }
@@ -269,14 +240,13 @@ namespace UnityEngine
                         if (co.Ready(endOfFrame)) co.Advance();
                     }
                 }
-                lock (behaviours)
+                // Coroutines of a disabled behaviour on an active object go on, as in Unity.
+                Behaviour[] all;
+                lock (behaviours) all = behaviours.ToArray();
+                foreach (Behaviour b in all)
                 {
-                    // Coroutines of a disabled behaviour on an active object go on, as in Unity.
-                    foreach (Behaviour b in behaviours.ToArray())
-                    {
-                        if (b.enabledActive || b.destroyed || !(b is MonoBehaviour m) || !b.gameObject.Live) continue;
-                        foreach (Coroutine co in m.CoroutinesNow()) if (co.Ready(endOfFrame)) co.Advance();
-                    }
+                    if (b.enabledActive || b.destroyed || !(b is MonoBehaviour m) || !b.gameObject.Live) continue;
+                    foreach (Coroutine co in m.CoroutinesNow()) if (co.Ready(endOfFrame)) co.Advance();
                 }
             }
         }
@@ -286,6 +256,8 @@ namespace UnityEngine
         {
             static readonly Dictionary<(Type, string), MethodInfo[]> cache = new Dictionary<(Type, string), MethodInfo[]>();
 
+            /// <summary>The methods by that name with at most one parameter, those without parameters first
+            /// (otherwise in the order found, the type's own before its bases').</summary>
             static MethodInfo[] Find(Type type, string name)
             {
                 lock (cache)
@@ -297,7 +269,7 @@ namespace UnityEngine
                         list.AddRange(t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
                             .Where(m => m.Name == name && m.GetParameters().Length <= 1 && !m.IsGenericMethod));
                     }
-                    found = list.ToArray();
+                    found = list.OrderBy(m => m.GetParameters().Length).ToArray();
                     cache[(type, name)] = found;
                     return found;
                 }
@@ -308,7 +280,7 @@ namespace UnityEngine
             {
                 MethodInfo[] methods = Find(target.GetType(), name);
                 if (methods.Length == 0) return false;
-                object r = Invoke(target, methods, arg, withArg);
+                object r = Invoke(target, methods, arg);
                 if (r is IEnumerator e && target is MonoBehaviour m && withArg) m.StartCoroutine(e);
                 return true;
             }
@@ -316,18 +288,21 @@ namespace UnityEngine
             internal static object Invoke(Behaviour target, string name, object arg)
             {
                 MethodInfo[] methods = Find(target.GetType(), name);
-                return methods.Length == 0 ? null : Invoke(target, methods, arg, arg != null);
+                return methods.Length == 0 ? null : Invoke(target, methods, arg);
             }
 
-            static object Invoke(Behaviour target, MethodInfo[] methods, object arg, bool withArg)
+            /// <summary>Without an argument the first method (one without parameters if there is one); with one,
+            /// the first whose parameter takes it, else the first without parameters. methods is not empty.</summary>
+            static object Invoke(Behaviour target, MethodInfo[] methods, object arg)
             {
-                MethodInfo m = arg == null ? methods.FirstOrDefault(x => x.GetParameters().Length == 0) : null;
-                m = m ?? methods.FirstOrDefault(x => x.GetParameters().Length == 1 && (arg == null || x.GetParameters()[0].ParameterType.IsInstanceOfType(arg)))
-                    ?? methods.FirstOrDefault(x => x.GetParameters().Length == 0);
+                MethodInfo m = arg == null ? methods[0]
+                    : methods.FirstOrDefault(x => { ParameterInfo[] p = x.GetParameters(); return p.Length == 1 && p[0].ParameterType.IsInstanceOfType(arg); })
+                      ?? methods.FirstOrDefault(x => x.GetParameters().Length == 0);
                 if (m == null) return null;
-                object[] args = m.GetParameters().Length == 0 ? new object[0] : new[] { arg };
-                if (args.Length == 1 && arg == null && m.GetParameters()[0].ParameterType.IsValueType)
-                    args[0] = Activator.CreateInstance(m.GetParameters()[0].ParameterType);
+                ParameterInfo[] ps = m.GetParameters();
+                object[] args = ps.Length == 0 ? Array.Empty<object>() : new[] { arg };
+                if (args.Length == 1 && arg == null && ps[0].ParameterType.IsValueType)
+                    args[0] = Activator.CreateInstance(ps[0].ParameterType);
                 try
                 {
                     return m.Invoke(target, args);

@@ -71,10 +71,6 @@ namespace UnityEngine
             }
         }
 
-        public void LoadImageIntoTexture(Texture2D tex) { tex.LoadImage(bytes); }
-
-        public AudioClip audioClip { get { return GetAudioClip(true, false); } }
-
         public AudioClip GetAudioClip(bool threeD) { return GetAudioClip(threeD, false); }
 
         public AudioClip GetAudioClip(bool threeD, bool stream)

@@ -5,24 +5,10 @@ namespace UnityEngine.EventSystems
 {
     public class BaseEventData
     {
-        readonly EventSystem eventSystem;
+        public BaseEventData(EventSystem eventSystem) { }
 
-        public BaseEventData(EventSystem eventSystem) { this.eventSystem = eventSystem; }
-
-        public bool used { get; private set; }
-
-        public void Use() { used = true; }
-
-        /// <summary>Clears the used flag only; the pointer state stays.</summary>
-        public virtual void Reset() { used = false; }
-
-        public BaseInputModule currentInputModule { get { return eventSystem != null ? eventSystem.currentInputModule : null; } }
-
-        public GameObject selectedObject
-        {
-            get { return eventSystem != null ? eventSystem.currentSelectedGameObject : null; }
-            set { if (eventSystem != null) eventSystem.SetSelectedGameObject(value, this); }
-        }
+        /// <summary>Nothing to clear: the pointer state stays.</summary>
+        public virtual void Reset() { }
     }
 
     public class PointerEventData : BaseEventData
@@ -45,7 +31,6 @@ namespace UnityEngine.EventSystems
         public Vector2 pressPosition;
         public float clickTime;
         public int clickCount;
-        public Vector2 scrollDelta;
         public bool useDragThreshold = true;
         public bool dragging;
         public InputButton button = InputButton.Left;
@@ -60,8 +45,6 @@ namespace UnityEngine.EventSystems
         }
 
         public Camera enterEventCamera { get { return pointerCurrentRaycast.module == null ? null : pointerCurrentRaycast.module.eventCamera; } }
-
-        public Camera pressEventCamera { get { return pointerPressRaycast.module == null ? null : pointerPressRaycast.module.eventCamera; } }
 
         public bool IsPointerMoving() { return delta.x * delta.x + delta.y * delta.y > 0f; }
     }
@@ -78,10 +61,7 @@ namespace UnityEngine.EventSystems
         public int sortingLayer;
         public int sortingOrder;
         public Vector3 worldPosition;
-        public Vector3 worldNormal;
         public Vector2 screenPosition;
-
-        public bool isValid { get { return module != null && gameObject != null; } }
 
         public void Clear() { this = default(RaycastResult); }
     }

@@ -18,8 +18,6 @@ namespace UnityEngine.EventSystems
 
         public GameObject currentSelectedGameObject { get { return selected; } }
 
-        public bool alreadySelecting { get { return selecting; } }
-
         protected override void OnEnable() { systems.Remove(this); systems.Add(this); UpdateModules(); }
 
         protected override void OnDisable()

@@ -87,23 +87,7 @@ namespace UnityEngine.EventSystems
 
     public abstract class PointerInputModule : BaseInputModule
     {
-        public const int kMouseLeftId = -1;
-        public const int kMouseRightId = -2;
-        public const int kMouseMiddleId = -3;
-
         protected Dictionary<int, PointerEventData> m_PointerData = new Dictionary<int, PointerEventData>();
-
-        /// <summary>The pointer's data by id; true when it was created now.</summary>
-        protected bool GetPointerData(int id, out PointerEventData data, bool create)
-        {
-            if (!m_PointerData.TryGetValue(id, out data) && create)
-            {
-                data = new PointerEventData(eventSystem) { pointerId = id };
-                m_PointerData.Add(id, data);
-                return true;
-            }
-            return false;
-        }
 
         /// <summary>Clears the selection when the pressed object is not the selected one's handler.</summary>
         protected void DeselectIfSelectionChanged(GameObject currentOverGo, BaseEventData pointerEvent)

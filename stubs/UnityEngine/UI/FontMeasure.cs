@@ -62,14 +62,6 @@ namespace UnityEngine
             }
             return true;
         }
-
-        public float GetPreferredWidth(string str, TextGenerationSettings settings)
-        {
-            Populate(str, settings);
-            float w = 0;
-            foreach (UICharInfo c in chars) w += c.charWidth;
-            return w;
-        }
     }
 
     namespace StandIn

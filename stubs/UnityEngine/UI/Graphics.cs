@@ -136,8 +136,6 @@ namespace UnityEngine.UI
             }
         }
 
-        public float preferredWidth { get { return new TextGenerator().GetPreferredWidth(textValue, GetGenerationSettings(Vector2.zero)); } }
-
         public TextGenerationSettings GetGenerationSettings(Vector2 extents)
         {
             return new TextGenerationSettings

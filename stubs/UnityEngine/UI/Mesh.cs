@@ -24,9 +24,6 @@ namespace UnityEngine.UI
         readonly List<UIVertex> verts = new List<UIVertex>();
         readonly List<int> indices = new List<int>();
 
-        public int currentVertCount { get { return verts.Count; } }
-        public int currentIndexCount { get { return indices.Count; } }
-
         public void Clear() { verts.Clear(); indices.Clear(); }
 
         /// <summary>Three vertices per triangle.</summary>

@@ -45,15 +45,13 @@ namespace UnityEngine.UI
         public class SliderEvent : UnityEvent<float> { }
 
         float min = 0f, max = 1f, val;
-        bool whole;
 
         public SliderEvent onValueChanged = new SliderEvent();
 
         public float minValue { get { return min; } set { min = value; Set(val); } }
         public float maxValue { get { return max; } set { max = value; Set(val); } }
-        public bool wholeNumbers { get { return whole; } set { whole = value; Set(val); } }
 
-        /// <summary>Clamped to the range (rounded for whole numbers); a change invokes onValueChanged.</summary>
+        /// <summary>Clamped to the range; a change invokes onValueChanged.</summary>
         public float value { get { return val; } set { Set(value); } }
 
         public float normalizedValue
@@ -65,7 +63,6 @@ namespace UnityEngine.UI
         void Set(float input)
         {
             float v = Math.Clamp(input, Math.Min(min, max), Math.Max(min, max));
-            if (whole) v = (float)Math.Round(v);
             if (v == val) return;
             val = v;
             onValueChanged.Invoke(v);
