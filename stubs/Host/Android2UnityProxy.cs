@@ -76,9 +76,7 @@ namespace Host
             Rec(nameof(getVRVideoByTopicData), topicId, pageSize, isFirst);
             Content.Topic t = C.FindTopic(topicId);
             List<VRVideo> all = t == null ? new List<VRVideo>() : t.videos.Select(C.FindVideo).Where(v => v != null).Select(Content.ToJce).ToList();
-            bool first;
-            bool hasNext;
-            List<VRVideo> page = Page("topic" + topicId, all, isFirst, pageSize, out first, out hasNext);
+            List<VRVideo> page = Page("topic" + topicId, all, isFirst, pageSize, out bool first, out bool hasNext);
             HostApp.Reply("onVRVideoByTopicDataLoaded", t != null ? OK : NO_DATA, hasNext, first, all.Count, Content.Hex(page));
         }
 
@@ -86,9 +84,7 @@ namespace Host
         {
             Rec(nameof(getVRClassificationData), categoryId, isFirst, pageSize);
             List<VRVideo> all = C.videos.Where(v => v.cat == categoryId).Select(Content.ToJce).ToList();
-            bool first;
-            bool hasNext;
-            List<VRVideo> page = Page("cat" + categoryId, all, isFirst, pageSize, out first, out hasNext);
+            List<VRVideo> page = Page("cat" + categoryId, all, isFirst, pageSize, out bool first, out bool hasNext);
             HostApp.Reply("onVRClassificationDataLoaded", all.Count > 0 ? OK : NO_DATA, categoryId, hasNext, first, all.Count, Content.Hex(page));
         }
 
@@ -107,9 +103,7 @@ namespace Host
             Rec(nameof(getVRPanoramaTypeData), categoryId, isFirst, pageSize);
             bool known = categoryId == -1 || C.categories.Any(c => c.id == categoryId && c.type == 5);
             List<ScenerySpotInfo> all = known ? C.spots.Select(Content.ToInfo).ToList() : new List<ScenerySpotInfo>();
-            bool first;
-            bool hasNext;
-            List<ScenerySpotInfo> page = Page("spots" + categoryId, all, isFirst, pageSize, out first, out hasNext);
+            List<ScenerySpotInfo> page = Page("spots" + categoryId, all, isFirst, pageSize, out bool first, out bool hasNext);
             HostApp.Reply("onVRPanoramaTypeDataLoaded", all.Count > 0 ? OK : NO_DATA, hasNext, first, Content.Hex(page));
         }
 

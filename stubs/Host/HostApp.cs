@@ -163,10 +163,6 @@ namespace Host
         // Host-initiated callbacks on the listener (Unity2AndroidListener), sent on the host's thread.
         public static void BackToApp() { Reply("backToApp"); }
         public static void AdjustViewingAngle() { Reply("adjustViewingAngle"); }
-        public static void ShowToast(string text, int retain = 3) { Reply("showToast", text, retain); }
-        public static void StartVRMusic() { Reply("startVRMusic"); }
-        public static void StopVRMusic() { Reply("stopVRMusic"); }
-        public static void SwitchConditionMatched() { Reply("onVRSwitchConditionMatched"); }
 
         /// <summary>Any listener method by name (e.g. onWebVRExit).</summary>
         public static void Reply(string method, params object[] args)
@@ -216,9 +212,8 @@ namespace Host
             foreach (AndroidJavaProxy p in Snapshot(unityPlayer.currentActivity.inputCallbacks)) p.Invoke(method, args);
         }
 
-        /// <summary>Tells each tracked-controller callback a controller is attached (detached).</summary>
+        /// <summary>Tells each tracked-controller callback a controller is attached.</summary>
         public static void AttachController(string name = "controller") { foreach (AndroidJavaProxy p in Snapshot(controllers.callbacks)) p.Invoke("onInputDeviceAttached", new object[] { name }); }
-        public static void DetachController(string name = "controller") { foreach (AndroidJavaProxy p in Snapshot(controllers.callbacks)) p.Invoke("onInputDeviceDetached", new object[] { name }); }
 
         /// <summary>The tracked controller's pose (as getRawData carries it: rotation x and y negated).</summary>
         public static void SetControllerPose(Vector3 position, Quaternion rotation)

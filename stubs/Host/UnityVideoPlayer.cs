@@ -29,19 +29,17 @@ namespace Host
         readonly int textureId = HostApp.NewTextureId();
 
         public string Url { get; private set; }
-        public string Referer { get; private set; }
         public float Volume { get; private set; } = 1f;
 
         public void play(string url, long pos, string referer)
         {
             Url = url;
-            Referer = referer;
             basePos = Math.Max(0, pos);
             pauseWhenReady = false;
             readyAt = Frames.time + PrepareSeconds;
             duration = -1;
             Content.Video v = HostApp.Content.videos.FirstOrDefault(o => o.sources.ContainsValue(url));
-            Content.Local l = HostApp.Content.local.FirstOrDefault(o => o.path == url || "file://" + o.path == url);
+            Content.Local l = HostApp.Content.local.FirstOrDefault(o => o.path == url);
             if (v != null) duration = v.dur * 1000L;
             if (l != null) { duration = l.dur; width = l.width; height = l.height; }
             state = STATE_PREPARING;

@@ -19,9 +19,7 @@ namespace Player
                 root.AddComponent<UINoticeAssetLoader>();
                 root.AddComponent<SceneController>();
                 GameObject notice = Ui.Go(root, "NoticeCanvas", 1920, 1080);
-                Ui.WorldCanvas(notice);
-                notice.transform.localPosition = new Vector3(0, 0, 3);
-                notice.transform.localScale = Vector3.one * 0.002f;
+                Ui.WorldCanvas(notice, new Vector3(0, 0, 3));
                 notice.AddComponent<NoticeCanvas>();
                 root.SetActive(true);
             });

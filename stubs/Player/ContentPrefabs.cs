@@ -26,9 +26,7 @@ namespace Player
             Prefab("PageSwitch", go =>
             {
                 ((RectTransform)go.transform).sizeDelta = new Vector2(1920, 1080);
-                go.transform.localPosition = new Vector3(0, 0, 3);
-                go.transform.localScale = Vector3.one * 0.002f;
-                Ui.WorldCanvas(go);
+                Ui.WorldCanvas(go, new Vector3(0, 0, 3));
                 ClickPanel panel = go.AddComponent<ClickPanel>();
                 Ui.Button(go, "Prev", panel, "ToPrev", 80, 300).transform.localPosition = new Vector3(-900, 0, 0);
                 Ui.Button(go, "Next", panel, "ToNext", 80, 300).transform.localPosition = new Vector3(900, 0, 0);
@@ -39,7 +37,7 @@ namespace Player
                 Tile(go);
                 VideoItem item = go.AddComponent<VideoItem>();
                 item.mTitle = Title(go);
-                item.selectFrame = Frame(go);
+                item.selectFrame = Ui.Frame(go, 380, 240);
                 Ui.Click(go, item, "ToDetail");
             });
             Prefab("TopicItem", go =>
@@ -47,7 +45,7 @@ namespace Player
                 Tile(go);
                 TopicItem item = go.AddComponent<TopicItem>();
                 item.title = Title(go);
-                item.selectFrame = Frame(go);
+                item.selectFrame = Ui.Frame(go, 380, 240);
                 item.detailButton = Ui.Image(go, "DetailButton", 120, 40).gameObject;
                 Ui.Group(item.detailButton, 0);
                 Ui.Click(go, item, "ToDetail");
@@ -57,7 +55,7 @@ namespace Player
                 Tile(go);
                 PanoramaItem item = go.AddComponent<PanoramaItem>();
                 item.mTitle = Title(go);
-                item.selectFrame = Frame(go);
+                item.selectFrame = Ui.Frame(go, 380, 240);
                 item.playButton = Ui.Button(go, "PlayButton", item, "ToPlay", 120, 40).gameObject;
                 Ui.Group(item.playButton, 0);
                 item.detailButton = Ui.Button(go, "DetailButton", item, "ToDetail", 120, 40).gameObject;
@@ -68,7 +66,7 @@ namespace Player
                 Tile(go);
                 LocalVideoItem item = go.AddComponent<LocalVideoItem>();
                 item.mTitle = Title(go);
-                item.selectFrame = Frame(go);
+                item.selectFrame = Ui.Frame(go, 380, 240);
                 item.topTitle = Ui.Image(go, "TopTitle", 80, 30).gameObject;
                 item.playButton = Ui.Button(go, "PlayButton", item, "ToPlay", 120, 40).gameObject;
                 Ui.Group(item.playButton, 0);
@@ -88,7 +86,7 @@ namespace Player
             {
                 ((RectTransform)go.transform).sizeDelta = new Vector2(1600, 700);
                 go.transform.localPosition = new Vector3(0, -80, 0);
-                Pages(go, 4, 3);
+                Ui.Pages(go, 4, 3, 1600);
             });
             Prefab("Empty", go =>
             {
@@ -156,25 +154,9 @@ namespace Player
             GameObject go = Ui.Go(parent, name, 1600, 800);
             go.SetActive(false);
             go.transform.localPosition = new Vector3(0, -60, 0);
-            Pages(go, columns, rows);
+            Ui.Pages(go, columns, rows, 1600);
             go.AddComponent<T>();
             return go;
-        }
-
-        /// <summary>The previous, current and next page panels: grids of columns x rows cells, side by side.</summary>
-        static void Pages(GameObject view, int columns, int rows)
-        {
-            RectTransform rt = (RectTransform)view.transform;
-            for (int i = 0; i < 3; i++)
-            {
-                GameObject page = Ui.Go(view, "Page" + i, rt.sizeDelta.x, rt.sizeDelta.y);
-                page.transform.localPosition = new Vector3((i - 1) * rt.sizeDelta.x, 0, 0);
-                GridPanel grid = page.AddComponent<GridPanel>();
-                grid.columnCount = columns;
-                grid.rowCount = rows;
-                grid.columnDevider = 20;
-                grid.rowDevider = 20;
-            }
         }
 
         static void Tile(GameObject go)
@@ -190,13 +172,6 @@ namespace Player
             Text t = Ui.Text(tile, "Title", "", 360, 40);
             t.gameObject.SetActive(false);
             return t;
-        }
-
-        static GameObject Frame(GameObject tile)
-        {
-            GameObject frame = Ui.Image(tile, "SelectFrame", 380, 240).gameObject;
-            Ui.Group(frame, 0);
-            return frame;
         }
     }
 }

@@ -11,14 +11,12 @@ namespace Player
     {
         static BendConfigAsset bendConfig;
 
-        static Text Text(Transform parent, string name, float w = 400, float h = 60, int size = 28)
+        static Text Text(GameObject parent, string name, float w = 400, float h = 60, int size = 28)
         {
-            Text t = Ui.Text(parent.gameObject, name, "", w, h);
+            Text t = Ui.Text(parent, name, "", w, h);
             t.fontSize = size;
             return t;
         }
-
-        static Image Image(Transform parent, string name) { return Ui.Image(parent.gameObject, name); }
 
         /// <summary>Places a part on its panel (the layout the editor gives it), off the centre the gaze rests on.</summary>
         static T At<T>(T c, float x, float y) where T : Component
@@ -44,35 +42,28 @@ namespace Player
             VideoLikeView like = go.AddComponent<VideoLikeView>();
             like.iconVideoLike = Resources.Load<Sprite>("IconLike");
             like.iconVideoLikeHover = Resources.Load<Sprite>("IconLikeHover");
-            like.likeCountImage = At(Image(go.transform, "LikeButton"), 200, -300);
-            like.likeCountText = Text(like.likeCountImage.transform, "LikeCount", 200, 40);
+            like.likeCountImage = At(Ui.Image(go, "LikeButton"), 200, -300);
+            like.likeCountText = Text(like.likeCountImage.gameObject, "LikeCount", 200, 40);
             Ui.Click(like.likeCountImage.gameObject, like, "ThumbsUpCountClick");
             return like.likeCountImage.gameObject;
         }
 
-        /// <summary>The three page panels an AbstractPageView finds among its children (prev, current, next).</summary>
-        /// <summary>A detail panel's paged content (hidden until shown) and its back button, wired to Back.</summary>
+        /// <summary>A panel's back button (top left), its click wired to the panel's Back.</summary>
+        static GameObject Back(GameObject go, Component panel)
+        {
+            GameObject back = At(Ui.Image(go, "BackButton"), -850, 450).gameObject;
+            Ui.Click(back, panel, "Back");
+            return back;
+        }
+
+        /// <summary>A detail panel's paged content (hidden until shown; 3 rows of 4 columns) and its back button.</summary>
         static GameObject PagedContent(GameObject go, UIPanel panel, out GameObject back)
         {
             GameObject content = Ui.Go(go, "Content", 1600, 900);
             content.SetActive(false);
-            Pages(content, 3, 4);
-            back = At(Image(go.transform, "BackButton"), -850, 450).gameObject;
-            Ui.Click(back, panel, "Back");
+            Ui.Pages(content, 4, 3, 1800);
+            back = Back(go, panel);
             return content;
-        }
-
-        static void Pages(GameObject view, int rows, int columns)
-        {
-            for (int i = 0; i < 3; i++)
-            {
-                GameObject page = Ui.Go(view, "Page" + i, 1600, 900);
-                page.transform.localPosition = new Vector3((i - 1) * 1800, 0, 0);
-                GridPanel grid = page.AddComponent<GridPanel>();
-                grid.rowCount = rows;
-                grid.columnCount = columns;
-                grid.rowDevider = grid.columnDevider = 20;
-            }
         }
 
         /// <summary>A tile of a grid page (GridItem) spanning rows x columns.</summary>
@@ -89,23 +80,22 @@ namespace Player
             out Image preview, out GameObject play, out GameObject back, out GameObject moreBtn, out GameObject morePanel,
             out GameObject likeBtn, out Text rating, out Image rateYellow, out Image[] rate, Component panel)
         {
-            preview = At(Image(go.transform, "Preview"), -500, 150);
-            title = At(Text(go.transform, "Title", 800, 60, 40), 300, 400);
-            introduce = At(Text(go.transform, "Introduce", 800, 160), 300, 100);
-            duration = At(Text(go.transform, "Duration", 200, 40), 300, 330);
-            playCount = At(Text(go.transform, "PlayCount", 200, 40), 550, 330);
-            rating = At(Text(go.transform, "Rating", 100, 40), 100, 260);
+            preview = At(Ui.Image(go, "Preview"), -500, 150);
+            title = At(Text(go, "Title", 800, 60, 40), 300, 400);
+            introduce = At(Text(go, "Introduce", 800, 160), 300, 100);
+            duration = At(Text(go, "Duration", 200, 40), 300, 330);
+            playCount = At(Text(go, "PlayCount", 200, 40), 550, 330);
+            rating = At(Text(go, "Rating", 100, 40), 100, 260);
             rate = new Image[5];
-            for (int i = 0; i < 5; i++) rate[i] = At(Image(go.transform, "IconRate" + i), 200 + i * 60, 260);
-            rateYellow = At(Image(go.transform, "IconRateYellow"), 200, 260);
-            play = At(Image(go.transform, "PlayButton"), -500, -300).gameObject;
+            for (int i = 0; i < 5; i++) rate[i] = At(Ui.Image(go, "IconRate" + i), 200 + i * 60, 260);
+            rateYellow = At(Ui.Image(go, "IconRateYellow"), 200, 260);
+            play = At(Ui.Image(go, "PlayButton"), -500, -300).gameObject;
             Ui.Click(play, panel, "ToPlay");
-            back = At(Image(go.transform, "BackButton"), -850, 450).gameObject;
-            Ui.Click(back, panel, "Back");
-            moreBtn = At(Image(go.transform, "MoreWordsButton"), 700, -150).gameObject;
+            back = Back(go, panel);
+            moreBtn = At(Ui.Image(go, "MoreWordsButton"), 700, -150).gameObject;
             Ui.Click(moreBtn, panel, "MoreWordsButtonClick");
-            morePanel = Image(go.transform, "MoreWordsPanel").gameObject;
-            Text(morePanel.transform, "Text", 800, 400);
+            morePanel = Ui.Image(go, "MoreWordsPanel").gameObject;
+            Text(morePanel, "Text", 800, 400);
             morePanel.SetActive(false);
             likeBtn = Like(go);
         }
@@ -124,10 +114,10 @@ namespace Player
                 p.RateYellow = p.IconRateYellow.gameObject;
                 p.hoverImage = Resources.Load<Sprite>("Star_highlighted");
                 p.noHoverImage = Resources.Load<Sprite>("Star_noHighlight");
-                p.Director = At(Text(go.transform, "Director", 800, 40), 300, -50);
-                p.Actor = At(Text(go.transform, "Actor", 800, 40), 300, -100);
-                p.IntroduceUp = At(Text(go.transform, "IntroduceUp", 800, 120), 300, 100);
-                p.ActorUp = At(Text(go.transform, "ActorUp", 800, 40), 300, -50);
+                p.Director = At(Text(go, "Director", 800, 40), 300, -50);
+                p.Actor = At(Text(go, "Actor", 800, 40), 300, -100);
+                p.IntroduceUp = At(Text(go, "IntroduceUp", 800, 120), 300, 100);
+                p.ActorUp = At(Text(go, "ActorUp", 800, 40), 300, -50);
             });
             UnityEngine.StandIn.Assets.Prefab("ui_content/VideoDetailMovie", go =>
             {
@@ -151,10 +141,10 @@ namespace Player
             {
                 Tile(go, 1, 3);
                 TopicHeader h = go.AddComponent<TopicHeader>();
-                h.mPreview = At(Image(go.transform, "Preview"), -400, 0);
-                h.mTitle = At(Text(go.transform, "Title", 600, 60, 40), 200, 100);
-                h.mVideoNum = At(Text(go.transform, "VideoNum", 200, 40), 200, 40);
-                h.mIntroduce = At(Text(go.transform, "Introduce", 600, 160), 200, -60);
+                h.mPreview = At(Ui.Image(go, "Preview"), -400, 0);
+                h.mTitle = At(Text(go, "Title", 600, 60, 40), 200, 100);
+                h.mVideoNum = At(Text(go, "VideoNum", 200, 40), 200, 40);
+                h.mIntroduce = At(Text(go, "Introduce", 600, 160), 200, -60);
             });
 
             UnityEngine.StandIn.Assets.Prefab("ui_content/PanoramaDetail", go =>
@@ -167,10 +157,10 @@ namespace Player
             {
                 Tile(go, 1, 3);
                 PanoramaDetailHeader h = go.AddComponent<PanoramaDetailHeader>();
-                h.mPreview = At(Image(go.transform, "Preview"), -400, 0);
-                h.mTitle = At(Text(go.transform, "Title", 600, 60, 40), 200, 100);
-                h.mViewNum = At(Text(go.transform, "ViewNum", 300, 40), 200, 40);
-                h.mIntroduce = At(Text(go.transform, "Introduce", 600, 160), 200, -60);
+                h.mPreview = At(Ui.Image(go, "Preview"), -400, 0);
+                h.mTitle = At(Text(go, "Title", 600, 60, 40), 200, 100);
+                h.mViewNum = At(Text(go, "ViewNum", 300, 40), 200, 40);
+                h.mIntroduce = At(Text(go, "Introduce", 600, 160), 200, -60);
                 h.IconLikeBtn = At(Like(go).transform, 500, 40).gameObject;
                 h.mLikeNum = go.GetComponent<VideoLikeView>().likeCountText;
             });
@@ -179,11 +169,10 @@ namespace Player
                 Tile(go);
                 go.AddComponent<Image>();
                 PanoramaDetailItem item = go.AddComponent<PanoramaDetailItem>();
-                item.mTitle = Text(go.transform, "Title", 360, 40);
-                item.selectFrame = Image(go.transform, "SelectFrame").gameObject;
-                item.selectFrame.AddComponent<CanvasGroup>().alpha = 0;
-                item.playButton = At(Image(go.transform, "PlayButton"), 0, -60).gameObject;
-                item.playButton.AddComponent<CanvasGroup>().alpha = 0;
+                item.mTitle = Text(go, "Title", 360, 40);
+                item.selectFrame = Ui.Frame(go, 100, 100);
+                item.playButton = At(Ui.Image(go, "PlayButton"), 0, -60).gameObject;
+                Ui.Group(item.playButton, 0);
                 Ui.Click(item.playButton, item, "ToPlay");
             });
 

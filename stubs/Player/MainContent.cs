@@ -14,33 +14,29 @@ namespace Player
             UnityEngine.StandIn.Assets.Prefab("set", go => { });
             UnityEngine.StandIn.Assets.Scene("MainContent", () =>
             {
-                Ui.InputRig();
+                Transform head = Ui.InputRig().GetComponent<VRBrowser.InputConfigGeneric>().gazeRayCamera.transform;
                 GameObject root = Ui.Go((Transform)null, "UIRoot", 1920, 1080);
                 root.SetActive(false);
-                root.transform.localPosition = new Vector3(0, 0, 3);
-                root.transform.localScale = Vector3.one * 0.002f;
-                Ui.WorldCanvas(root);
+                Ui.WorldCanvas(root, new Vector3(0, 0, 3));
                 root.AddComponent<UIContentAssetLoader>();
                 root.AddComponent<UIRoot>();
                 root.SetActive(true);
                 new GameObject("LoadEnvironment").AddComponent<LoadEnvironment>();
-                AdjustAndDebug();
+                AdjustAndDebug(head);
             });
         }
 
         /// <summary>
         /// The view adjustment: AdjustPanel (which the host's adjustViewingAngle reaches on any screen)
-        /// with its AdjustTrigger prompt; and the DebugCanvas (off, as a debug tool) with its width and
-        /// distance sliders, each slider's value change and pointer up wired as the editor's events.
+        /// turning the rig of head, with its AdjustTrigger prompt; and the DebugCanvas (off, as a debug
+        /// tool) with its width and distance sliders, each slider's value change and pointer up wired as
+        /// the editor's events.
         /// </summary>
-        static void AdjustAndDebug()
+        static void AdjustAndDebug(Transform head)
         {
-            Transform head = Object.FindObjectOfType<VRBrowser.InputConfigGeneric>().gazeRayCamera.transform;
             GameObject adjust = Ui.Go((Transform)null, "AdjustPanel", 600, 200);
             adjust.SetActive(false);
-            adjust.transform.position = new Vector3(0, 0, 2);
-            adjust.transform.localScale = Vector3.one * 0.002f;
-            Ui.WorldCanvas(adjust);
+            Ui.WorldCanvas(adjust, new Vector3(0, 0, 2));
             AdjustPanel panel = adjust.AddComponent<AdjustPanel>();
             panel.cameraHead = head;
             panel.cameraRig = head.parent;
@@ -52,9 +48,7 @@ namespace Player
 
             GameObject debug = Ui.Go((Transform)null, "DebugCanvas", 800, 200);
             debug.SetActive(false);
-            debug.transform.position = new Vector3(0, -1.5f, 2.5f);
-            debug.transform.localScale = Vector3.one * 0.002f;
-            Ui.WorldCanvas(debug);
+            Ui.WorldCanvas(debug, new Vector3(0, -1.5f, 2.5f));
             debug.AddComponent<DebugCanvas>();
             Slider width = DebugSlider(debug, "WidthSlider", 960, 3840, 50);
             WidthSlider w = width.gameObject.AddComponent<WidthSlider>();

@@ -32,7 +32,7 @@ namespace Player
             {
                 go.AddComponent<RectTransform>();
                 go.AddComponent<Image>();
-                go.AddComponent<CanvasGroup>().alpha = 0;
+                Ui.Group(go, 0);
                 go.AddComponent<ToastPanel>().content = Ui.Text(go, "Content");
             });
             UnityEngine.StandIn.Assets.Prefab("ui_notice/LoadingPanel", go =>

@@ -15,7 +15,7 @@ namespace Player
             // The strip's item: its Image gets the thumbnail, its click plays the picture.
             GameObject thumb = UnityEngine.StandIn.Assets.Prefab("VRPicPlayer/ThumbnailsItem", go =>
             {
-                Ui.Add<RectTransform>(go);
+                go.AddComponent<RectTransform>();
                 ThumbnailsItem item = go.AddComponent<ThumbnailsItem>();
                 item.background = Ui.Image(go, "background").gameObject;
                 item.playbtn = Ui.Image(go, "playbtn").gameObject;

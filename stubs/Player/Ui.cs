@@ -45,13 +45,6 @@ namespace Player
             return Go(parent != null ? parent.transform : null, name, width, height);
         }
 
-        public static T Add<T>(GameObject go, Action<T> set = null) where T : Component
-        {
-            T c = go.AddComponent<T>();
-            set?.Invoke(c);
-            return c;
-        }
-
         public static Text Text(GameObject parent, string name, string text = "", float width = 600, float height = 60)
         {
             Text t = Go(parent, name, width, height).AddComponent<Text>();
@@ -87,9 +80,34 @@ namespace Player
         /// <summary>A child button of the given size whose click calls target.method.</summary>
         public static Button Button(GameObject parent, string name, Component target, string method, float width = 100, float height = 100)
         {
-            GameObject go = Go(parent, name, width, height);
-            go.AddComponent<Image>();
-            return Click(go, target, method);
+            return Click(Go(parent, name, width, height), target, method);
+        }
+
+        /// <summary>A tile's selection frame: an Image of the given size, hidden by its CanvasGroup.</summary>
+        public static GameObject Frame(GameObject tile, float width, float height)
+        {
+            GameObject frame = Image(tile, "SelectFrame", width, height).gameObject;
+            Group(frame, 0);
+            return frame;
+        }
+
+        /// <summary>
+        /// The previous, current and next page panels (Page0-2) an AbstractPageView finds among its children:
+        /// grids of columns x rows cells, the view's size, step apart side by side.
+        /// </summary>
+        public static void Pages(GameObject view, int columns, int rows, float step)
+        {
+            Vector2 size = ((RectTransform)view.transform).sizeDelta;
+            for (int i = 0; i < 3; i++)
+            {
+                GameObject page = Go(view, "Page" + i, size.x, size.y);
+                page.transform.localPosition = new Vector3((i - 1) * step, 0, 0);
+                GridPanel grid = page.AddComponent<GridPanel>();
+                grid.columnCount = columns;
+                grid.rowCount = rows;
+                grid.columnDevider = 20;
+                grid.rowDevider = 20;
+            }
         }
 
         /// <summary>A world-space canvas with the project's ray raycaster.</summary>
@@ -100,6 +118,14 @@ namespace Player
             c.renderMode = RenderMode.WorldSpace;
             go.AddComponent(Type.GetType("VRBrowser.RayGraphicRaycaster, Caltetra"));
             return c;
+        }
+
+        /// <summary>A world-space canvas placed at localPosition and scaled 0.002.</summary>
+        public static Canvas WorldCanvas(GameObject go, Vector3 localPosition)
+        {
+            go.transform.localPosition = localPosition;
+            go.transform.localScale = Vector3.one * 0.002f;
+            return WorldCanvas(go);
         }
 
         /// <summary>

@@ -53,18 +53,12 @@ namespace Player
 
         static string Const(string name) { return (string)typeof(VRVideoPlayerPanel).Assembly.GetType("VideoPlayerUtils").GetField(name).GetValue(null); }
 
-        static GameObject Node(Transform parent, string name, float w = 100, float h = 60) { return Ui.Go(parent, name, w, h); }
-
-        static Text Text(Transform parent, string name, float w = 400, float h = 60) { return Ui.Text(parent.gameObject, name, "", w, h); }
-
-        static Image Image(Transform parent, string name, float w = 100, float h = 100) { return Ui.Image(parent.gameObject, name, w, h); }
-
         /// <summary>A labelled button: an Image with a "Text" child (and a "background" Image for list items).</summary>
-        static Image Item(Transform parent, string name, string label, bool background)
+        static Image Item(GameObject parent, string name, string label, bool background)
         {
-            Image img = Image(parent, name, 200, 64);
-            if (background) Image(img.transform, "background", 200, 64);
-            Text(img.transform, "Text", 200, 64).text = label;
+            Image img = Ui.Image(parent, name, 200, 64);
+            if (background) Ui.Image(img.gameObject, "background", 200, 64);
+            Ui.Text(img.gameObject, "Text", label, 200, 64);
             return img;
         }
 
@@ -108,11 +102,9 @@ namespace Player
             cinema.SetActive(true);
 
             // The panel: a world-space canvas in front of the viewer.
-            GameObject root = Node(null, "VRVideoPlayerPanel", 1600, 900);
+            GameObject root = Ui.Go((Transform)null, "VRVideoPlayerPanel", 1600, 900);
             root.SetActive(false);
-            root.transform.position = new Vector3(0, -0.5f, 2);
-            root.transform.localScale = Vector3.one * 0.002f;
-            Ui.WorldCanvas(root);
+            Ui.WorldCanvas(root, new Vector3(0, -0.5f, 2));
             root.AddComponent<Image>();
             BendUIEffect bend = root.AddComponent<BendUIEffect>();
             bend.isRoot = true;
@@ -123,14 +115,14 @@ namespace Player
             panel.mCinemaEnviroment = env;
 
             // Control bar: trigger, back, cinema locker and the content.
-            GameObject bar = Node(root.transform, "PanelController", 1600, 120);
+            GameObject bar = Ui.Go(root, "PanelController", 1600, 120);
             bar.AddComponent<CanvasGroup>();
             PanelController controller = bar.AddComponent<PanelController>();
-            controller.mPanelTrigger = Image(bar.transform, "PanelTrigger").gameObject;
+            controller.mPanelTrigger = Ui.Image(bar, "PanelTrigger").gameObject;
             controller.mPanelTrigger.transform.localPosition = new Vector3(-100, -300, 0);
-            controller.mBackButton = Image(bar.transform, "BackButton").gameObject;
+            controller.mBackButton = Ui.Image(bar, "BackButton").gameObject;
             controller.mBackButton.transform.localPosition = new Vector3(100, -300, 0);
-            controller.mPanelLocker = Image(bar.transform, "PanelLocker").gameObject;
+            controller.mPanelLocker = Ui.Image(bar, "PanelLocker").gameObject;
             controller.mPanelLocker.transform.localPosition = new Vector3(-300, -300, 0);
             controller.mPanelLocker.SetActive(false);
             PointerTo.Wire(controller.mPanelTrigger, controller, "OnPointerClickForPanelTriggerBtn", "OnPointerEnterForPanelTriggerBtn", "OnPointerExitForPanelTriggerBtn");
@@ -139,66 +131,66 @@ namespace Player
             foreach (string s in new[] { "mPanelTriggerShowSprite", "mPanelTriggerHideSprite", "mPanelLockInitSprite", "mPanelLockedSprite", "mPanelUnlockedSprite" })
                 typeof(PanelController).GetField(s).SetValue(controller, Resources.Load<Sprite>(s));
 
-            GameObject contentGo = Node(bar.transform, "PanelContent", 1600, 700);
+            GameObject contentGo = Ui.Go(bar, "PanelContent", 1600, 700);
             contentGo.AddComponent<CanvasGroup>();
             PanelContent content = contentGo.AddComponent<PanelContent>();
             VRPlayerVideoLike like = contentGo.AddComponent<VRPlayerVideoLike>();
             controller.mPanelContent = contentGo;
-            content.mVideoName = Text(contentGo.transform, "VideoName", 800);
-            content.mProgressTime = Text(contentGo.transform, "ProgressTime", 300);
-            Slider progress = Node(contentGo.transform, "ProgressSlider", 1200, 20).AddComponent<Slider>();
+            content.mVideoName = Ui.Text(contentGo, "VideoName", "", 800);
+            content.mProgressTime = Ui.Text(contentGo, "ProgressTime", "", 300);
+            Slider progress = Ui.Go(contentGo, "ProgressSlider", 1200, 20).AddComponent<Slider>();
             content.mSliderProgress = progress;
-            GameObject tips = Text(progress.transform, "ProgressTips", 200, 40).gameObject;
+            GameObject tips = Ui.Text(progress.gameObject, "ProgressTips", "", 200, 40).gameObject;
             Set(Add(progress.gameObject, "ProgressSlider"), "mProgressTipsText", tips);
             tips.SetActive(false);
             PointerTo.Wire(progress.gameObject, content, null, up: "OnPointerUpForProgressSlider");
-            Image play = Image(contentGo.transform, "PlayButton");
+            Image play = Ui.Image(contentGo, "PlayButton");
             content.mPlayButton = play;
             PointerTo.Wire(play.gameObject, content, "OnPointerClickForPlayBtn", "OnPointerEnterForPlayBtn", "OnPointerExitForPlayBtn");
-            content.mVolumeButton = Image(contentGo.transform, "VolumeButton").gameObject;
+            content.mVolumeButton = Ui.Image(contentGo, "VolumeButton").gameObject;
             content.mVolumeButton.transform.localPosition = new Vector3(300, -200, 0);
             PointerTo.Wire(content.mVolumeButton, content, "OnPointerClickForVolumeBtn", exit: "OnPointerExitForVolumeBtn");
-            content.mCurrentQualityBtn = Item(contentGo.transform, "CurrentQualityBtn", "", false).gameObject;
+            content.mCurrentQualityBtn = Item(contentGo, "CurrentQualityBtn", "", false).gameObject;
             content.mCurrentQualityBtn.transform.localPosition = new Vector3(450, -200, 0);
             PointerTo.Wire(content.mCurrentQualityBtn, content, "OnPointerClickForCurQualityBtn", exit: "OnPointerExitForCurQualityBtn");
-            like.mLikeImage = Image(contentGo.transform, "LikeButton");
+            like.mLikeImage = Ui.Image(contentGo, "LikeButton");
             like.mIconVideoLike = Resources.Load<Sprite>("IconLike");
             like.mIconVideoLikeHover = Resources.Load<Sprite>("IconLikeHover");
             content.mLikeButton = like.mLikeImage.gameObject;
             content.mLikeButton.transform.localPosition = new Vector3(600, -200, 0);
             PointerTo.Wire(content.mLikeButton, like, "ThumbsUpCountClick");
-            content.mCurLocalPlayTypeBtn = Item(contentGo.transform, "CurPlayTypeBtn", "", false).gameObject;
+            content.mCurLocalPlayTypeBtn = Item(contentGo, "CurPlayTypeBtn", "", false).gameObject;
             content.mCurLocalPlayTypeBtn.SetActive(false);
             PointerTo.Wire(content.mCurLocalPlayTypeBtn, content, "OnPointerClickForCurPlayTypeBtn", exit: "OnPointerExitForCurPlayTypeBtn");
-            content.mMoreVideo = Image(contentGo.transform, "MoreVideo").gameObject;
+            content.mMoreVideo = Ui.Image(contentGo, "MoreVideo").gameObject;
             content.mMoreVideo.SetActive(false);
             PointerTo.Wire(content.mMoreVideo, content, "OnPointerClickForMoreVideo", exit: "OnPointerExitForMoreVideo");
             foreach (string s in new[] { "mPauseSprite", "mPlaySprite", "mVolumeMuteSprite", "mVolumeSprite", "mMoreVideoSelectedSprite", "mMoreVideoSprite" })
                 typeof(PanelContent).GetField(s).SetValue(content, Resources.Load<Sprite>(s));
 
             // Pop-up panels of the content.
-            GameObject quality = Node(contentGo.transform, "PanelQualityList", 200, 100);
+            GameObject quality = Ui.Go(contentGo, "PanelQualityList", 200, 100);
             PanelQualityList qualityList = quality.AddComponent<PanelQualityList>();
             PointerTo.Wire(quality, qualityList, null, "OnPointerEnterForQualityList", "OnPointerExitForQualityList");
             quality.SetActive(false);
 
-            GameObject types = Node(contentGo.transform, "PanelVideoTypeSwitch", 200, 260);
+            GameObject types = Ui.Go(contentGo, "PanelVideoTypeSwitch", 200, 260);
             PanelVideoTypeSwitch typeSwitch = types.AddComponent<PanelVideoTypeSwitch>();
             string[] names = { Const("VIDEO_VR_TYPE_NORMAL_NAME"), Const("VIDEO_VR_TYPE_360_NAME"),
                 Const("VIDEO_VR_TYPE_3D_LEFT_RIGHT_NAME"), Const("VIDEO_VR_TYPE_3D_TOP_BOTTOM_NAME") };
             for (int i = 0; i < names.Length; i++)
             {
-                GameObject item = Item(types.transform, "TypeItem" + i, names[i], true).gameObject;
+                GameObject item = Item(types, "TypeItem" + i, names[i], true).gameObject;
                 PointerTo.Wire(item, typeSwitch, "OnPointerClickForVideoTypeItem", "OnPointerEnterForVideoTypeItem", "OnPointerExitForVideoTypeItem", arg: item);
             }
             types.SetActive(false);
 
-            Slider volume = Node(contentGo.transform, "PanelVolumeSlider", 40, 300).AddComponent<Slider>();
+            Slider volume = Ui.Go(contentGo, "PanelVolumeSlider", 40, 300).AddComponent<Slider>();
             PanelVolumeSlider volumeSlider = volume.gameObject.AddComponent<PanelVolumeSlider>();
             PointerTo.Wire(volume.gameObject, volumeSlider, null, "OnPointerEnterForVolumeSlider", "OnPointerExitForVolumeSlider", "OnPointerUpForVolumeSlider");
             volume.gameObject.SetActive(false);
 
-            Image related = Image(contentGo.transform, "PanelRelatedRecommend", 1400, 240);
+            Image related = Ui.Image(contentGo, "PanelRelatedRecommend", 1400, 240);
             related.gameObject.AddComponent<BendImage>();
             PanelRelatedRecommend relatedPanel = related.gameObject.AddComponent<PanelRelatedRecommend>();
             PointerTo.Wire(related.gameObject, relatedPanel, null, "OnPointerEnterForRelatedRecommendPanel", "OnPointerExitForRelatedRecommendPanel");
@@ -223,8 +215,8 @@ namespace Player
             {
                 go.AddComponent<RectTransform>().sizeDelta = new Vector2(200, 64);
                 go.AddComponent<Image>();
-                Image(go.transform, "background", 200, 64);
-                Text text = Text(go.transform, "Text", 200, 64);
+                Ui.Image(go, "background", 200, 64);
+                Text text = Ui.Text(go, "Text", "", 200, 64);
                 PointerTo.Wire(go, Add(go, "QualitySelect"), "OnPointerClickForQualityItem", "OnPointerEnterForQualityItem", "OnPointerExitForQualityItem", arg: text);
             });
             UnityEngine.StandIn.Assets.Prefab("ui_playcontent/video_preview_item", go =>
@@ -233,11 +225,9 @@ namespace Player
                 go.AddComponent<Image>();
                 Component item = Add(go, "RelatedRecommendVideoItem");
                 PointerTo.Wire(go, item, null, "PointerEnter", "PointerExit");
-                GameObject frame = Image(go.transform, "SelectFrame", 310, 200).gameObject;
-                frame.AddComponent<CanvasGroup>().alpha = 0;
-                Set(item, "selectFrame", frame);
-                Set(item, "mTitle", Text(go.transform, "Title", 310, 40));
-                GameObject playBtn = Image(go.transform, "PlayButton").gameObject;
+                Set(item, "selectFrame", Ui.Frame(go, 310, 200));
+                Set(item, "mTitle", Ui.Text(go, "Title", "", 310, 40));
+                GameObject playBtn = Ui.Image(go, "PlayButton").gameObject;
                 PointerTo.Wire(playBtn, item, "OnPointerClickForPlayBtn");
                 playBtn.SetActive(false);
                 Set(item, "playButton", playBtn);

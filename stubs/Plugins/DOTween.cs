@@ -169,12 +169,12 @@ namespace DG.Tweening
 
         public static Tweener To(DOGetter<float> getter, DOSetter<float> setter, float endValue, float duration)
         {
-            return Tweener.Make(null, getter, setter, endValue, duration, (a, b, f) => a + (b - a) * f, (a, b) => a + b);
+            return ShortcutExtensions.Float(null, getter, setter, endValue, duration);
         }
 
         public static Tweener To(DOGetter<Vector3> getter, DOSetter<Vector3> setter, Vector3 endValue, float duration)
         {
-            return Tweener.Make(null, getter, setter, endValue, duration, (a, b, f) => a + (b - a) * f, (a, b) => a + b);
+            return ShortcutExtensions.Vector(null, getter, setter, endValue, duration);
         }
 
         internal static void Add(Tween t)
@@ -278,12 +278,12 @@ namespace DG.Tweening
     /// <summary>The shortcuts on engine objects; each tween's target is the object, so it stops when the object is destroyed.</summary>
     public static class ShortcutExtensions
     {
-        static Tweener Float(UnityEngine.Object target, DOGetter<float> getter, DOSetter<float> setter, float endValue, float duration)
+        internal static Tweener Float(UnityEngine.Object target, DOGetter<float> getter, DOSetter<float> setter, float endValue, float duration)
         {
             return Tweener.Make(target, getter, setter, endValue, duration, (a, b, f) => a + (b - a) * f, (a, b) => a + b);
         }
 
-        static Tweener Vector(UnityEngine.Object target, DOGetter<Vector3> getter, DOSetter<Vector3> setter, Vector3 endValue, float duration)
+        internal static Tweener Vector(UnityEngine.Object target, DOGetter<Vector3> getter, DOSetter<Vector3> setter, Vector3 endValue, float duration)
         {
             return Tweener.Make(target, getter, setter, endValue, duration, (a, b, f) => a + (b - a) * f, (a, b) => a + b);
         }
