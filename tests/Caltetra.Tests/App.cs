@@ -4,21 +4,38 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Caltetra.Tests
 {
     /// <summary>The shared test helper: boots the Player with an entrance, steps frames, reads and clicks what is on screen.</summary>
     public static class App
     {
-        /// <summary>Clears the scene (DontDestroyOnLoad objects stay), resets the host and starts the Player with the entrance.</summary>
+        /// <summary>The toast shown when there is no network.</summary>
+        public const string Offline = "无法连接网络，请检查网络情况。";
+
+        /// <summary>Clears the scene (DontDestroyOnLoad objects stay), resets the host and the head (looking ahead) and starts the Player with the entrance.</summary>
         public static void Boot(int sceneType = 0, int prefabsType = 0, int valueId = 0)
         {
             UnityEngine.StandIn.Frames.ClearScene();
             Host.HostApp.Reset();
+            GvrViewer.Instance.HeadPose = new Pose3D();
             ImageLoader.WaitForUI = false;   // a panel switch the scene clear cut off never ends; a new process starts with none
             ImageLoader.CancelAll();         // and with no decodes queued for the old scene's images
             Player.Player.Start(sceneType, prefabsType, valueId);
         }
+
+        /// <summary>Boots entrance 0 0 0 and runs until the main page shows its first video.</summary>
+        public static void BootMainPage()
+        {
+            Boot();
+            Assert.True(RunUntil(() => Shows("Coral Reef Dive")), Log());
+        }
+
+        /// <summary>Turns the head (the headset's pose) to pitch and yaw, in degrees.</summary>
+        public static void Look(float pitch, float yaw) { GvrViewer.Instance.HeadPose = new Pose3D(Vector3.zero, Quaternion.Euler(pitch, yaw, 0)); }
 
         /// <summary>Runs frames until the condition holds (at most maxFrames); false when it never did.</summary>
         public static bool RunUntil(Func<bool> condition, int maxFrames = 600)
@@ -49,6 +66,9 @@ namespace Caltetra.Tests
             return texts.Where(t => t.isActiveAndEnabled && !string.IsNullOrEmpty(t.text)).Select(t => t.text).ToList();
         }
 
+        /// <summary>The texts on screen in one line, for a failed assertion's message.</summary>
+        public static string Log() { return string.Join(" | ", Texts()); }
+
         /// <summary>True when a Text on screen shows exactly this text.</summary>
         public static bool Shows(string text) { return Texts().Contains(text); }
 
@@ -66,5 +86,33 @@ namespace Caltetra.Tests
             PointerEventData data = new PointerEventData(EventSystem.current) { pointerPress = go, rawPointerPress = go };
             lock (UnityEngine.StandIn.Frames.Gate) return ExecuteEvents.ExecuteHierarchy(go, data, ExecuteEvents.pointerClickHandler) != null;
         }
+
+        /// <summary>Finds the object by its path (see Find) and clicks it; it must be there and take the click.</summary>
+        public static void Click(string path)
+        {
+            GameObject go = Find(path);
+            Assert.NotNull(go);
+            Assert.True(Click(go));
+        }
+
+        /// <summary>The host sends backToApp; runs until the Player answers and gives what it sent.</summary>
+        public static BackToAppInfo BackToApp()
+        {
+            Host.HostApp.BackToApp();
+            Assert.True(RunUntil(() => Host.HostApp.LastStatus != null));
+            return Host.HostApp.LastStatus;
+        }
+
+        /// <summary>Presses the controller button for frames frames, then releases it for as many.</summary>
+        public static void Press(Fenrelor.ZionController.Button button, int frames = 1)
+        {
+            Host.HostApp.SetControllerButtons((uint)button);
+            Run(frames);
+            Host.HostApp.SetControllerButtons(0);
+            Run(frames);
+        }
+
+        /// <summary>The first argument (an id) of each beacon of that name, in order.</summary>
+        public static int[] Ids(string beacon) { return Host.HostApp.BeaconsOf(beacon).Select(b => (int)b.Args[0]).ToArray(); }
     }
 }

@@ -7,8 +7,6 @@ using UnityEngine.StandIn;
 using UnityEngine.UI;
 using Xunit;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace Caltetra.Tests
 {
     public class AudioTests

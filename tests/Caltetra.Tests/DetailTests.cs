@@ -9,19 +9,10 @@ namespace Caltetra.Tests
     /// <summary>Issue 8: the detail panels, navigation, likes and back to the host app, from the Player's scenes and the host.</summary>
     public class DetailTests
     {
-        const string Offline = "无法连接网络，请检查网络情况。";
-
         static GameObject Tile(string title)
         {
             return Object.FindObjectsOfType<Text>().Where(t => t.isActiveAndEnabled && t.text == title && t.name == "Title")
                 .Select(t => t.transform.parent.gameObject).FirstOrDefault();
-        }
-
-        static void Click(string path)
-        {
-            GameObject go = App.Find(path);
-            Assert.NotNull(go);
-            Assert.True(App.Click(go));
         }
 
         [Fact]
@@ -41,7 +32,7 @@ namespace Caltetra.Tests
                 panel.IconRate.Select(i => i.sprite.name).ToArray());
             Assert.Equal(0.3f, panel.IconRateYellow.fillAmount, 3);
 
-            Click("VideoDetail(Clone)/PlayButton");
+            App.Click("VideoDetail(Clone)/PlayButton");
             Assert.True(App.RunUntil(() => HostApp.Calls("playOnlineVideo") == 1));
             Assert.Contains(HostApp.UserEvents, e => e[0] == 0 && e[1] == 104);
         }
@@ -52,11 +43,11 @@ namespace Caltetra.Tests
             App.Boot(0, 5, 101);
             Assert.True(App.RunUntil(() => App.Shows("Coral Reef Dive")));
             HostApp.SetApn(NetWorkState.NETWORK_4G);
-            Click("VideoDetail(Clone)/PlayButton");
+            App.Click("VideoDetail(Clone)/PlayButton");
             Assert.True(App.RunUntil(() => App.Shows("流量提醒")));
             Assert.Equal(0, HostApp.Calls("playOnlineVideo"));
 
-            Click("DialogPanel(Clone)/PositiveButton");
+            App.Click("DialogPanel(Clone)/PositiveButton");
             Assert.True(App.RunUntil(() => HostApp.Calls("playOnlineVideo") == 1));
             Assert.False(App.Shows("流量提醒"));
         }
@@ -68,10 +59,9 @@ namespace Caltetra.Tests
             Assert.True(App.RunUntil(() => App.Shows("The Long Voyage")));
             Assert.IsType<VideoDetailMovie>(ContentCanvas.Instance.CurrPanel);
 
-            HostApp.BackToApp();
-            Assert.True(App.RunUntil(() => HostApp.LastStatus != null));
-            Assert.Equal(6, HostApp.LastStatus.type);
-            Assert.Equal(104, HostApp.LastStatus.value);
+            BackToAppInfo status = App.BackToApp();
+            Assert.Equal(6, status.type);
+            Assert.Equal(104, status.value);
         }
 
         [Fact]
@@ -82,7 +72,7 @@ namespace Caltetra.Tests
             Assert.True(App.Shows("Far places you can visit from your sofa."));
             Assert.False(App.Shows("Volcano Rim Hike"));
 
-            Click("Next");
+            App.Click("Next");
             Assert.True(App.RunUntil(() => App.Shows("Volcano Rim Hike") && App.Shows("River Market")));
             Assert.False(App.Shows("Coral Reef Dive"));
         }
@@ -94,9 +84,9 @@ namespace Caltetra.Tests
             Content.Spot spot = HostApp.Content.spots.First(s => s.id == 301);
             for (int i = 1; i <= 12; i++) spot.pictures.Add("Cave " + i);
             Assert.True(App.RunUntil(() => App.Shows("Lakeside Pagoda") && App.Shows("Willow Bank")));
-            Click("Next");
+            App.Click("Next");
             Assert.True(App.RunUntil(() => App.Shows("Moon Gate")));
-            Click("Next");
+            App.Click("Next");
             Assert.True(App.RunUntil(() => App.Shows("Cave 12")));
 
             App.Click(Tile("Cave 12").transform.Find("PlayButton").gameObject);
@@ -109,7 +99,7 @@ namespace Caltetra.Tests
         {
             App.Boot(0, 5, 101);
             Assert.True(App.RunUntil(() => App.Shows("Coral Reef Dive") && App.Shows("120")));
-            Click("VideoDetail(Clone)/LikeButton");
+            App.Click("VideoDetail(Clone)/LikeButton");
             Assert.True(App.RunUntil(() => App.Shows("121")));
             Assert.Contains(HostApp.UserEvents, e => e[0] == 1 && e[1] == 101);
             Assert.Equal(1, HostApp.Calls("sendVideoLike"));
@@ -126,7 +116,7 @@ namespace Caltetra.Tests
             Assert.True(App.RunUntil(() => ContentCanvas.Instance.CurrPanel is VideoDetailPanel && App.Shows("03:05")));
             Assert.False(main.GetComponent<CanvasGroup>().blocksRaycasts);
 
-            Click("VideoDetail(Clone)/BackButton");
+            App.Click("VideoDetail(Clone)/BackButton");
             Assert.True(App.RunUntil(() => App.Find("VideoDetail(Clone)") == null));
             Assert.Same(main, ContentCanvas.Instance.CurrPanel.gameObject);
             Assert.True(main.GetComponent<CanvasGroup>().blocksRaycasts);
@@ -138,7 +128,7 @@ namespace Caltetra.Tests
         {
             App.Boot(0, 4, 2);
             Assert.True(App.RunUntil(() => App.Shows("Game Day")));
-            Click("TopicDetail(Clone)/BackButton");
+            App.Click("TopicDetail(Clone)/BackButton");
             Assert.True(App.RunUntil(() => App.Find("TopicDetail(Clone)") == null && Tile("Coral Reef Dive") != null));
             Assert.IsType<MainPagePanel>(ContentCanvas.Instance.CurrPanel);
         }
@@ -148,10 +138,9 @@ namespace Caltetra.Tests
         {
             App.Boot(0, 1, 0);
             Assert.True(App.RunUntil(() => App.Shows("Wonders of the Earth")));
-            HostApp.BackToApp();
-            Assert.True(App.RunUntil(() => HostApp.LastStatus != null));
-            Assert.Equal(1, HostApp.LastStatus.type);
-            Assert.Equal(-1, HostApp.LastStatus.value);
+            BackToAppInfo status = App.BackToApp();
+            Assert.Equal(1, status.type);
+            Assert.Equal(-1, status.value);
         }
 
         [Fact]
@@ -160,8 +149,8 @@ namespace Caltetra.Tests
             App.Boot(0, 5, 101);
             Assert.True(App.RunUntil(() => App.Shows("Coral Reef Dive")));
             HostApp.SetApn(NetWorkState.NO_NETWORK);
-            Click("VideoDetail(Clone)/PlayButton");
-            Assert.True(App.RunUntil(() => App.Shows(Offline)));
+            App.Click("VideoDetail(Clone)/PlayButton");
+            Assert.True(App.RunUntil(() => App.Shows(App.Offline)));
             Assert.Equal(0, HostApp.Calls("playOnlineVideo"));
         }
     }

@@ -56,7 +56,7 @@ namespace Caltetra.Tests
             // The host answers the recommend request on its own thread; the bridge sends it to RecommendPresenter.
             List<string> names = HostApp.Content.recommend.Where(r => r.video != 0).Select(r => HostApp.Content.FindVideo(r.video).name).ToList();
             GameObject panel = null;
-            Assert.True(App.RunUntil(() => HostApp.WaitIdle() && (panel = App.Find("RecommendPanel")) != null && App.Texts(panel).Count > 0));
+            Assert.True(App.RunUntil(() => (panel = App.Find("RecommendPanel")) != null && App.Texts(panel).Count > 0));
             Assert.Equal(names, panel.GetComponentsInChildren<VideoItem>().Select(v => v.mTitle.text));
         }
 

@@ -10,17 +10,15 @@ using Xunit;
 namespace Caltetra.Tests
 {
     /// <summary>Gaze, laser and controller input on the Player's MainContent scene (its VR camera rig and InputController).</summary>
-    public class InputTests : System.IDisposable
+    public class InputTests
     {
         const int Menu = 7;
 
         /// <summary>Boots the main page and gives back the first video tile once it shows.</summary>
         static GameObject BootToTile()
         {
-            GvrViewer.Instance.HeadPose = new Pose3D();
             App.Boot();
-            Assert.True(App.RunUntil(() => HostApp.WaitIdle() && Object.FindObjectsOfType<VideoItem>().Any()));
-            HostApp.WaitIdle();
+            Assert.True(App.RunUntil(() => Object.FindObjectsOfType<VideoItem>().Any()));
             App.Run(60);
             return Object.FindObjectsOfType<VideoItem>().First().gameObject;
         }
@@ -35,11 +33,6 @@ namespace Caltetra.Tests
 
         static bool Same(Quaternion a, Quaternion b) { return (a * Vector3.forward - b * Vector3.forward).magnitude < 1e-3f && (a * Vector3.up - b * Vector3.up).magnitude < 1e-3f; }
 
-        /// <summary>The head looks ahead again, so no later test gazes at what this one looked at.</summary>
-        public void Dispose() { GvrViewer.Instance.HeadPose = new Pose3D(); }
-
-        static int Clicks() { return HostApp.BeaconsOf("videoClick").Count; }
-
         /// <summary>The id of the video the tile shows (its click reports that id to the host).</summary>
         static int VideoOf(GameObject tile) { return HostApp.Content.videos.First(v => v.name == tile.GetComponent<VideoItem>().mTitle.text).id; }
 
@@ -51,15 +44,14 @@ namespace Caltetra.Tests
             App.Run(60);                       // 1 s of the 1.3 s dwell
             LookAt(new Vector3(0, 0, -5));     // away (behind), at nothing
             App.Run(60);
-            Assert.Equal(0, Clicks());
+            Assert.Empty(App.Ids("videoClick"));
 
             LookAt(tile.transform.position);
             App.Run(70);
-            Assert.Equal(0, Clicks());
-            Assert.True(App.RunUntil(() => Clicks() > 0, 20));   // at 1.3 s
+            Assert.Empty(App.Ids("videoClick"));
+            Assert.True(App.RunUntil(() => App.Ids("videoClick").Length > 0, 20));   // at 1.3 s
             App.Run(60);
-            Assert.Equal(1, Clicks());
-            Assert.Equal(VideoOf(tile), HostApp.BeaconsOf("videoClick")[0].Args[0]);
+            Assert.Equal(new[] { VideoOf(tile) }, App.Ids("videoClick"));
         }
 
         [Fact]
@@ -78,11 +70,10 @@ namespace Caltetra.Tests
             App.Run(2);
             HostApp.SetControllerButtons((uint)ZionController.Button.Enter);
             App.Run(1);
-            Assert.Equal(0, Clicks());         // the click comes on release
+            Assert.Empty(App.Ids("videoClick"));   // the click comes on release
             HostApp.SetControllerButtons(0);
             App.Run(1);
-            Assert.Equal(1, Clicks());
-            Assert.Equal(VideoOf(tile), HostApp.BeaconsOf("videoClick")[0].Args[0]);
+            Assert.Equal(new[] { VideoOf(tile) }, App.Ids("videoClick"));
         }
 
         [Fact]

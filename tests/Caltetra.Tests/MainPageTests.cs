@@ -7,32 +7,27 @@ namespace Caltetra.Tests
     /// <summary>Issue 7: the main page's tabs, tab switching and paging, from the start through the host.</summary>
     public class MainPageTests
     {
-        static int[] Ids(string beacon) { return HostApp.BeaconsOf(beacon).Select(b => (int)b.Args[0]).ToArray(); }
-
-        static void Tab(string name) { Assert.True(App.Click(App.Find("MainTab/" + name))); }
+        static void Tab(string name) { App.Click("MainTab/" + name); }
 
         [Fact]
         public void RecommendTabShowsVideoTilesAndReportsExposureAndClick()
         {
-            App.Boot(0, 0, 0);
-
-            Assert.True(App.RunUntil(() => App.Shows("Coral Reef Dive")));
+            App.BootMainPage();
             Assert.DoesNotContain("Wonders of the Earth", App.Texts());
-            Assert.Equal(new[] { 101, 201, 104, 105, 202, 110, 203 }, Ids("videoExposure"));
+            Assert.Equal(new[] { 101, 201, 104, 105, 202, 110, 203 }, App.Ids("videoExposure"));
             App.Click(App.FindText("Northern Lights"));
-            Assert.Equal(new[] { 105 }, Ids("videoClick"));
+            Assert.Equal(new[] { 105 }, App.Ids("videoClick"));
         }
 
         [Fact]
         public void TopicsTabShowsTopicTilesAndSwitchingTabsPausesAndResumesPages()
         {
-            App.Boot(0, 0, 0);
-            Assert.True(App.RunUntil(() => App.Shows("Coral Reef Dive")));
+            App.BootMainPage();
 
             Tab("Topics");
             Assert.True(App.RunUntil(() => App.Shows("Wonders of the Earth") && App.Shows("Game Day")));
             Assert.DoesNotContain("Coral Reef Dive", App.Texts());
-            Assert.Equal(new[] { 1, 2 }, Ids("videoTopicExposure"));
+            Assert.Equal(new[] { 1, 2 }, App.Ids("videoTopicExposure"));
 
             Tab("Recommend");
             Assert.True(App.RunUntil(() => App.Shows("Coral Reef Dive")));
@@ -42,31 +37,30 @@ namespace Caltetra.Tests
             Tab("Topics");
             Assert.True(App.RunUntil(() => App.Shows("Game Day")));
             App.Click(App.FindText("Game Day"));
-            Assert.Equal(new[] { 2 }, Ids("videoTopicClick"));
+            Assert.Equal(new[] { 2 }, App.Ids("videoTopicClick"));
         }
 
         [Fact]
         public void CategoriesTabShowsTitlesVideoPagesAndScenerySpots()
         {
-            App.Boot(0, 0, 0);
-            Assert.True(App.RunUntil(() => App.Shows("Coral Reef Dive")));
+            App.BootMainPage();
 
             Tab("Categories");
             Assert.True(App.RunUntil(() => App.Shows("Nature and Travel") && App.Shows("Sports") && App.Shows("Scenic Spots") && App.Shows("Desert Sunrise")));
-            Assert.Equal(Enumerable.Range(101, 12), Ids("videoExposure").Skip(7));
+            Assert.Equal(Enumerable.Range(101, 12), App.Ids("videoExposure").Skip(7));
 
             App.Click(App.FindText("Scenic Spots"));
             Assert.True(App.RunUntil(() => App.Shows("Lakeside Pagoda") && App.Shows("Old Town Square") && App.Shows("Cliff Lighthouse")));
             Assert.DoesNotContain("Desert Sunrise", App.Texts());
             Assert.Single(HostApp.BeaconsOf("sceneryCategoryExposure"));
-            Assert.Equal(new[] { 301, 302, 303 }, Ids("sceneryExposure"));
+            Assert.Equal(new[] { 301, 302, 303 }, App.Ids("sceneryExposure"));
 
             App.Click(App.FindText("Nature and Travel"));
             Assert.True(App.RunUntil(() => App.Shows("Desert Sunrise")));
             Assert.DoesNotContain("Lakeside Pagoda", App.Texts());
             App.Click(App.FindText("Desert Sunrise"));
-            Assert.Equal(new[] { 102 }, Ids("videoClick"));
-            Assert.Equal(new[] { 1 }, Ids("videoCategoryClick"));
+            Assert.Equal(new[] { 102 }, App.Ids("videoClick"));
+            Assert.Equal(new[] { 1 }, App.Ids("videoCategoryClick"));
         }
 
         [Fact]
@@ -75,28 +69,25 @@ namespace Caltetra.Tests
             App.Boot(0, 2, 2);
             Assert.True(App.RunUntil(() => App.Shows("Cup Final Highlights")));
             Assert.DoesNotContain("Coral Reef Dive", App.Texts());
-            HostApp.BackToApp();
-            Assert.True(App.RunUntil(() => HostApp.LastStatus != null));
-            Assert.Equal((2, 2), (HostApp.LastStatus.type, HostApp.LastStatus.value));
+            BackToAppInfo status = App.BackToApp();
+            Assert.Equal((2, 2), (status.type, status.value));
 
             App.Boot(0, 8, 0);
             Assert.True(App.RunUntil(() => App.Shows("Lakeside Pagoda")));
-            HostApp.BackToApp();
-            Assert.True(App.RunUntil(() => HostApp.LastStatus != null));
-            Assert.Equal((8, -1), (HostApp.LastStatus.type, HostApp.LastStatus.value));
+            status = App.BackToApp();
+            Assert.Equal((8, -1), (status.type, status.value));
         }
 
         [Fact]
         public void LocalTabShowsLocalVideosAndPlaysOne()
         {
-            App.Boot(0, 0, 0);
-            Assert.True(App.RunUntil(() => App.Shows("Coral Reef Dive")));
+            App.BootMainPage();
 
             Tab("Local");
             Assert.True(App.RunUntil(() => App.Shows("harbor_walk.mp4") && App.Shows("rooftop_sunset_360.mp4")));
             App.Click(App.FindText("rooftop_sunset_360.mp4"));
             Assert.True(App.RunUntil(() => HostApp.Calls("playLocalVideo") == 1));
-            Assert.Equal(new[] { 2 }, Ids("videoDownloadedPlay"));
+            Assert.Equal(new[] { 2 }, App.Ids("videoDownloadedPlay"));
         }
 
         [Fact]
@@ -110,7 +101,7 @@ namespace Caltetra.Tests
             App.Click(App.Find("Next"));
             Assert.True(App.RunUntil(() => App.Shows("Volcano Rim Hike") && App.Shows("Lighthouse Keeper")));
             Assert.DoesNotContain("Coral Reef Dive", App.Texts());
-            Assert.Equal(Enumerable.Range(113, 12), Ids("videoExposure").Skip(12));
+            Assert.Equal(Enumerable.Range(113, 12), App.Ids("videoExposure").Skip(12));
             Assert.True(App.RunUntil(() => HostApp.Calls("getVRClassificationData") == 2));   // the page after it
             App.Run(60);
             App.Click(App.Find("Next"));

@@ -8,16 +8,10 @@ namespace Caltetra.Tests
     /// <summary>Issue 11, notices: NoticeCanvas with the ui_notice prefabs, from the Player's scenes.</summary>
     public class NoticeTests
     {
-        static void BootMainPage()
-        {
-            App.Boot();
-            Assert.True(App.RunUntil(() => App.Shows("Coral Reef Dive")));
-        }
-
         [Fact]
         public void ADialogShowsItsTextsHoldsInputAndRunsTheChosenButtonsCallback()
         {
-            BootMainPage();
+            App.BootMainPage();
             Canvas canvas = UIRoot.Instance.GetComponent<Canvas>();
             GameObject reticle = ((InputConfigGeneric)InputController.Instance.GetInputConfig()).gazeReticle;
             string chosen = null;
@@ -32,7 +26,7 @@ namespace Caltetra.Tests
             UIRoot.Instance.gameObject.SetActive(false);
             Assert.True(reticle.activeSelf);
 
-            Assert.True(App.Click(App.Find("DialogPanel(Clone)/NegativeButton")));
+            App.Click("DialogPanel(Clone)/NegativeButton");
             Assert.Equal("negative", chosen);
             Assert.False(dialog.IsShowed());
             Assert.False(App.Shows("Delete the video?"));
@@ -43,7 +37,7 @@ namespace Caltetra.Tests
         [Fact]
         public void AToastShowsItsTextGoesAfterItsTimeAndASecondOneReplacesTheFirst()
         {
-            BootMainPage();
+            App.BootMainPage();
             ToastPanel.Holder toast = NoticeCanvas.Instance.ToastHolder();
             toast.makeToast("First notice", 3f);
             Assert.True(App.RunUntil(() => App.Shows("First notice")));
@@ -61,7 +55,7 @@ namespace Caltetra.Tests
         [Fact]
         public void TheLoadingPanelShowsItsProgressUntilHidden()
         {
-            BootMainPage();
+            App.BootMainPage();
             LoadingPanel.Holder loading = NoticeCanvas.Instance.LoadingHolder();
             loading.ShowLoading();
             Assert.True(App.RunUntil(() => loading.IsShowing()));

@@ -17,12 +17,9 @@ namespace Caltetra.Tests
         public PartsTests()
         {
             Frames.ClearScene();
-            GvrViewer.Instance.HeadPose = new Pose3D();
             SystemInfo.systemMemorySize = 3072;
             SystemInfo.processorCount = 8;
         }
-
-        static Pose3D Look(float pitch, float yaw) { return new Pose3D(Vector3.zero, Quaternion.Euler(pitch, yaw, 0)); }
 
         static float Yaw(Transform t) { float y = t.eulerAngles.y; return y > 180 ? y - 360 : y; }
 
@@ -55,10 +52,10 @@ namespace Caltetra.Tests
             Transform head = AdjustPanel.Instance.cameraHead;
             App.Run(2);
             Assert.False(prompt.activeSelf);
-            GvrViewer.Instance.HeadPose = Look(-40, 50);
+            App.Look(-40, 50);
             Assert.True(App.RunUntil(() => prompt.activeSelf, 10));
             Assert.True(Vector3.Dot(head.forward, AdjustPanel.Instance.transform.position.normalized) > 0.999f);
-            GvrViewer.Instance.HeadPose = Look(-40, -60);   // still up, gaze off the prompt (gazing at it clicks it)
+            App.Look(-40, -60);   // still up, gaze off the prompt (gazing at it clicks it)
             App.Run(160);
             Assert.True(prompt.activeSelf);
             App.Run(30);
@@ -70,7 +67,7 @@ namespace Caltetra.Tests
 
             HostApp.AttachController();
             App.Run(2);
-            GvrViewer.Instance.HeadPose = Look(0, 0);   // the rig turned by 60
+            App.Look(0, 0);   // the rig turned by 60
             App.Run(2);
             Assert.Equal(60, Yaw(head), 1);
             HostApp.SetControllerButtons((uint)ZionController.Button.Menu);

@@ -30,21 +30,13 @@ namespace Caltetra.Tests
             Assert.True(Loaded(index));
         }
 
-        static void Press(ZionController.Button button)
-        {
-            HostApp.SetControllerButtons((uint)button);
-            App.Run(1);
-            HostApp.SetControllerButtons(0);
-            App.Run(1);
-        }
-
         /// <summary>Presses the button and gives what the engine logged meanwhile.</summary>
         static string PressLogged(ZionController.Button button)
         {
             System.IO.TextWriter console = System.Console.Out;
             System.IO.StringWriter log = new System.IO.StringWriter();
             System.Console.SetOut(log);
-            try { Press(button); App.Run(60); }
+            try { App.Press(button); App.Run(60); }
             finally { System.Console.SetOut(console); }
             return log.ToString();
         }
@@ -56,7 +48,7 @@ namespace Caltetra.Tests
             Assert.True(App.Shows(Spot.pictures[1]));
             Assert.Equal(1, NativeLoads(1));
             Assert.True((int)Shown.StandInNativeTexture > 0);
-            Assert.Contains(HostApp.BeaconsOf("panoramaPicturePlay"), b => (int)b.Args[0] == Manager.SSPictureList[1].iId);
+            Assert.Contains(Manager.SSPictureList[1].iId, App.Ids("panoramaPicturePlay"));
             Texture2D first = Shown;
 
             App.Click(Thumb(0));
@@ -87,7 +79,7 @@ namespace Caltetra.Tests
             Open(1);
             HostApp.AttachController();
             App.Run(2);
-            Press(ZionController.Button.DpadLeft);
+            App.Press(ZionController.Button.DpadLeft);
             Assert.True(Loaded(0));
             Assert.DoesNotContain("Exception", PressLogged(ZionController.Button.DpadLeft));
             Assert.Equal(0, Manager.SelectedIndex);
@@ -99,7 +91,7 @@ namespace Caltetra.Tests
             Assert.DoesNotContain("Exception", PressLogged(ZionController.Button.DpadRight));
             Assert.Equal(last, Manager.SelectedIndex);
             Assert.Equal(requests, HostApp.Calls("getNativeImage"));
-            Press(ZionController.Button.DpadLeft);
+            App.Press(ZionController.Button.DpadLeft);
             Assert.True(Loaded(last - 1));
         }
 
@@ -117,7 +109,7 @@ namespace Caltetra.Tests
         {
             App.Boot(2, 0, 1);
             HostApp.SetApn(NetWorkState.NO_NETWORK);
-            Assert.True(App.RunUntil(() => App.Shows("无法连接网络，请检查网络情况。")));
+            Assert.True(App.RunUntil(() => App.Shows(App.Offline)));
             App.Run(60);
             Assert.Equal(0, HostApp.Calls("getNativeImage"));
         }
@@ -135,9 +127,8 @@ namespace Caltetra.Tests
         public void BackFromTheHostOrTheBackButtonSendsTheSpotAndPictureToTheHost()
         {
             Open(2);
-            HostApp.BackToApp();
-            Assert.True(App.RunUntil(() => HostApp.LastStatus != null));
-            Assert.Equal(new[] { 9, Spot.id, 2 }, new[] { HostApp.LastStatus.type, HostApp.LastStatus.value, HostApp.LastStatus.index });
+            BackToAppInfo status = App.BackToApp();
+            Assert.Equal(new[] { 9, Spot.id, 2 }, new[] { status.type, status.value, status.index });
 
             App.Click(Thumb(4));
             Assert.True(Loaded(4));
@@ -158,7 +149,7 @@ namespace Caltetra.Tests
 
             HostApp.AttachController();
             App.Run(2);
-            Press(ZionController.Button.Enter);
+            App.Press(ZionController.Button.Enter);
             Assert.True(browser.activeSelf);
             Assert.True(App.Shows(Spot.pictures[1]));
         }

@@ -9,9 +9,7 @@ namespace Caltetra.Tests
         [Fact]
         public void StartShowsRecommendedVideosFetchedFromTheHost()
         {
-            App.Boot(0, 0, 0);
-
-            Assert.True(App.RunUntil(() => App.Shows("Coral Reef Dive")), string.Join(" | ", App.Texts()));
+            App.BootMainPage();
             foreach (string name in new[] { "Cup Final Highlights", "The Long Voyage", "Northern Lights", "Courtside Basketball", "Safari Morning", "Ski Jump" })
                 Assert.Contains(name, App.Texts());
             Assert.Equal(1, HostApp.Calls("getEntranceUnityPara"));

@@ -17,11 +17,15 @@ namespace Caltetra.Tests
         {
             App.Boot(1);
             HostApp.OpenVideoId = videoId;
-            Assert.True(App.RunUntil(() => HostApp.VideoPlayer != null && HostApp.VideoPlayer.isPlaying()), Log());
-            App.Run(5);
+            WaitPlaying();
         }
 
-        static string Log() { return string.Join(" | ", App.Texts()); }
+        /// <summary>Runs until the host's video player plays, then a few frames more.</summary>
+        static void WaitPlaying()
+        {
+            Assert.True(App.RunUntil(() => HostApp.VideoPlayer != null && HostApp.VideoPlayer.isPlaying()), App.Log());
+            App.Run(5);
+        }
 
         /// <summary>An object of the player panel by its path, active or not.</summary>
         static GameObject Get(string path) { return VRVideoPlayerPanel.Instance.transform.Find(path).gameObject; }
@@ -39,11 +43,11 @@ namespace Caltetra.Tests
         static void ShowBar()
         {
             if (Get(Content.TrimEnd('/')).activeInHierarchy) return;
-            GvrViewer.Instance.HeadPose = new Pose3D(Vector3.zero, Quaternion.Euler(45, 0, 0));
+            App.Look(45, 0);
             Assert.True(App.RunUntil(() => Get("PanelController").activeSelf, 60));
             App.Click(Get("PanelController/PanelTrigger"));
             Assert.True(App.RunUntil(() => Get(Content.TrimEnd('/')).activeInHierarchy, 60));
-            GvrViewer.Instance.HeadPose = new Pose3D(Vector3.zero, Quaternion.identity);
+            App.Look(0, 0);
             App.Run(10);
         }
 
@@ -51,12 +55,12 @@ namespace Caltetra.Tests
         public void PlayingShowsTitleScreenProgressAndRelatedVideosAtTheEnd()
         {
             Open(101);
-            Assert.True(App.Shows("Coral Reef Dive"), Log());
+            Assert.True(App.Shows("Coral Reef Dive"), App.Log());
             Assert.True(VRVideoPlayerPanel.Instance.mSphereView.activeSelf);
             Assert.False(VRVideoPlayerPanel.Instance.mCinemaView.activeSelf);
 
             Open(107);
-            Assert.True(App.Shows("City Lights at Night"), Log());
+            Assert.True(App.Shows("City Lights at Night"), App.Log());
             Assert.True(VRVideoPlayerPanel.Instance.mCinemaView.activeSelf);
             Assert.False(VRVideoPlayerPanel.Instance.mSphereView.activeSelf);
             App.Run(120);
@@ -65,9 +69,9 @@ namespace Caltetra.Tests
             Assert.InRange(slider, 1500, Position());
             Assert.Equal(75000, Get(Content + "ProgressSlider").GetComponent<Slider>().maxValue);
 
-            Assert.True(App.RunUntil(() => Get(Content + "PanelRelatedRecommend").activeInHierarchy, 75 * 60), Log());
+            Assert.True(App.RunUntil(() => Get(Content + "PanelRelatedRecommend").activeInHierarchy, 75 * 60), App.Log());
             Assert.Equal("01:15 / 01:15", Text(Content + "ProgressTime"));
-            Assert.True(App.RunUntil(() => App.Shows("Coral Reef Dive"), 60), Log());
+            Assert.True(App.RunUntil(() => App.Shows("Coral Reef Dive"), 60), App.Log());
         }
 
         [Fact]
@@ -123,16 +127,10 @@ namespace Caltetra.Tests
 
             HostApp.AttachController();
             App.Run(5);
-            uint increase = (uint)Fenrelor.ZionController.Button.Increase, decrease = (uint)Fenrelor.ZionController.Button.Decrease;
-            foreach (uint key in new[] { increase, increase, decrease })
-            {
-                HostApp.SetControllerButtons(key);
-                App.Run(2);
-                HostApp.SetControllerButtons(0);
-                App.Run(2);
-            }
+            Fenrelor.ZionController.Button increase = Fenrelor.ZionController.Button.Increase, decrease = Fenrelor.ZionController.Button.Decrease;
+            foreach (Fenrelor.ZionController.Button key in new[] { increase, increase, decrease }) App.Press(key, 2);
             Assert.Equal(0.5f + 1f / 12f, HostApp.VideoPlayer.Volume, 4);
-            for (int i = 0; i < 8; i++) { HostApp.SetControllerButtons(increase); App.Run(2); HostApp.SetControllerButtons(0); App.Run(2); }
+            for (int i = 0; i < 8; i++) App.Press(increase, 2);
             Assert.Equal(1f, HostApp.VideoPlayer.Volume);
         }
 
@@ -168,10 +166,9 @@ namespace Caltetra.Tests
         public void PlayTypeSwitchMovesALocalVideoBetweenCinemaAndSphere()
         {
             App.Boot(0, 3, 0);
-            Assert.True(App.RunUntil(() => Object.FindObjectsOfType<LocalVideoItem>().Any(i => i.mTitle.text == "harbor_walk.mp4")), Log());
+            Assert.True(App.RunUntil(() => Object.FindObjectsOfType<LocalVideoItem>().Any(i => i.mTitle.text == "harbor_walk.mp4")), App.Log());
             App.Click(Object.FindObjectsOfType<LocalVideoItem>().First(i => i.mTitle.text == "harbor_walk.mp4").playButton);
-            Assert.True(App.RunUntil(() => HostApp.VideoPlayer != null && HostApp.VideoPlayer.isPlaying()), Log());
-            App.Run(5);
+            WaitPlaying();
             Assert.False(Get(Content + "CurrentQualityBtn").activeSelf);
             Assert.Equal("普通播放", Text(Content + "CurPlayTypeBtn"));
             Assert.True(VRVideoPlayerPanel.Instance.mCinemaView.activeSelf);
@@ -194,15 +191,15 @@ namespace Caltetra.Tests
             App.Click(Get(Content + "MoreVideo"));
             GameObject related = Get(Content + "PanelRelatedRecommend");
             Assert.True(related.activeInHierarchy);
-            Assert.True(App.RunUntil(() => App.Texts(related).Contains("Desert Sunrise"), 60), Log());
+            Assert.True(App.RunUntil(() => App.Texts(related).Contains("Desert Sunrise"), 60), App.Log());
             Assert.True(HostApp.Calls("getVRVideoDetail") >= 1);
 
             GameObject tile = related.GetComponentsInChildren<Text>().First(t => t.text == "Desert Sunrise").transform.parent.gameObject;
             Send(tile, ExecuteEvents.pointerEnterHandler);
             App.Click(tile.transform.Find("PlayButton").gameObject);
-            Assert.True(App.RunUntil(() => HostApp.CurrentVideoId == 102 && HostApp.VideoPlayer.isPlaying() && HostApp.VideoPlayer.Url.Contains("/102/"), 120), Log());
+            Assert.True(App.RunUntil(() => HostApp.CurrentVideoId == 102 && HostApp.VideoPlayer.isPlaying() && HostApp.VideoPlayer.Url.Contains("/102/"), 120), App.Log());
             Assert.Equal(1, HostApp.Calls("playOnlineVideo"));
-            Assert.True(App.Shows("Desert Sunrise"), Log());
+            Assert.True(App.Shows("Desert Sunrise"), App.Log());
             Assert.True(VRVideoPlayerPanel.Instance.mCinemaView.activeSelf);
         }
 
@@ -224,7 +221,7 @@ namespace Caltetra.Tests
             Open(102);
             App.Run(120);
             App.Click(Get("PanelController/BackButton"));
-            Assert.True(App.RunUntil(() => App.Shows("Cup Final Highlights")), Log());
+            Assert.True(App.RunUntil(() => App.Shows("Cup Final Highlights")), App.Log());
             Assert.True(VRVideoPlayerPanel.Instance == null);
             Assert.Contains(HostApp.BeaconsOf("videoPlayDuration"), r => (int)r.Args[0] == 102 && (int)r.Args.Last() >= 2);
             Assert.Contains(HostApp.PlayRecords, r => r[1] >= 2000);
@@ -233,8 +230,8 @@ namespace Caltetra.Tests
 
         static void Accept()
         {
-            Assert.True(App.RunUntil(() => App.Shows("流量提醒"), 60), Log());
-            App.Click(Object.FindObjectsOfType<DialogPanel>().First().transform.Find("PositiveButton").gameObject);
+            Assert.True(App.RunUntil(() => App.Shows("流量提醒"), 60), App.Log());
+            App.Click("DialogPanel(Clone)/PositiveButton");
         }
 
         [Fact]
@@ -242,10 +239,10 @@ namespace Caltetra.Tests
         {
             Open(102);
             HostApp.SetApn(NetWorkState.NETWORK_4G);
-            Assert.True(App.RunUntil(() => App.Shows("流量提醒"), 60), Log());
+            Assert.True(App.RunUntil(() => App.Shows("流量提醒"), 60), App.Log());
             Assert.False(HostApp.VideoPlayer.isPlaying());
             Accept();
-            Assert.True(App.RunUntil(() => HostApp.VideoPlayer.isPlaying(), 60), Log());
+            Assert.True(App.RunUntil(() => HostApp.VideoPlayer.isPlaying(), 60), App.Log());
 
             Open(102);
             App.Click(Get(Content + "PlayButton"));
@@ -266,7 +263,7 @@ namespace Caltetra.Tests
         {
             App.Boot(1);
             HostApp.OpenVideoId = 999;
-            Assert.True(App.RunUntil(() => App.Shows("该视频暂时无法播放")), Log());
+            Assert.True(App.RunUntil(() => App.Shows("该视频暂时无法播放")), App.Log());
             Assert.True(HostApp.VideoPlayer == null || HostApp.VideoPlayer.Url == null);
         }
     }
