@@ -54,9 +54,7 @@ namespace Caltetra.Tests
         /// <summary>The active object whose path from its root ends with path (or whose name is path).</summary>
         public static GameObject Find(string path)
         {
-            return UnityEngine.Object.FindObjectsOfType<Transform>()
-                .Where(t => t.name == path || t.Path().EndsWith("/" + path.TrimStart('/')))
-                .Select(t => t.gameObject).FirstOrDefault();
+            return GameObject.Find(path);
         }
 
         /// <summary>The texts of the active Text components on screen (empty ones left out).</summary>
