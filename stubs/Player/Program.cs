@@ -1,6 +1,6 @@
 // The start: stands in for the Unity player. Registers the scenes and prefabs, loads BaseScene
 // with the entrance from the command line, runs the frames, then prints the log and the texts on
-// screen.
+// screen; then reads the user's input steps (see Steps) from standard input, printing the screen after each.
 using System;
 using System.Globalization;
 
@@ -23,9 +23,20 @@ namespace Player
             if (args.Length == 1 || args.Length == 4) seconds = float.Parse(args[args.Length - 1], CultureInfo.InvariantCulture);
             Player.Start(entrance[0], entrance[1], entrance[2]);
             Player.RunSeconds(seconds);
+            PrintScreen();
+            for (string step; (step = Console.In.ReadLine()) != null;)
+            {
+                Console.WriteLine("---- " + step);
+                if (!Steps.Run(step, Console.Out)) Console.WriteLine("unknown step: " + step);
+                PrintScreen();
+            }
+            return 0;
+        }
+
+        static void PrintScreen()
+        {
             Console.WriteLine("---- on screen ----");
             foreach (string line in Player.Screen()) Console.WriteLine(line);
-            return 0;
         }
     }
 }

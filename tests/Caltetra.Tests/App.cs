@@ -77,13 +77,8 @@ namespace Caltetra.Tests
             return t != null ? t.gameObject : null;
         }
 
-        /// <summary>Clicks the object as the input module does: the click goes to the first handler from it upwards,
-        /// within the frame lock, as input comes within a frame (the host's replies to it land after it).</summary>
-        public static bool Click(GameObject go)
-        {
-            PointerEventData data = new PointerEventData(EventSystem.current) { pointerPress = go, rawPointerPress = go };
-            lock (UnityEngine.StandIn.Frames.Gate) return ExecuteEvents.ExecuteHierarchy(go, data, ExecuteEvents.pointerClickHandler) != null;
-        }
+        /// <summary>Clicks the object as a user does: the head turns at it and dwells (Player.Steps.Gaze); false when the gaze ray hits something else.</summary>
+        public static bool Click(GameObject go) { return Player.Steps.Reaches(Player.Steps.Gaze(go), go); }
 
         /// <summary>Finds the object by its path (see Find) and clicks it; it must be there and take the click.</summary>
         public static void Click(string path)
