@@ -138,7 +138,7 @@ public class PicSceneManager : QMonoSingleton<PicSceneManager>
 			}
 			//Back返回
 			if(FenrelorTrackedController.GetButtonUp(FenrelorController.Index.Right, FenrelorController.Button.Back)){
-				Buttons.GetComponentInChildren<BackBtnCtrl>().DoBack();
+				Buttons.GetComponentInChildren<BackBtnCtrl>(true).DoBack();
 			}
 			// Controller mode returns here, so the head-pitch logic below never runs in it.
 			return;

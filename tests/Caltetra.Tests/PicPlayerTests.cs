@@ -51,9 +51,9 @@ namespace Caltetra.Tests
             Assert.Contains(Manager.SSPictureList[1].iId, App.Ids("panoramaPicturePlay"));
             Texture2D first = Shown;
 
-            App.Click(Thumb(0));
+            Assert.True(App.Click(Thumb(0)));
             Assert.True(Loaded(0));
-            App.Click(Thumb(1));
+            Assert.True(App.Click(Thumb(1)));
             Assert.True(Loaded(1));
             Assert.Equal(1, NativeLoads(1));
             Assert.Equal(first.StandInNativeTexture, Shown.StandInNativeTexture);
@@ -68,9 +68,9 @@ namespace Caltetra.Tests
             Assert.Equal(Spot.pictures.Count, list.GetComponentsInChildren<ThumbnailsItem>().Length);
             Assert.True(App.RunUntil(() => HostApp.Calls("getImage") == Spot.pictures.Count));
 
-            App.Click(Thumb(3));
+            Assert.True(App.Click(Thumb(3)));
             Assert.True(Loaded(3));
-            Assert.True(App.Shows(Spot.pictures[3]));
+            Assert.True(App.RunUntil(() => App.Shows(Spot.pictures[3]), 60));
         }
 
         [Fact]
@@ -85,8 +85,9 @@ namespace Caltetra.Tests
             Assert.Equal(0, Manager.SelectedIndex);
 
             int last = Spot.pictures.Count - 1;
-            App.Click(Thumb(last));
-            Assert.True(Loaded(last));
+            Open(last);
+            HostApp.AttachController();
+            App.Run(2);
             int requests = HostApp.Calls("getNativeImage");
             Assert.DoesNotContain("Exception", PressLogged(ZionController.Button.DpadRight));
             Assert.Equal(last, Manager.SelectedIndex);
@@ -130,11 +131,22 @@ namespace Caltetra.Tests
             BackToAppInfo status = App.BackToApp();
             Assert.Equal(new[] { 9, Spot.id, 2 }, new[] { status.type, status.value, status.index });
 
-            App.Click(Thumb(4));
+            Assert.True(App.Click(Thumb(4)));
             Assert.True(Loaded(4));
-            App.Click(App.Find("BackBtn"));
+            App.Click("BackBtn");
             Assert.True(App.RunUntil(() => HostApp.LastStatus.index == 4));
             Assert.Equal(2, HostApp.UnityStatus.Count);
+        }
+
+        [Fact]
+        public void TheControllersBackWithTheControlsHiddenSendsTheSpotAndPictureToTheHost()
+        {
+            Open(3);
+            HostApp.AttachController();
+            Assert.True(App.RunUntil(() => !Manager.ImgBwCtrl.activeSelf, 240));
+            App.Press(ZionController.Button.Back);
+            Assert.True(App.RunUntil(() => HostApp.LastStatus != null));
+            Assert.Equal(new[] { 9, Spot.id, 3 }, new[] { HostApp.LastStatus.type, HostApp.LastStatus.value, HostApp.LastStatus.index });
         }
 
         [Fact]
@@ -159,11 +171,11 @@ namespace Caltetra.Tests
         {
             Open(1);
             HostApp.FailImages = true;
-            App.Click(Thumb(2));
+            Assert.True(App.Click(Thumb(2)));
             Assert.True(App.RunUntil(() => Manager.mCurLoadState != FenrelorImageDownloader.State.loading && NativeLoads(2) == 1));
             App.Run(30);
             HostApp.FailImages = false;
-            App.Click(Thumb(3));
+            Assert.True(App.Click(Thumb(3)));
             Assert.True(Loaded(3));
         }
     }
