@@ -36,6 +36,9 @@ namespace Player
             bend.bendConfig = bendConfig;
         }
 
+        /// <summary>The bend components the editor's bend tool gives a bending panel's images and texts (BendImage, BendText).</summary>
+        static void BendChildren(GameObject go) { go.GetComponent<BendUIEffect>().AddBendComponentToChildren(); }
+
         /// <summary>The like count and button (VideoLikeView on go, its image clicks ThumbsUpCountClick).</summary>
         static GameObject Like(GameObject go)
         {
@@ -118,6 +121,7 @@ namespace Player
                 p.Actor = At(Text(go, "Actor", 800, 40), 300, -100);
                 p.IntroduceUp = At(Text(go, "IntroduceUp", 800, 120), 300, 100);
                 p.ActorUp = At(Text(go, "ActorUp", 800, 40), 300, -50);
+                BendChildren(go);
             });
             UnityEngine.StandIn.Assets.Prefab("ui_content/VideoDetailMovie", go =>
             {
@@ -129,6 +133,7 @@ namespace Player
                 p.RateYellow = p.IconRateYellow.gameObject;
                 p.hoverImage = Resources.Load<Sprite>("Star_highlighted");
                 p.noHoverImage = Resources.Load<Sprite>("Star_noHighlight");
+                BendChildren(go);
             });
 
             UnityEngine.StandIn.Assets.Prefab("ui_content/TopicDetail", go =>

@@ -28,8 +28,9 @@ namespace Player
 
         /// <summary>
         /// The view adjustment: AdjustPanel (which the host's adjustViewingAngle reaches on any screen)
-        /// turning the rig of head, with its AdjustTrigger prompt; and the DebugCanvas (off, as a debug
-        /// tool) with its width and distance sliders, each slider's value change and pointer up wired as
+        /// turning the rig of head, with its AdjustTrigger prompt; and the DebugCanvas below the content
+        /// (off its line of sight, where the user looks down at it) with its width, distance and hover
+        /// time sliders, their value changes (and the width and distance sliders' pointer up) wired as
         /// the editor's events.
         /// </summary>
         static void AdjustAndDebug(Transform head)
@@ -46,30 +47,45 @@ namespace Player
             panel.adjustTrigger.SetActive(false);
             adjust.SetActive(true);
 
-            GameObject debug = Ui.Go((Transform)null, "DebugCanvas", 800, 200);
+            GameObject debug = Ui.Go((Transform)null, "DebugCanvas", 1000, 300);
             debug.SetActive(false);
             Ui.WorldCanvas(debug, new Vector3(0, -1.5f, 2.5f));
             debug.AddComponent<DebugCanvas>();
-            Slider width = DebugSlider(debug, "WidthSlider", 960, 3840, 50);
+            Slider width = DebugSlider(debug, "WidthSlider", 960, 3840, 100);
             WidthSlider w = width.gameObject.AddComponent<WidthSlider>();
-            w.sliderValue = Ui.Text(width.gameObject, "Value", "", 200, 40);
+            w.sliderValue = SliderValue(width);
             width.onValueChanged.AddListener(w.OnValueChange);
             PointerTo.Wire(width.gameObject, w, null, up: "ReRange");
-            Slider distance = DebugSlider(debug, "DistanceSlider", 1, 10, -50);
+            Slider distance = DebugSlider(debug, "DistanceSlider", 1, 10, 0);
             DistanceSlider d = distance.gameObject.AddComponent<DistanceSlider>();
-            d.sliderValue = Ui.Text(distance.gameObject, "Value", "", 200, 40);
+            d.sliderValue = SliderValue(distance);
             distance.onValueChanged.AddListener(d.OnValueChange);
             PointerTo.Wire(distance.gameObject, d, null, up: "ReRange");
+            Slider hoverTime = DebugSlider(debug, "HoverTimeSlider", 0, 10, -100);
+            HoverTimeSlider h = hoverTime.gameObject.AddComponent<HoverTimeSlider>();
+            h.sliderValue = SliderValue(hoverTime);
+            hoverTime.onValueChanged.AddListener(h.OnValueChange);
+            debug.SetActive(true);
         }
 
+        /// <summary>A slider over its Background image (what the gaze hits), as the editor's default slider.</summary>
         static Slider DebugSlider(GameObject canvas, string name, float min, float max, float y)
         {
             GameObject go = Ui.Go(canvas, name, 600, 40);
             go.transform.localPosition = new Vector3(0, y, 0);
+            Ui.Image(go, "Background", 600, 40);
             Slider slider = go.AddComponent<Slider>();
             slider.minValue = min;
             slider.maxValue = max;
             return slider;
+        }
+
+        /// <summary>The slider's value label, right of it.</summary>
+        static Text SliderValue(Slider slider)
+        {
+            Text value = Ui.Text(slider.gameObject, "Value", "", 160, 40);
+            value.transform.localPosition = new Vector3(400, 0, 0);
+            return value;
         }
     }
 }

@@ -173,7 +173,7 @@ namespace UnityEngine
 
         public static GameObject Find(string name)
         {
-            return SceneObjects().FirstOrDefault(g => g.activeInHierarchy && (g.name == name || g.transform.Path().EndsWith("/" + name.TrimStart('/'))));
+            return SceneObjects().FirstOrDefault(g => g.activeInHierarchy && (g.name == name || ("/" + g.transform.Path()).EndsWith("/" + name.TrimStart('/'))));
         }
 
         public static GameObject FindWithTag(string tag) { return SceneObjects().FirstOrDefault(g => g.activeInHierarchy && g.tag == tag); }

@@ -103,7 +103,7 @@ namespace UnityEngine
 
     namespace StandIn
     {
-        /// <summary>The frame loop: Start, Update, coroutines, LateUpdate, end of frame, destroys.</summary>
+        /// <summary>The frame loop: Start, Update, coroutines, LateUpdate, the canvas rebuild, end of frame, destroys.</summary>
         public static class Frames
         {
             public const float Step = 1f / 60f;
@@ -212,6 +212,7 @@ namespace UnityEngine
                 RunCoroutines(false);
                 RunTimers();
                 Call("LateUpdate");
+                Canvas.ForceUpdateCanvases();
                 RunCoroutines(true);
                 KeyValuePair<Object, float>[] due;
                 lock (destroys)

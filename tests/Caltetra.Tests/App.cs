@@ -16,7 +16,7 @@ namespace Caltetra.Tests
         /// <summary>The toast shown when there is no network.</summary>
         public const string Offline = "无法连接网络，请检查网络情况。";
 
-        /// <summary>Clears the scene (DontDestroyOnLoad objects stay), resets the host and the head (looking ahead) and starts the Player with the entrance.</summary>
+        /// <summary>Clears the scene (DontDestroyOnLoad objects stay), resets the host, the head (looking ahead) and the saved UI config and starts the Player with the entrance.</summary>
         public static void Boot(int sceneType = 0, int prefabsType = 0, int valueId = 0)
         {
             UnityEngine.StandIn.Frames.ClearScene();
@@ -24,6 +24,7 @@ namespace Caltetra.Tests
             GvrViewer.Instance.HeadPose = new Pose3D();
             ImageLoader.WaitForUI = false;   // a panel switch the scene clear cut off never ends; a new process starts with none
             ImageLoader.CancelAll();         // and with no decodes queued for the old scene's images
+            System.IO.File.Delete(System.IO.Path.Combine(Application.persistentDataPath, "config.txt"));   // nor a DebugCanvas config a Player session saved
             Player.Player.Start(sceneType, prefabsType, valueId);
         }
 

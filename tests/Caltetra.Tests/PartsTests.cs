@@ -109,27 +109,27 @@ namespace Caltetra.Tests
             finally { EventManager.Remove(EventType.StartMusic, onMusic); }
         }
 
-        // 8. The DebugCanvas's sliders (turned on) set UIManager's width and distance and lay the UI out again.
+        // 8. The DebugCanvas below the content: gazing at the middle of its width slider sets UIManager's width,
+        // lays the UI out again and saves the config file.
         [Fact]
-        public void DebugSlidersChangeTheUIWidthAndDistance()
+        public void TheDebugWidthSliderByGazeSetsTheUIWidthAndSavesIt()
         {
-            File.Delete(Path.Combine(Application.persistentDataPath, "config.txt"));
-            App.Boot();
-            Assert.True(App.RunUntil(() => UIRoot.Instance != null && App.Find("VideoItem(Clone)") != null));
-            GameObject debug = SceneManager.GetSceneByName("MainContent").GetRootGameObjects().Single(g => g.name == "DebugCanvas");
-            debug.SetActive(true);
-            App.Run(2);
+            App.BootMainPage();
+            string config = Path.Combine(Application.persistentDataPath, "config.txt");
             RectTransform root = (RectTransform)UIRoot.Instance.transform;
-            Slider width = debug.transform.Find("WidthSlider").GetComponent<Slider>(), distance = debug.transform.Find("DistanceSlider").GetComponent<Slider>();
-            Assert.Equal(root.sizeDelta.x, width.value);
-            Assert.Equal(root.localPosition.z, distance.value);
-
-            width.value = 2400;
-            Assert.Equal(2400, root.sizeDelta.x);
-            Assert.True(App.Shows("2400"));
-            distance.value = 4;
-            Assert.Equal(4, root.localPosition.z);
-            Assert.Equal(2400, UIManager.Instance.UIWidth);
+            float width = root.sizeDelta.x;
+            try
+            {
+                App.Click("DebugCanvas/WidthSlider");   // its middle: 960 + (3840 - 960) / 2
+                Assert.Equal(2400, UIManager.Instance.UIWidth);
+                Assert.Equal(2400, root.sizeDelta.x);
+                Assert.True(App.Shows("2400"));
+                Assert.Contains("\"width\":2400", File.ReadAllText(config));
+            }
+            finally
+            {
+                UIManager.Instance.UIWidth = width;   // the next boot takes it as the config
+            }
         }
 
         /// <summary>A UI object under parent, built inactive so the fields are set before Awake, as the editor would.</summary>
@@ -143,23 +143,6 @@ namespace Caltetra.Tests
             rt.localPosition = localPosition;
             foreach (System.Type t in components) go.AddComponent(t);
             return go;
-        }
-
-        /// <summary>Fills the mesh as the Graphic does: four corners a quad, two triangles (0,1,2) and (2,3,0).</summary>
-        static VertexHelper Quads(IList<UIVertex> corners)
-        {
-            List<int> indices = new List<int>();
-            for (int q = 0; q < corners.Count; q += 4) indices.AddRange(new[] { q, q + 1, q + 2, q + 2, q + 3, q });
-            VertexHelper vh = new VertexHelper();
-            vh.AddUIVertexStream(new List<UIVertex>(corners), indices);
-            return vh;
-        }
-
-        static List<UIVertex> Stream(VertexHelper vh)
-        {
-            List<UIVertex> stream = new List<UIVertex>();
-            vh.GetUIVertexStream(stream);
-            return stream;
         }
 
         // 5. Text cut to a width and to lines (stand-in glyphs: CJK as wide as the font size, others half).
@@ -182,48 +165,23 @@ namespace Caltetra.Tests
             Assert.Equal("...", TextWidth.GetIntroduceBrief(text, "\n第二行", 1));
         }
 
-        // 6. Curved UI: a panel under a BendCanvas bends (as VideoDetailPanel does); its image's and text's meshes
-        // then lie on the cylinder around the root's centre.
+        // 6. Curved UI: a video detail bends when it opens (VideoDetailPanel sets Bending on its root): its texts move
+        // onto the cylinder around the root's centre, and the canvas rebuild bends their meshes (BendText.ModifyMesh).
         [Fact]
-        public void ImageAndTextVerticesAreBentOntoTheRootCylinder()
+        public void AVideoDetailsTextsMoveOntoTheRootCylinder()
         {
-            BendConfigAsset config = new BendConfigAsset();   // the asset as the editor saves it: radius 4
-            GameObject root = Ui("Canvas", null, new Vector2(1200, 800), new Vector3(0.5f, 1, 3), typeof(Canvas));
-            root.transform.localScale = Vector3.one * 0.01f;
-            root.transform.localRotation = Quaternion.Euler(0, 30, 0);
-            root.AddComponent<BendCanvas>().bendConfig = config;
-            GameObject panel = Ui("Panel", root.transform, new Vector2(1000, 600), Vector3.zero, typeof(Image), typeof(BendImage));
-            GameObject image = Ui("Image", panel.transform, new Vector2(100, 60), new Vector3(250, 50, 0), typeof(Image), typeof(BendImage));
-            GameObject label = Ui("Label", panel.transform, new Vector2(200, 30), new Vector3(-300, -40, 0), typeof(Text), typeof(BendText));
-            label.GetComponent<Text>().text = "弯曲 text";
-            root.SetActive(true);
-            panel.SetActive(true);
-            image.SetActive(true);
-            label.SetActive(true);
-            Frames.Run(2);
-
-            panel.GetComponent<BendUIEffect>().Bending = true;
-
-            Vector3[] corners = new Vector3[4];
-            image.GetComponent<RectTransform>().GetLocalCorners(corners);
-            List<UIVertex> quad = new List<UIVertex>();
-            foreach (Vector3 c in corners) quad.Add(new UIVertex { position = c });
-            VertexHelper imageMesh = Quads(quad);
-            image.GetComponent<BendImage>().ModifyMesh(imageMesh);
-            VertexHelper textMesh = Quads(label.GetComponent<Text>().cachedTextGenerator.verts);
-            label.GetComponent<BendText>().ModifyMesh(textMesh);
-
-            float radius = config.radius / 0.01f;   // in the root's units
-            Vector3 centre = new Vector3(0, 0, -radius);
-            foreach ((GameObject go, VertexHelper mesh) in new[] { (image, imageMesh), (label, textMesh) })
+            App.Boot(0, 5, 101);
+            Assert.True(App.RunUntil(() => App.Shows("Coral Reef Dive")));
+            App.Run(2);
+            BendUIEffect root = App.Find("VideoDetail(Clone)").GetComponent<BendUIEffect>();
+            Vector3 centre = root.CenterPoint;
+            float Radius(Vector3 world) { Vector3 p = root.transform.InverseTransformPoint(world) - centre; return Mathf.Sqrt(p.x * p.x + p.z * p.z); }
+            foreach (string text in new[] { "Title", "Duration" })
             {
-                List<UIVertex> bent = Stream(mesh);
-                Assert.NotEmpty(bent);
-                foreach (UIVertex v in bent)
-                {
-                    Vector3 p = root.transform.InverseTransformPoint(go.transform.TransformPoint(v.position)) - centre;
-                    Assert.Equal(radius, Mathf.Sqrt(p.x * p.x + p.z * p.z), 1);
-                }
+                Text t = App.Find("VideoDetail(Clone)/" + text).GetComponent<Text>();
+                Assert.Equal(centre.magnitude, Radius(t.transform.position), 1);
+                Assert.NotEmpty(t.canvasRenderer.StandInVertices);
+                Assert.All(t.canvasRenderer.StandInVertices, v => Assert.Equal(centre.magnitude, Radius(t.transform.TransformPoint(v.position)), 1));
             }
         }
 

@@ -1,5 +1,6 @@
 // Stand-in for Unity's UI graphics: Graphic, Text, Image and the GraphicRegistry. They hold their
-// values and take raycasts on their rectangle; nothing is drawn.
+// values and take raycasts on their rectangle; nothing is drawn. A dirty graphic's mesh is rebuilt
+// before drawing (Canvas.ForceUpdateCanvases): its rectangle's four corners, through its mesh modifiers.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -54,7 +55,47 @@ namespace UnityEngine.UI
 
         public virtual void SetAllDirty() { SetVerticesDirty(); SetMaterialDirty(); }
 
-        public virtual void SetVerticesDirty() { verticesDirty?.Invoke(); }
+        public virtual void SetVerticesDirty()
+        {
+            lock (rebuildQueue) rebuildQueue.Add(this);
+            verticesDirty?.Invoke();
+        }
+
+        static readonly HashSet<Graphic> rebuildQueue = new HashSet<Graphic>(ReferenceEqualityComparer.Instance);
+
+        /// <summary>The canvas rebuild: each dirty graphic that a canvas draws makes its mesh again.</summary>
+        internal static void RebuildDirty()
+        {
+            Graphic[] dirty;
+            lock (rebuildQueue) { dirty = new Graphic[rebuildQueue.Count]; rebuildQueue.CopyTo(dirty); rebuildQueue.Clear(); }
+            foreach (Graphic g in dirty)
+            {
+                if (g == null || !g.isActiveAndEnabled || g.canvas == null) continue;
+                try { g.UpdateGeometry(); }
+                catch (Exception e) { Debug.LogException(e); }
+            }
+        }
+
+        /// <summary>Fills the mesh, lets each IMeshModifier on the object change it, and hands it to the CanvasRenderer.</summary>
+        protected virtual void UpdateGeometry()
+        {
+            VertexHelper vh = new VertexHelper();
+            OnPopulateMesh(vh);
+            foreach (IMeshModifier modifier in GetComponents<IMeshModifier>()) modifier.ModifyMesh(vh);
+            List<UIVertex> stream = new List<UIVertex>();
+            vh.GetUIVertexStream(stream);
+            canvasRenderer.SetVertices(stream);
+        }
+
+        /// <summary>The rectangle's four corners (bottom-left, top-left, top-right, bottom-right), two triangles.</summary>
+        protected virtual void OnPopulateMesh(VertexHelper vh)
+        {
+            Vector3[] corners = new Vector3[4];
+            rectTransform.GetLocalCorners(corners);
+            List<UIVertex> quad = new List<UIVertex>();
+            for (int i = 0; i < 4; i++) quad.Add(new UIVertex { position = corners[i], color = color });
+            vh.AddUIVertexStream(quad, new List<int> { 0, 1, 2, 2, 3, 0 });
+        }
 
         public virtual void SetMaterialDirty() { materialDirty?.Invoke(); }
 
