@@ -11,9 +11,9 @@ public static class Constants
         public const int ERROR_NO_DATA = -1;
     }
 
-    public const string RequestNetworkFail = "Loading failed. Please try again later.";
-    public const string No_Network = "No network connection.";
-    public const string No_Video = "No local videos.";
+    public const string RequestNetworkFail = "加载失败，请稍后重试";
+    public const string No_Network = "无法连接网络，请检查网络情况。";
+    public const string No_Video = "暂无本地视频";
 
     /// <summary>
     /// Play type codes, as VideoPlayerUtils.GetVideoTypeByName gives them.
