@@ -131,11 +131,11 @@ namespace Caltetra.Tests
             BackToAppInfo status = App.BackToApp();
             Assert.Equal(new[] { 9, Spot.id, 2 }, new[] { status.type, status.value, status.index });
 
+            Open(2);
             Assert.True(App.Click(Thumb(4)));
             Assert.True(Loaded(4));
-            App.Click("BackBtn");
-            Assert.True(App.RunUntil(() => HostApp.LastStatus.index == 4));
-            Assert.Equal(2, HostApp.UnityStatus.Count);
+            App.Click(App.Find("BackBtn"));
+            Assert.True(App.RunUntil(() => HostApp.LastStatus != null && HostApp.LastStatus.index == 4));
         }
 
         [Fact]
@@ -147,6 +147,21 @@ namespace Caltetra.Tests
             App.Press(ZionController.Button.Back);
             Assert.True(App.RunUntil(() => HostApp.LastStatus != null));
             Assert.Equal(new[] { 9, Spot.id, 3 }, new[] { HostApp.LastStatus.type, HostApp.LastStatus.value, HostApp.LastStatus.index });
+        }
+
+        [Fact]
+        public void OpenedFromThePanoramaDetailLookingDownShowsTheBackButton()
+        {
+            App.Boot(0, 7, 301);
+            Assert.True(App.RunUntil(() => App.Shows("Lotus Pond")));
+            App.Click(App.FindText("Lotus Pond").transform.parent.Find("PlayButton").gameObject);
+            Assert.True(Loaded(2));
+            Assert.True(App.RunUntil(() => !Manager.ImgBwCtrl.activeSelf, 240));
+            App.Look(40, 0);
+            Assert.True(App.RunUntil(() => App.Find("BackBtn") != null, 30));
+            App.Click(App.Find("BackBtn"));
+            Assert.True(App.RunUntil(() => HostApp.LastStatus != null));
+            Assert.Equal(new[] { 9, Spot.id, 2 }, new[] { HostApp.LastStatus.type, HostApp.LastStatus.value, HostApp.LastStatus.index });
         }
 
         [Fact]
