@@ -21,18 +21,30 @@ namespace Player
             Host.HostApp.ValueId = valueId;
             // The host app that opens the video player says which video: `1 0 id` picks it here.
             if (sceneType == 1 && valueId != 0) Host.HostApp.OpenVideoId = valueId;
-            if (!registered)
-            {
-                registered = true;
-                BaseScene.Register();
-                MainContent.Register();
-                NoticePrefabs.Register();
-                ContentPrefabs.Register();
-                DetailPrefabs.Register();
-                VideoPlayerScene.Register();
-                PicPlayerScene.Register();
-            }
+            Register();
             SceneManager.LoadScene("BaseScene");
+        }
+
+        /// <summary>Registers the assets once and loads the named scene first (the audio library's example_scene).</summary>
+        public static void Start(string scene)
+        {
+            Host.HostApp.Install();
+            Register();
+            SceneManager.LoadScene(scene);
+        }
+
+        static void Register()
+        {
+            if (registered) return;
+            registered = true;
+            BaseScene.Register();
+            MainContent.Register();
+            NoticePrefabs.Register();
+            ContentPrefabs.Register();
+            DetailPrefabs.Register();
+            VideoPlayerScene.Register();
+            PicPlayerScene.Register();
+            ExampleScene.Register();
         }
 
         /// <summary>Runs one frame, then lets the host's thread send the replies it owes, as frames take real time on a device.</summary>

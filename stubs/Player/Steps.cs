@@ -1,5 +1,6 @@
 // The Player's input steps, as a user gives them: the head turns and dwells (gaze), the controller
-// points and presses, the host app sends. One step a line; the tests' clicks take the same path.
+// points and presses, the keyboard types into an input field, the host app sends. One step a line;
+// the tests' clicks take the same path.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -48,6 +49,13 @@ namespace Player
                     return HostSends(arg);
                 case "run":
                     Player.RunSeconds(Number(arg));
+                    return true;
+                case "type":
+                    int equals = arg.IndexOf(" = ", StringComparison.Ordinal);
+                    GameObject field = equals > 0 ? Target(arg.Substring(0, equals)) : null;
+                    InputField input = field != null ? field.GetComponentInParent<InputField>() : null;
+                    if (input == null) { output.WriteLine("no active input field: " + arg); return true; }
+                    Type(input, arg.Substring(equals + 3));
                     return true;
             }
             return false;
@@ -111,6 +119,13 @@ namespace Player
             return FirstHit();
         }
 
+        /// <summary>Types the text into the input field (replacing what it held), as the user's keyboard does; runs a frame.</summary>
+        public static void Type(InputField field, string text)
+        {
+            field.text = text;
+            Player.RunFrame();
+        }
+
         /// <summary>Presses the controller button for a frame, then releases it.</summary>
         public static void Press(ZionController.Button button)
         {
@@ -123,6 +138,7 @@ namespace Player
         /// <summary>True when the hit is the target or within it, or clicks the same handler.</summary>
         public static bool Reaches(GameObject hit, GameObject target)
         {
+            if (ReferenceEquals(hit, target)) return true;   // also when the click ended the scene they were in
             if (hit == null) return false;
             for (Transform t = hit.transform; t != null; t = t.parent) if (t == target.transform) return true;
             GameObject handler = ExecuteEvents.GetEventHandler<IPointerClickHandler>(target);

@@ -144,28 +144,41 @@ namespace Caltetra.Tests
             Assert.False(AudioManager.GetMusicAudioSource().isPlaying);
         }
 
+        // The Player's example_scene, by gaze: its playlist plays, the toggles switch music and sound, a typed file
+        // address plays through loadMusicFromURL and the next-scene button loads example_scene_2.
         [Fact]
-        public void ExamplePlaysTheTypedFileAddressAndLoadsTheNextScene()
+        public void ExampleSceneByGazePlaysItsPlaylistSwitchesMusicAndSoundPlaysTheTypedFileAndLoadsTheNextScene()
         {
             string path = Path.Combine(Path.GetTempPath(), "caltetra-test-tone.wav");
             File.WriteAllBytes(path, Wav(2f));
-            example ex = Make<example>(e => e._input = new GameObject("Input").AddComponent<InputField>());
+            Player.Player.Start("example_scene");
+            AudioSource music = AudioManager.GetMusicAudioSource();
+            try
+            {
+                Assert.True(App.RunUntil(() => music.isPlaying && music.clip.name == "music_1"));
+                App.Run(190);
+                Assert.True(music.isPlaying && music.clip.name == "music_2");
 
-            ex._input.text = "not an address";
-            ex.loadMusicFromURL();
-            Assert.NotEqual("not an address", AudioManager.currentURL);
+                Assert.True(App.Click(App.FindText("Music: on")));
+                Assert.False(AudioManager.isMusicEnabled);
+                Assert.False(music.isPlaying);
+                Assert.True(App.Click(App.FindText("Sound: on")));
+                Assert.False(AudioManager.isSoundEnabled);
+                Assert.True(App.Shows("Music: off") && App.Shows("Sound: off"));
 
-            ex._input.text = new System.Uri(path).AbsoluteUri;
-            ex.loadMusicFromURL();
-            Assert.True(Frames.RunUntil(() => AudioManager.GetURLAudioSource().isPlaying, 300));
-            Assert.Equal(2f, AudioManager.GetURLAudioSource().clip.length, 2);
+                Player.Steps.Run("type Enter a music URL = " + new System.Uri(path).AbsoluteUri, System.Console.Out);
+                Assert.True(App.Click(App.FindText("Play URL")));
+                Assert.True(AudioManager.GetURLAudioSource().isPlaying);
+                Assert.Equal(2f, AudioManager.GetURLAudioSource().clip.length, 2);
 
-            bool built = false;
-            Assets.Scene("example_scene_2", () => built = true);
-            ex.loadNextScene();
-            Frames.Run(1);
-            Assert.True(built);
-            Assert.Equal("example_scene_2", SceneManager.GetActiveScene().name);
+                Assert.True(App.Click(App.FindText("Next Scene")));
+                Assert.Equal("example_scene_2", SceneManager.GetActiveScene().name);
+                Assert.True(App.Shows("Music: off"));
+            }
+            finally
+            {
+                Object.DestroyImmediate(Object.FindObjectOfType<BackgroundMusicPlayer>().gameObject);   // it stays through scene loads
+            }
         }
 
         static byte[] Wav(float seconds)

@@ -101,6 +101,21 @@ namespace UnityEngine.UI
 
     public class InputField : Selectable
     {
-        public string text = "";
+        string textValue = "";
+
+        public Text textComponent;
+        public Graphic placeholder;
+
+        /// <summary>Shown by the text component; the placeholder shows while it is empty.</summary>
+        public string text
+        {
+            get { return textValue; }
+            set
+            {
+                textValue = value ?? "";
+                if (textComponent != null) textComponent.text = textValue;
+                if (placeholder != null) placeholder.enabled = textValue.Length == 0;
+            }
+        }
     }
 }
