@@ -88,12 +88,12 @@ namespace Host
             HostApp.Reply("onVRClassificationDataLoaded", all.Count > 0 ? OK : NO_DATA, categoryId, hasNext, first, all.Count, Content.Hex(page));
         }
 
-        /// <summary>The video and its related videos (the others of its category).</summary>
+        /// <summary>The video and its related videos: the others of its category, at most the 4 the player's row lays out.</summary>
         public void getVRVideoDetail(int videoId)
         {
             Rec(nameof(getVRVideoDetail), videoId);
             Content.Video v = C.FindVideo(videoId);
-            List<VRVideo> related = v == null ? new List<VRVideo>() : C.videos.Where(o => o.cat == v.cat && o.id != v.id).Take(8).Select(Content.ToJce).ToList();
+            List<VRVideo> related = v == null ? new List<VRVideo>() : C.videos.Where(o => o.cat == v.cat && o.id != v.id).Take(4).Select(Content.ToJce).ToList();
             HostApp.Reply("onVRVideoDetailDataLoaded", v != null ? OK : NO_DATA, v != null ? Content.Hex(Content.ToJce(v)) : "", Content.Hex(related));
         }
 

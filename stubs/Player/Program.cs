@@ -1,6 +1,7 @@
 // The start: stands in for the Unity player. Registers the scenes and prefabs, loads BaseScene
 // with the entrance from the command line, runs the frames, then prints the log and the texts on
-// screen (and the audio clips playing); then reads the user's input steps (see Steps) from standard input, printing the screen after each.
+// screen (and the audio clips playing); then reads the user's input steps (see Steps) from standard input, printing the screen after each,
+// until they end or the player quits (Application.Quit).
 using System;
 using System.Globalization;
 
@@ -40,6 +41,7 @@ namespace Player
             {
                 Console.WriteLine("---- " + step);
                 if (!Steps.Run(step, Console.Out)) Console.WriteLine("unknown step: " + step);
+                if (UnityEngine.StandIn.Frames.HasQuit) { Console.WriteLine("---- the player quit"); break; }
                 PrintScreen();
             }
             return 0;

@@ -53,7 +53,8 @@ namespace UnityEngine
             return path;
         }
 
-        public static void Quit() { Debug.Log("Application.Quit"); }
+        /// <summary>Ends the player at the end of the frame (see StandIn.Frames.HasQuit).</summary>
+        public static void Quit() { Debug.Log("Application.Quit"); StandIn.Frames.Quit(); }
     }
 
     /// <summary>In memory, as the tests and the Player need.</summary>

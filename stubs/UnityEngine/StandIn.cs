@@ -147,8 +147,30 @@ namespace UnityEngine
             /// <summary>Work to do at the start of the next frame (scene loads).</summary>
             internal static void AtNextFrame(Action action) { lock (beforeFrame) beforeFrame.Enqueue(action); }
 
-            /// <summary>Destroys the scene's objects, as a scene load does (DontDestroyOnLoad ones stay), and forgets the loaded scenes.</summary>
-            public static void ClearScene() { SceneManagement.SceneManager.Clear(); }
+            /// <summary>Destroys the scene's objects, as a scene load does (DontDestroyOnLoad ones stay), and forgets the loaded scenes
+            /// (and that the player quit).</summary>
+            public static void ClearScene() { HasQuit = false; SceneManagement.SceneManager.Clear(); }
+
+            static bool quitAsked;
+
+            /// <summary>True once Application.Quit has ended the player; the Player then stops.</summary>
+            public static bool HasQuit { get; private set; }
+
+            /// <summary>Application.Quit: the player ends at the end of this frame.</summary>
+            internal static void Quit() { quitAsked = true; }
+
+            /// <summary>
+            /// As Unity quits: OnApplicationQuit to every live behaviour, then the scenes' objects are destroyed
+            /// (OnDisable, OnDestroy). The DontDestroyOnLoad ones stay, as ClearScene keeps them: the tests' next
+            /// start runs in this process, whose statics still hold them.
+            /// </summary>
+            static void EndPlayer()
+            {
+                quitAsked = false;
+                foreach (Behaviour b in Live()) if (!b.destroyed) Messages.Call(b, "OnApplicationQuit", null, false);
+                SceneManagement.SceneManager.Clear();
+                HasQuit = true;
+            }
 
             /// <summary>Runs n frames.</summary>
             public static void Run(int n = 1)
@@ -221,6 +243,7 @@ namespace UnityEngine
                     destroys.RemoveAll(d => d.Value <= time);
                 }
                 foreach (KeyValuePair<Object, float> d in due) d.Key.DestroyNow();
+                if (quitAsked) EndPlayer();
             }
 
             static void Call(string method)

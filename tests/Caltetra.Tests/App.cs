@@ -19,6 +19,7 @@ namespace Caltetra.Tests
         /// <summary>Clears the scene (DontDestroyOnLoad objects stay), resets the host, the head (looking ahead) and the saved UI config and starts the Player with the entrance.</summary>
         public static void Boot(int sceneType = 0, int prefabsType = 0, int valueId = 0)
         {
+            Player.Player.RunFrame();   // the last start's queued work first: a quit it was asked for (a Back) ends it, not this start
             UnityEngine.StandIn.Frames.ClearScene();
             Host.HostApp.Reset();
             GvrViewer.Instance.HeadPose = new Pose3D();
@@ -89,11 +90,11 @@ namespace Caltetra.Tests
             Assert.True(Click(go));
         }
 
-        /// <summary>The host sends backToApp; runs until the Player answers and gives what it sent.</summary>
+        /// <summary>The host sends backToApp; runs until the Player has answered and quit, and gives what it sent.</summary>
         public static BackToAppInfo BackToApp()
         {
             Host.HostApp.BackToApp();
-            Assert.True(RunUntil(() => Host.HostApp.LastStatus != null));
+            Assert.True(RunUntil(() => Host.HostApp.LastStatus != null && UnityEngine.StandIn.Frames.HasQuit));
             return Host.HostApp.LastStatus;
         }
 

@@ -88,7 +88,7 @@ namespace Caltetra.Tests
             Assert.Equal(paused, Position());
             foreach (GameObject root in VRVideoPlayerPanel.Instance.gameObject.scene.GetRootGameObjects())
                 root.BroadcastMessage("OnApplicationPause", true, SendMessageOptions.DontRequireReceiver);
-            Assert.Contains(HostApp.PlayRecords, r => r[1] == (int)paused);
+            Assert.Contains(HostApp.PlayRecords, r => System.Math.Abs(r[1] - paused) < 20);   // the position the panel last heard, a frame before the pause
 
             App.Click(Get(Content + "PlayButton"));
             App.Run(60);
@@ -149,7 +149,7 @@ namespace Caltetra.Tests
             App.Click(items[1].transform.parent.gameObject);
             Assert.True(App.RunUntil(() => HostApp.VideoPlayer.isPlaying(), 60));
             Assert.Equal("https://videos.host/101/hd.mp4", HostApp.VideoPlayer.Url);
-            Assert.InRange(Position(), before, before + 1000);
+            Assert.InRange(Position(), before, before + (long)(Player.Steps.Dwell * 1000));   // on from where it was, the gaze's dwell later
             Assert.Equal(2, HostApp.PlayQuality);
             Assert.Equal("高清", Text(Content + "CurrentQualityBtn"));
             Assert.False(list.activeSelf);

@@ -7,7 +7,8 @@ namespace Fenrelor
     /// Drives the SDK each frame: polls the controllers, sends the tracker's poses as "new_poses"
     /// (args[0] the head, args[1] the left and args[2] the right controller), then sets up each
     /// added ZionCamera for each eye. Also runs the ZionLoom queue and forwards the lifecycle calls
-    /// to the VR type's ZionMonoBehaviour. Put one in the scene, or the first use creates one.
+    /// to the VR type's ZionMonoBehaviour. Put one in the scene, or the first use creates one,
+    /// kept across scenes.
     /// </summary>
     public class ZionRender : MonoBehaviour
     {
@@ -24,7 +25,7 @@ namespace Fenrelor
         private FenrelorTransform[] poses = new FenrelorTransform[] { new FenrelorTransform(), new FenrelorTransform(), new FenrelorTransform() };
 
         /// <summary>
-        /// The scene's render component, created when there is none; null while VR is disabled.
+        /// The render component, created when there is none; null while VR is disabled.
         /// </summary>
         public static ZionRender instance
         {
@@ -36,6 +37,7 @@ namespace Fenrelor
                     if (_instance == null)
                     {
                         _instance = new GameObject("[ZionRender]").AddComponent<ZionRender>();
+                        DontDestroyOnLoad(_instance.gameObject);
                     }
                 }
                 return _instance;

@@ -9,7 +9,7 @@ namespace VRBrowser
     /// current pointer's ray through the raycasters (RayGraphicRaycaster reads the ray from the
     /// input config), reports enter, stay and exit to the pointer and the UI, and turns the
     /// pointer's press and release into pointer down, up, click and drag. InputController turns
-    /// it on and off.
+    /// it on and off; the EventSystem's own activation of its module leaves that switch alone.
     /// </summary>
     public class RayInputModule : BaseInputModule
     {
@@ -35,13 +35,17 @@ namespace VRBrowser
             }
         }
 
-        public override void ActivateModule()
+        /// <summary>
+        /// InputController's switch (CheckActiveRequires). These hide the base's, so the EventSystem
+        /// activating its module through the base does not turn it on.
+        /// </summary>
+        public new void ActivateModule()
         {
             base.ActivateModule();
             mActive = true;
         }
 
-        public override void DeactivateModule()
+        public new void DeactivateModule()
         {
             base.DeactivateModule();
             mActive = false;
@@ -81,10 +85,11 @@ namespace VRBrowser
             mPointerData.delta = mPointerData.position - mLastPosition;
             mLastPosition = mPointerData.position;
 
+            // References, not Unity's null: a destroyed target still gets its exit.
             GameObject target = raycast.gameObject;
-            if (target != mCurrentTarget)
+            if (!ReferenceEquals(target, mCurrentTarget))
             {
-                if (mCurrentTarget != null)
+                if (!ReferenceEquals(mCurrentTarget, null))
                 {
                     mCurrentInputPointer.OnPointerExit(mCurrentTarget);
                 }
@@ -192,7 +197,7 @@ namespace VRBrowser
         /// </summary>
         private void ClearPointer()
         {
-            if (mCurrentTarget != null && mCurrentInputPointer != null)
+            if (!ReferenceEquals(mCurrentTarget, null) && mCurrentInputPointer != null)
             {
                 mCurrentInputPointer.OnPointerExit(mCurrentTarget);
             }
