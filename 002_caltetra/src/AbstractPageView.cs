@@ -36,6 +36,8 @@ public abstract class AbstractPageView<P, I> : BaseView<P>, IView<IPagePresenter
         if(mPresenter != null) mPresenter.OnDettachToUI();
         mPresenter = default(P);
         mCurrPageNum = 0;
+        mHasMorePrev = false;
+        mHasMoreNext = false;
         Logger.Log("AbstractPageView AbstractPageView.OnDisable() after");
     }
 

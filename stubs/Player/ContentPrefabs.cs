@@ -26,7 +26,8 @@ namespace Player
             Prefab("PageSwitch", go =>
             {
                 ((RectTransform)go.transform).sizeDelta = new Vector2(1920, 1080);
-                Ui.WorldCanvas(go, new Vector3(0, 0, 3));
+                // A canvas in front of UIRoot's (at 3): the preloaded pages beside the current one lie behind the arrows.
+                Ui.WorldCanvas(go, new Vector3(0, 0, 2.9f));
                 ClickPanel panel = go.AddComponent<ClickPanel>();
                 Ui.Button(go, "Prev", panel, "ToPrev", 80, 300).transform.localPosition = new Vector3(-900, 0, 0);
                 Ui.Button(go, "Next", panel, "ToNext", 80, 300).transform.localPosition = new Vector3(900, 0, 0);
@@ -39,6 +40,7 @@ namespace Player
                 item.mTitle = Title(go);
                 item.selectFrame = Ui.Frame(go, 380, 240);
                 Ui.Click(go, item, "ToDetail");
+                Hover(go, item);
             });
             Prefab("TopicItem", go =>
             {
@@ -46,9 +48,10 @@ namespace Player
                 TopicItem item = go.AddComponent<TopicItem>();
                 item.title = Title(go);
                 item.selectFrame = Ui.Frame(go, 380, 240);
-                item.detailButton = Ui.Image(go, "DetailButton", 120, 40).gameObject;
-                Ui.Group(item.detailButton, 0);
+                item.detailButton = ButtonAt(Ui.Image(go, "DetailButton", 180, 90).gameObject, 0);
                 Ui.Click(go, item, "ToDetail");
+                Hover(go, item);
+                PointerTo.Wire(item.detailButton, item, "ToDetail", "DetailButtonEnter", "DetailButtonExit");
             });
             Prefab("PanoramaItem", go =>
             {
@@ -56,10 +59,11 @@ namespace Player
                 PanoramaItem item = go.AddComponent<PanoramaItem>();
                 item.mTitle = Title(go);
                 item.selectFrame = Ui.Frame(go, 380, 240);
-                item.playButton = Ui.Button(go, "PlayButton", item, "ToPlay", 120, 40).gameObject;
-                Ui.Group(item.playButton, 0);
-                item.detailButton = Ui.Button(go, "DetailButton", item, "ToDetail", 120, 40).gameObject;
-                Ui.Group(item.detailButton, 0);
+                item.playButton = ButtonAt(Ui.Button(go, "PlayButton", item, "ToPlay", 180, 90).gameObject, -95);
+                item.detailButton = ButtonAt(Ui.Button(go, "DetailButton", item, "ToDetail", 180, 90).gameObject, 95);
+                Hover(go, item);
+                PointerTo.Wire(item.playButton, item, null, "PlayButtonEnter", "PlayButtonExit");
+                PointerTo.Wire(item.detailButton, item, null, "DetailButtonEnter", "DetailButtonExit");
             });
             Prefab("LocalVideoItem", go =>
             {
@@ -68,9 +72,10 @@ namespace Player
                 item.mTitle = Title(go);
                 item.selectFrame = Ui.Frame(go, 380, 240);
                 item.topTitle = Ui.Image(go, "TopTitle", 80, 30).gameObject;
-                item.playButton = Ui.Button(go, "PlayButton", item, "ToPlay", 120, 40).gameObject;
-                Ui.Group(item.playButton, 0);
+                item.playButton = ButtonAt(Ui.Button(go, "PlayButton", item, "ToPlay", 180, 90).gameObject, 0);
                 Ui.Click(go, item, "ToPlay");
+                Hover(go, item);
+                PointerTo.Wire(item.playButton, item, null, "PlayButtonEnter", "PlayButtonExit");
             });
             Prefab("ClassicalTitle", go =>
             {
@@ -81,6 +86,7 @@ namespace Player
                 item.normalColor = Normal;
                 item.highlightColor = Highlight;
                 Ui.Click(go, item, "OnClick");
+                PointerTo.Wire(go, item, null, "OnPointerEnter", "OnPointerExit");
             });
             Prefab("CategoryContent", go =>
             {
@@ -104,10 +110,9 @@ namespace Player
             MainPagePanel panel = go.AddComponent<MainPagePanel>();
 
             GameObject tabs = Ui.Go(go, "MainTab", 900, 100);
-            tabs.transform.localPosition = new Vector3(0, 460, 0);
             tabs.AddComponent<Image>();
             MainTabLayout layout = tabs.AddComponent<MainTabLayout>();
-            layout.itemWidth = 200;
+            Bar(layout, 510, 950, 900, 100);
             layout.normalColor = Normal;
             layout.highlightColor = Highlight;
             layout.selectedColor = Highlight;
@@ -121,7 +126,10 @@ namespace Player
                 item.title = Ui.Text(tab, "Title", name, 200, 40);
                 item.title.gameObject.SetActive(false);
                 Ui.Click(tab, item, "OnClick");
+                PointerTo.Wire(tab, item, null, "OnPointerEnter", "OnPointerExit");
             }
+            // Nothing lays the main tabs out at run time: the prefab holds the places the bar's own layout gave them.
+            layout.Relayout();
 
             GameObject pages = Ui.Go(go, "Pages", 1920, 1080);
             PageTabResponder responder = pages.AddComponent<PageTabResponder>();
@@ -132,11 +140,10 @@ namespace Player
             categories.SetActive(false);
             CategoriesView categoriesView = categories.AddComponent<CategoriesView>();
             GameObject titles = Ui.Go(categories, "CategoryTab", 1400, 80);
-            titles.transform.localPosition = new Vector3(0, 360, 0);
             titles.SetActive(false);
             titles.AddComponent<Image>();
             TabLayout titleLayout = titles.AddComponent<TabLayout>();
-            titleLayout.itemWidth = 200;
+            Bar(titleLayout, 260, 860, 1400, 80);
             titleLayout.normalColor = Normal;
             titleLayout.highlightColor = Highlight;
             titleLayout.selectedColor = Highlight;
@@ -148,6 +155,18 @@ namespace Player
             panel.mCategoryView = categoriesView;
         }
 
+        /// <summary>
+        /// A tab bar's place in its parent's rect (bottom left x, y; the UIItem fields its Relayout reads) and
+        /// the width of each tab, which TabLayout spreads across the bar.
+        /// </summary>
+        static void Bar(TabLayout layout, float x, float y, float width, float height)
+        {
+            layout.position = new Vector3(x, y, 0);
+            layout.width = width;
+            layout.height = height;
+            layout.itemWidth = 200;
+        }
+
         /// <summary>A page view (inactive until its tab is chosen) over three page panels.</summary>
         static GameObject PageView<T>(GameObject parent, string name, int columns, int rows) where T : Component
         {
@@ -157,6 +176,23 @@ namespace Player
             Ui.Pages(go, columns, rows, 1600);
             go.AddComponent<T>();
             return go;
+        }
+
+        /// <summary>A tile's hover (its PointerEnter and PointerExit), wired as the editor's EventTrigger.</summary>
+        static void Hover(GameObject tile, Component item)
+        {
+            PointerTo.Wire(tile, item, null, "PointerEnter", "PointerExit");
+        }
+
+        /// <summary>
+        /// A tile's button below its title at x, hidden until the tile is hovered; large enough to stay under
+        /// the gaze while the tile and the button lift toward the viewer.
+        /// </summary>
+        static GameObject ButtonAt(GameObject button, float x)
+        {
+            button.transform.localPosition = new Vector3(x, -65, 0);
+            Ui.Group(button, 0);
+            return button;
         }
 
         static void Tile(GameObject go)

@@ -30,7 +30,7 @@ namespace Player
         {
             go.AddComponent<RectTransform>().sizeDelta = new Vector2(1800, 1000);
             go.AddComponent<CanvasGroup>();
-            go.AddComponent<Image>();
+            go.AddComponent<Image>().raycastTarget = false;   // a backdrop: the gaze passes to the page arrows over it
             BendUIEffect bend = go.AddComponent<BendUIEffect>();
             bend.isRoot = true;
             bend.bendConfig = bendConfig;
@@ -47,6 +47,7 @@ namespace Player
             like.iconVideoLikeHover = Resources.Load<Sprite>("IconLikeHover");
             like.likeCountImage = At(Ui.Image(go, "LikeButton"), 200, -300);
             like.likeCountText = Text(like.likeCountImage.gameObject, "LikeCount", 200, 40);
+            like.likeCountText.raycastTarget = false;   // the button's image alone takes the gaze, and ThumbsUpCountClick turns it off
             Ui.Click(like.likeCountImage.gameObject, like, "ThumbsUpCountClick");
             return like.likeCountImage.gameObject;
         }
@@ -175,10 +176,13 @@ namespace Player
                 go.AddComponent<Image>();
                 PanoramaDetailItem item = go.AddComponent<PanoramaDetailItem>();
                 item.mTitle = Text(go, "Title", 360, 40);
+                item.mTitle.gameObject.SetActive(false);   // shown with its page (PageItem.OnShow)
                 item.selectFrame = Ui.Frame(go, 100, 100);
-                item.playButton = At(Ui.Image(go, "PlayButton"), 0, -60).gameObject;
+                item.playButton = At(Ui.Image(go, "PlayButton", 180, 90), 0, -65).gameObject;   // stays under the gaze as it lifts
                 Ui.Group(item.playButton, 0);
                 Ui.Click(item.playButton, item, "ToPlay");
+                PointerTo.Wire(go, item, null, "PointerEnter", "PointerExit");
+                PointerTo.Wire(item.playButton, item, null, "PlayButtonEnter", "PlayButtonExit");
             });
 
             // The switch animation (art): its controller's events end each switch.

@@ -102,8 +102,9 @@ namespace Caltetra.Tests
             App.Click("VideoDetail(Clone)/LikeButton");
             Assert.True(App.RunUntil(() => App.Shows("121")));
             Assert.Contains(HostApp.UserEvents, e => e[0] == 1 && e[1] == 101);
+            Assert.False(App.Click(App.FindText("121")));   // the count on the button takes no second like
             Assert.Equal(1, HostApp.Calls("sendVideoLike"));
-            Assert.False(App.Find("VideoDetail(Clone)/LikeButton").GetComponent<Image>().raycastTarget);
+            Assert.True(App.Shows("121"));
         }
 
         [Fact]
@@ -116,7 +117,7 @@ namespace Caltetra.Tests
             Assert.True(App.RunUntil(() => ContentCanvas.Instance.CurrPanel is VideoDetailPanel && App.Shows("03:05")));
             Assert.False(main.GetComponent<CanvasGroup>().blocksRaycasts);
 
-            App.Click("VideoDetail(Clone)/BackButton");
+            App.Click(App.Find("VideoDetail(Clone)/BackButton"));   // gone with its click
             Assert.True(App.RunUntil(() => App.Find("VideoDetail(Clone)") == null));
             Assert.Same(main, ContentCanvas.Instance.CurrPanel.gameObject);
             Assert.True(main.GetComponent<CanvasGroup>().blocksRaycasts);
@@ -128,7 +129,7 @@ namespace Caltetra.Tests
         {
             App.Boot(0, 4, 2);
             Assert.True(App.RunUntil(() => App.Shows("Game Day")));
-            App.Click("TopicDetail(Clone)/BackButton");
+            App.Click(App.Find("TopicDetail(Clone)/BackButton"));   // gone with its click
             Assert.True(App.RunUntil(() => App.Find("TopicDetail(Clone)") == null && Tile("Coral Reef Dive") != null));
             Assert.IsType<MainPagePanel>(ContentCanvas.Instance.CurrPanel);
         }

@@ -115,11 +115,34 @@ namespace Caltetra.Tests
             Assert.True(App.RunUntil(() => App.Shows("Volcano Rim Hike")));
             Assert.DoesNotContain("Forest Canopy", App.Texts());
 
+            Tab("Topics");
+            Tab("Categories");   // the category again, from its first page
+            Assert.True(App.RunUntil(() => App.Shows("Coral Reef Dive")));
+            App.Click(App.Find("Prev"));
+            App.Run(60);
+            Assert.True(App.Shows("Coral Reef Dive"));   // nothing before the first page
+
             App.Click(App.FindText("Sports"));
             Assert.True(App.RunUntil(() => App.Shows("Cup Final Highlights")));
             App.Click(App.Find("Next"));
             App.Run(60);
             Assert.True(App.Shows("Cup Final Highlights"));
+        }
+
+        [Fact]
+        public void ASceneryTilesDetailButtonOpensItsDetailAndItsPlayButtonThePicturePlayer()
+        {
+            App.Boot(0, 8, 0);
+            Assert.True(App.RunUntil(() => App.Shows("Old Town Square")));
+            Assert.True(App.Click(App.FindText("Old Town Square").transform.parent.Find("DetailButton").gameObject));
+            Assert.True(App.RunUntil(() => App.Shows("Clock Tower")));
+            Assert.Equal(new[] { 302 }, App.Ids("sceneryClick"));
+
+            App.Boot(0, 8, 0);
+            Assert.True(App.RunUntil(() => App.Shows("Old Town Square")));
+            App.Click(App.FindText("Old Town Square").transform.parent.Find("PlayButton").gameObject);
+            Assert.True(App.RunUntil(() => App.Shows("Clock Tower") && App.Find("ImageBrowser") != null));
+            Assert.Equal(new[] { 302 }, App.Ids("panoramaDirectPlayButton"));
         }
 
         [Fact]
