@@ -30,8 +30,8 @@ namespace Player
                 case "point":
                     GameObject target = Target(arg);
                     if (target == null) { output.WriteLine("no active object or text: " + arg); return true; }
-                    GameObject hit = words[0] == "gaze" ? Gaze(target) : Point(target);
-                    if (!Reaches(hit, target)) output.WriteLine(words[0] + " " + arg + ": the ray hits " + (hit != null ? hit.transform.Path() : "nothing"));
+                    if (words[0] == "gaze") Gaze(target, output);
+                    else Point(target, output);
                     return true;
                 case "look":
                     string[] angles = arg.Split(' ');
@@ -94,29 +94,29 @@ namespace Player
 
         /// <summary>
         /// Turns the head at the middle of the object, stays the dwell time, then faces away (behind).
-        /// Gives what the gaze ray hit first while it stayed.
+        /// False (said on output) when the gaze ray hit something else first.
         /// </summary>
-        public static GameObject Gaze(GameObject target)
+        public static bool Gaze(GameObject target, TextWriter output = null)
         {
             Transform head = GameObject.FindWithTag("MainCamera").transform;
             Vector3 from = head.position;
             Head(Quaternion.Inverse(head.parent.rotation) * Quaternion.LookRotation(Middle(target) - from));
             Player.RunFrame();
-            GameObject hit = FirstHit();
+            bool reached = Reaches("gaze", target, output);
             Player.RunSeconds(Dwell - UnityEngine.StandIn.Frames.Step);
             Look(0, 180);
             Player.RunFrame();
-            return hit;
+            return reached;
         }
 
-        /// <summary>Aims the right controller (where it is now) at the middle of the object; gives what its laser hits first.</summary>
-        public static GameObject Point(GameObject target)
+        /// <summary>Aims the right controller (where it is now) at the middle of the object; false (said on output) when its laser hits something else first.</summary>
+        public static bool Point(GameObject target, TextWriter output = null)
         {
             Transform hand = FenrelorTrackedController.right.transform;
             Vector3 at = hand.parent.InverseTransformPoint(Middle(target)) - hand.localPosition;
             Host.HostApp.SetControllerPose(hand.localPosition, Quaternion.LookRotation(at));
             Player.RunSeconds(0.1f);
-            return FirstHit();
+            return Reaches("point", target, output);
         }
 
         /// <summary>Types the text into the input field (replacing what it held), as the user's keyboard does; runs a frame.</summary>
@@ -135,14 +135,18 @@ namespace Player
             Player.RunFrame();
         }
 
-        /// <summary>True when the hit is the target or within it, or clicks the same handler.</summary>
-        public static bool Reaches(GameObject hit, GameObject target)
+        /// <summary>True when what the ray hits first is the target or within it, or clicks the same handler.</summary>
+        static bool Reaches(string step, GameObject target, TextWriter output)
         {
-            if (ReferenceEquals(hit, target)) return true;   // also when the click ended the scene they were in
-            if (hit == null) return false;
-            for (Transform t = hit.transform; t != null; t = t.parent) if (t == target.transform) return true;
-            GameObject handler = ExecuteEvents.GetEventHandler<IPointerClickHandler>(target);
-            return handler != null && handler == ExecuteEvents.GetEventHandler<IPointerClickHandler>(hit);
+            GameObject hit = FirstHit();
+            if (hit != null)
+            {
+                for (Transform t = hit.transform; t != null; t = t.parent) if (t == target.transform) return true;
+                GameObject handler = ExecuteEvents.GetEventHandler<IPointerClickHandler>(target);
+                if (handler != null && handler == ExecuteEvents.GetEventHandler<IPointerClickHandler>(hit)) return true;
+            }
+            if (output != null) output.WriteLine(step + " " + target.transform.Path() + ": the ray hits " + (hit != null ? hit.transform.Path() : "nothing"));
+            return false;
         }
 
         /// <summary>What the current input ray hits first, as the input module finds it.</summary>

@@ -80,7 +80,7 @@ namespace Caltetra.Tests
         }
 
         /// <summary>Clicks the object as a user does: the head turns at it and dwells (Player.Steps.Gaze); false when the gaze ray hits something else.</summary>
-        public static bool Click(GameObject go) { return Player.Steps.Reaches(Player.Steps.Gaze(go), go); }
+        public static bool Click(GameObject go) { return Player.Steps.Gaze(go); }
 
         /// <summary>Finds the object by its path (see Find) and clicks it; it must be there and take the click.</summary>
         public static void Click(string path)
