@@ -74,6 +74,11 @@ namespace Player
 
         static void Scene()
         {
+            // The panel's root first in the scene, so unloading the scene ends it while the input and
+            // AdjustPanel it calls on the way are still there; it is filled in below.
+            GameObject root = Ui.Go((Transform)null, "VRVideoPlayerPanel", 1600, 900);
+            root.SetActive(false);
+
             // The rig as the notes describe; the panel finds it as "[ZionVR]".
             Transform head = Ui.InputRig().GetComponent<InputConfigGeneric>().gazeRayCamera.transform;
             Transform rig = head.parent;
@@ -113,9 +118,8 @@ namespace Player
 
             // The panel: a world-space canvas in front of the viewer, 0.002 a unit: 2 units away, its
             // middle 0.5 below the eyes (content 0.1 above to 1.2 below, about 3° up to 31° down).
-            GameObject root = Ui.Go((Transform)null, "VRVideoPlayerPanel", 1600, 900);
-            root.SetActive(false);
             Ui.WorldCanvas(root, new Vector3(0, -0.5f, 2));
+            root.AddComponent<Image>();
             BendUIEffect bend = root.AddComponent<BendUIEffect>();
             bend.isRoot = true;
             bend.bendConfig = new BendConfigAsset();

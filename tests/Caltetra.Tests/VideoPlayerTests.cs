@@ -1,7 +1,6 @@
 using System.Linq;
 using Host;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
@@ -33,11 +32,6 @@ namespace Caltetra.Tests
         static string Text(string path) { return Get(path).GetComponentInChildren<Text>(true).text; }
 
         static long Position() { return HostApp.VideoPlayer.getCurrentPosition(); }
-
-        static void Send<T>(GameObject go, ExecuteEvents.EventFunction<T> f, PointerEventData data = null) where T : IEventSystemHandler
-        {
-            ExecuteEvents.Execute(go, data ?? new PointerEventData(EventSystem.current), f);
-        }
 
         /// <summary>Shows the bar and its content as the viewer does: look down (bar), then click its trigger.</summary>
         static void ShowBar()
@@ -96,40 +90,33 @@ namespace Caltetra.Tests
             Assert.True(Position() > paused);
         }
 
+        /// <summary>The gaze on the middle of the slider of a 01:35 video: the tip shows 00:47 and the dwell seeks there.</summary>
         [Fact]
-        public void ProgressSliderShowsTheTimeUnderThePointerAndSeeks()
+        public void ProgressSliderShowsTheTimeUnderTheGazeAndSeeksThere()
         {
             Open(102);
-            GameObject slider = Get(Content + "ProgressSlider");
-            PointerEventData hover = new PointerEventData(EventSystem.current);
-            hover.pointerCurrentRaycast = new RaycastResult { gameObject = slider, worldPosition = slider.transform.TransformPoint(new Vector3(300, 0, 0)) };
-            Send(slider, ExecuteEvents.pointerEnterHandler, hover);
-            Assert.Equal("01:11", Text(Content + "ProgressSlider/ProgressTips"));
-
-            slider.GetComponent<Slider>().value = 60000;
-            Send(slider, ExecuteEvents.pointerUpHandler);
-            App.Run(20);
-            Assert.InRange(Position(), 60000, 61000);
-            Assert.StartsWith("01:00 / 01:35", Text(Content + "ProgressTime"));
+            Assert.True(App.Click(Get(Content + "ProgressSlider")));
+            Assert.Equal("00:47", Text(Content + "ProgressSlider/ProgressTips"));
+            Assert.InRange(Position(), 47500, 47500 + (long)(Player.Steps.Dwell * 1000));
+            Assert.Matches("^00:4[78] / 01:35$", Text(Content + "ProgressTime"));
         }
 
         [Fact]
         public void VolumeFollowsTheSliderAndTheControllerKeysInTwelfths()
         {
             Open(102);
-            App.Click(Get(Content + "VolumeButton"));
+            Assert.True(App.Click(Get(Content + "VolumeButton")));
             Slider volume = Get(Content + "PanelVolumeSlider").GetComponent<Slider>();
             Assert.True(volume.gameObject.activeInHierarchy);
             Assert.Equal(1f, volume.value);
-            volume.value = 0.5f;
-            Send(volume.gameObject, ExecuteEvents.pointerUpHandler);
-            Assert.Equal(0.5f, HostApp.VideoPlayer.Volume);
+            Assert.True(App.Click(volume.gameObject));   // its middle
+            Assert.Equal(0.5f, HostApp.VideoPlayer.Volume, 3);
 
             HostApp.AttachController();
             App.Run(5);
             Fenrelor.ZionController.Button increase = Fenrelor.ZionController.Button.Increase, decrease = Fenrelor.ZionController.Button.Decrease;
             foreach (Fenrelor.ZionController.Button key in new[] { increase, increase, decrease }) App.Press(key, 2);
-            Assert.Equal(0.5f + 1f / 12f, HostApp.VideoPlayer.Volume, 4);
+            Assert.Equal(0.5f + 1f / 12f, HostApp.VideoPlayer.Volume, 3);
             for (int i = 0; i < 8; i++) App.Press(increase, 2);
             Assert.Equal(1f, HostApp.VideoPlayer.Volume);
         }
@@ -188,15 +175,14 @@ namespace Caltetra.Tests
         public void RelatedVideosShowAndAClickSwitchesTheVideo()
         {
             Open(101);
-            App.Click(Get(Content + "MoreVideo"));
+            Assert.True(App.Click(Get(Content + "MoreVideo")));
             GameObject related = Get(Content + "PanelRelatedRecommend");
             Assert.True(related.activeInHierarchy);
             Assert.True(App.RunUntil(() => App.Texts(related).Contains("Desert Sunrise"), 60), App.Log());
             Assert.True(HostApp.Calls("getVRVideoDetail") >= 1);
 
             GameObject tile = related.GetComponentsInChildren<Text>().First(t => t.text == "Desert Sunrise").transform.parent.gameObject;
-            Send(tile, ExecuteEvents.pointerEnterHandler);
-            App.Click(tile.transform.Find("PlayButton").gameObject);
+            Assert.True(App.Click(tile));   // its play button shows under the gaze and takes the click
             Assert.True(App.RunUntil(() => HostApp.CurrentVideoId == 102 && HostApp.VideoPlayer.isPlaying() && HostApp.VideoPlayer.Url.Contains("/102/"), 120), App.Log());
             Assert.Equal(1, HostApp.Calls("playOnlineVideo"));
             Assert.True(App.Shows("Desert Sunrise"), App.Log());
@@ -228,6 +214,32 @@ namespace Caltetra.Tests
             Assert.Equal(0, HostApp.VideoPlayer.getState());
         }
 
+        [Fact]
+        public void BackToAppEndsThePlayerAndSavesThePlayRecord()
+        {
+            Open(102);
+            App.Run(120);
+            Assert.Empty(HostApp.PlayRecords);
+            HostApp.BackToApp();
+            Assert.True(App.RunUntil(() => UnityEngine.StandIn.Frames.HasQuit, 60));
+            Assert.Contains(HostApp.PlayRecords, r => r[0] == 102 && r[1] >= 2000);
+            Assert.Equal(0, HostApp.VideoPlayer.getState());
+        }
+
+        /// <summary>With the controller, the panel stays past its hide time while the laser points at it, and Enter there clicks.</summary>
+        [Fact]
+        public void TheLaserKeepsThePanelWhilePointedAtAndEnterClicks()
+        {
+            Open(101);
+            HostApp.AttachController();
+            App.Run(5);
+            Assert.True(Player.Steps.Point(Get(Content + "PlayButton")));
+            App.Run(5 * 60);
+            Player.Steps.Press(Fenrelor.ZionController.Button.Enter);
+            Assert.True(App.RunUntil(() => !HostApp.VideoPlayer.isPlaying(), 10));
+            Assert.True(Get(Content.TrimEnd('/')).activeInHierarchy);
+        }
+
         static void Accept()
         {
             Assert.True(App.RunUntil(() => App.Shows("流量提醒"), 60), App.Log());
@@ -245,17 +257,15 @@ namespace Caltetra.Tests
             Assert.True(App.RunUntil(() => HostApp.VideoPlayer.isPlaying(), 60), App.Log());
 
             Open(102);
-            App.Click(Get(Content + "PlayButton"));
+            Assert.True(App.Click(Get(Content + "PlayButton")));
             HostApp.SetApn(NetWorkState.NETWORK_4G);
             App.Run(30);
             Assert.False(App.Shows("流量提醒"));
-            Get(Content + "ProgressSlider").GetComponent<Slider>().value = 30000;
-            Send(Get(Content + "ProgressSlider"), ExecuteEvents.pointerUpHandler);
-            App.Run(30);
-            Assert.True(Position() < 30000);
+            Assert.True(App.Click(Get(Content + "ProgressSlider")));   // its middle, 47.5 s
+            Assert.True(Position() < 47500);
             Accept();
             App.Run(10);
-            Assert.InRange(Position(), 30000, 30500);
+            Assert.Equal(47500, Position());
         }
 
         [Fact]
