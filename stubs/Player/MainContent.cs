@@ -68,13 +68,9 @@ namespace Player
             debug.SetActive(true);
         }
 
-        /// <summary>A slider over its Background image (what the gaze hits), as the editor's default slider.</summary>
         static Slider DebugSlider(GameObject canvas, string name, float min, float max, float y)
         {
-            GameObject go = Ui.Go(canvas, name, 600, 40);
-            go.transform.localPosition = new Vector3(0, y, 0);
-            Ui.Image(go, "Background", 600, 40);
-            Slider slider = go.AddComponent<Slider>();
+            Slider slider = Ui.Slider(canvas, name, 600, 40, new Vector3(0, y, 0));
             slider.minValue = min;
             slider.maxValue = max;
             return slider;

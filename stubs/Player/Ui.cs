@@ -57,6 +57,15 @@ namespace Player
             return Go(parent, name, width, height).AddComponent<Image>();
         }
 
+        /// <summary>A horizontal slider at localPosition with its "Background" Image to hit, as the editor's default slider.</summary>
+        public static Slider Slider(GameObject parent, string name, float width, float height, Vector3 localPosition)
+        {
+            GameObject go = Go(parent, name, width, height);
+            go.transform.localPosition = localPosition;
+            Image(go, "Background", width, height);
+            return go.AddComponent<Slider>();
+        }
+
         /// <summary>A CanvasGroup (tiles and panels fade and block raycasts through it).</summary>
         public static CanvasGroup Group(GameObject go, float alpha = 1f)
         {

@@ -63,15 +63,6 @@ namespace Player
             return img;
         }
 
-        /// <summary>A horizontal slider at localPosition with its "Background" Image to hit.</summary>
-        static Slider HorizontalSlider(GameObject parent, string name, float width, float height, Vector3 localPosition)
-        {
-            GameObject go = Ui.Go(parent, name, width, height);
-            go.transform.localPosition = localPosition;
-            Ui.Image(go, "Background", width, height);
-            return go.AddComponent<Slider>();
-        }
-
         static void Scene()
         {
             // The panel's root first in the scene, so unloading the scene ends it while the input and
@@ -159,7 +150,7 @@ namespace Player
             content.mVideoName.transform.localPosition = new Vector3(0, 290, 0);
             content.mProgressTime = Ui.Text(contentGo, "ProgressTime", "", 300);
             content.mProgressTime.transform.localPosition = new Vector3(-450, 150, 0);
-            Slider progress = HorizontalSlider(contentGo, "ProgressSlider", 1200, 20, new Vector3(0, 200, 0));
+            Slider progress = Ui.Slider(contentGo, "ProgressSlider", 1200, 20, new Vector3(0, 200, 0));
             content.mSliderProgress = progress;
             GameObject tips = Ui.Text(progress.gameObject, "ProgressTips", "", 200, 40).gameObject;
             tips.transform.localPosition = new Vector3(0, 40, 0);
@@ -216,7 +207,7 @@ namespace Player
             }
             types.SetActive(false);
 
-            Slider volume = HorizontalSlider(contentGo, "PanelVolumeSlider", 300, 40, new Vector3(200, 90, 0));
+            Slider volume = Ui.Slider(contentGo, "PanelVolumeSlider", 300, 40, new Vector3(200, 90, 0));
             PanelVolumeSlider volumeSlider = volume.gameObject.AddComponent<PanelVolumeSlider>();
             PointerTo.Wire(volume.gameObject, volumeSlider, null, "OnPointerEnterForVolumeSlider", "OnPointerExitForVolumeSlider", "OnPointerUpForVolumeSlider");
             volume.gameObject.SetActive(false);
