@@ -22,6 +22,7 @@ namespace Player
             {
                 ((RectTransform)go.transform).sizeDelta = new Vector2(1920, 1080);
                 go.AddComponent<ContentCanvas>();
+                Ui.Stretch(go);
             });
             Prefab("PageSwitch", go =>
             {
@@ -93,6 +94,7 @@ namespace Player
                 ((RectTransform)go.transform).sizeDelta = new Vector2(1600, 700);
                 go.transform.localPosition = new Vector3(0, -80, 0);
                 Ui.Pages(go, 4, 3, 1600);
+                Ui.Stretch(go);
             });
             Prefab("Empty", go =>
             {
@@ -153,6 +155,9 @@ namespace Player
 
             panel.mMainTabPage = responder;
             panel.mCategoryView = categoriesView;
+            Ui.Stretch(categories);
+            Ui.Stretch(pages);
+            Ui.Stretch(go);
         }
 
         /// <summary>
@@ -174,6 +179,7 @@ namespace Player
             go.SetActive(false);
             go.transform.localPosition = new Vector3(0, -60, 0);
             Ui.Pages(go, columns, rows, 1600);
+            Ui.Stretch(go);
             go.AddComponent<T>();
             return go;
         }

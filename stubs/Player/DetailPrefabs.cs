@@ -25,7 +25,7 @@ namespace Player
             return c;
         }
 
-        /// <summary>The root of a panel under ContentCanvas: rect, CanvasGroup, a Graphic, the bend root.</summary>
+        /// <summary>The root of a panel under ContentCanvas (stretched as the last step of its build): rect, CanvasGroup, a Graphic, the bend root.</summary>
         static void PanelRoot(GameObject go)
         {
             go.AddComponent<RectTransform>().sizeDelta = new Vector2(1800, 1000);
@@ -66,6 +66,7 @@ namespace Player
             GameObject content = Ui.Go(go, "Content", 1600, 900);
             content.SetActive(false);
             Ui.Pages(content, 4, 3, 1800);
+            Ui.Stretch(content);
             back = Back(go, panel);
             return content;
         }
@@ -123,6 +124,7 @@ namespace Player
                 p.IntroduceUp = At(Text(go, "IntroduceUp", 800, 120), 300, 100);
                 p.ActorUp = At(Text(go, "ActorUp", 800, 40), 300, -50);
                 BendChildren(go);
+                Ui.Stretch(go);
             });
             UnityEngine.StandIn.Assets.Prefab("ui_content/VideoDetailMovie", go =>
             {
@@ -135,6 +137,7 @@ namespace Player
                 p.hoverImage = Resources.Load<Sprite>("Star_highlighted");
                 p.noHoverImage = Resources.Load<Sprite>("Star_noHighlight");
                 BendChildren(go);
+                Ui.Stretch(go);
             });
 
             UnityEngine.StandIn.Assets.Prefab("ui_content/TopicDetail", go =>
@@ -142,6 +145,7 @@ namespace Player
                 PanelRoot(go);
                 TopicDetailPanel p = go.AddComponent<TopicDetailPanel>();
                 p.mContent = PagedContent(go, p, out p.mBackButton).AddComponent<TopicDetailView>();
+                Ui.Stretch(go);
             });
             UnityEngine.StandIn.Assets.Prefab("ui_content/TopicHeader", go =>
             {
@@ -158,6 +162,7 @@ namespace Player
                 PanelRoot(go);
                 PanoramaDetailPanel p = go.AddComponent<PanoramaDetailPanel>();
                 p.mContent = PagedContent(go, p, out p.mBackButton).AddComponent<PanoramaDetailContentView>();
+                Ui.Stretch(go);
             });
             UnityEngine.StandIn.Assets.Prefab("ui_content/PanoramaHeader", go =>
             {

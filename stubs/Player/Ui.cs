@@ -57,6 +57,23 @@ namespace Player
             return Go(parent, name, width, height).AddComponent<Image>();
         }
 
+        /// <summary>
+        /// The editor's anchors to corners: the anchors on the object's corners in its parent's rect (a prefab
+        /// root's in the 1920 x 1080 UI root it is made for), so it stretches with its parent as the UI's width changes.
+        /// </summary>
+        public static void Stretch(GameObject go)
+        {
+            RectTransform rt = (RectTransform)go.transform;
+            RectTransform parent = rt.parent as RectTransform;
+            Rect p = parent != null ? parent.rect : new Rect(-960, -540, 1920, 1080);
+            Rect own = rt.rect;
+            Vector2 at = new Vector2(rt.localPosition.x - p.xMin, rt.localPosition.y - p.yMin);
+            rt.anchorMin = new Vector2((at.x + own.xMin) / p.width, (at.y + own.yMin) / p.height);
+            rt.anchorMax = new Vector2((at.x + own.xMax) / p.width, (at.y + own.yMax) / p.height);
+            rt.sizeDelta = Vector2.zero;
+            rt.anchoredPosition = Vector2.zero;
+        }
+
         /// <summary>A horizontal slider at localPosition with its "Background" Image to hit, as the editor's default slider.</summary>
         public static Slider Slider(GameObject parent, string name, float width, float height, Vector3 localPosition)
         {
@@ -102,7 +119,7 @@ namespace Player
 
         /// <summary>
         /// The previous, current and next page panels (Page0-2) an AbstractPageView finds among its children:
-        /// grids of columns x rows cells, the view's size, step apart side by side.
+        /// grids of columns x rows cells, the view's size, step apart side by side, stretching with the view.
         /// </summary>
         public static void Pages(GameObject view, int columns, int rows, float step)
         {
@@ -111,6 +128,7 @@ namespace Player
             {
                 GameObject page = Go(view, "Page" + i, size.x, size.y);
                 page.transform.localPosition = new Vector3((i - 1) * step, 0, 0);
+                Stretch(page);
                 GridPanel grid = page.AddComponent<GridPanel>();
                 grid.columnCount = columns;
                 grid.rowCount = rows;

@@ -159,7 +159,7 @@ namespace UnityEngine
                 ct = copy.ReplaceTransform(new RectTransform());
                 ((RectTransform)ct).CopyRect(srt);
             }
-            ct.localPosition = st.localPosition;
+            else ct.localPosition = st.localPosition;
             ct.localRotation = st.localRotation;
             ct.localScale = st.localScale;
             map[st] = ct;

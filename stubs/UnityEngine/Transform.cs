@@ -10,7 +10,8 @@ namespace UnityEngine
     {
         internal readonly List<Transform> children = new List<Transform>();
         Transform parentValue;
-        public Vector3 localPosition = Vector3.zero;
+        Vector3 local = Vector3.zero;
+        public virtual Vector3 localPosition { get { return local; } set { local = value; } }
         public Quaternion localRotation = Quaternion.identity;
         public Vector3 localScale = Vector3.one;
 
@@ -154,6 +155,15 @@ namespace UnityEngine
         public Vector2 anchorMax = new Vector2(0.5f, 0.5f);
         public Vector2 pivot = new Vector2(0.5f, 0.5f);
         public Vector2 sizeDelta = new Vector2(100, 100);
+        public Vector2 anchoredPosition;
+        float z;
+
+        /// <summary>As in Unity the anchored position is kept, so the local position follows the anchors and the parent's rect.</summary>
+        public override Vector3 localPosition
+        {
+            get { Vector2 a = anchoredPosition + AnchorReference; return new Vector3(a.x, a.y, z); }
+            set { anchoredPosition = new Vector2(value.x, value.y) - AnchorReference; z = value.z; }
+        }
 
         internal void CopyRect(RectTransform other)
         {
@@ -161,17 +171,20 @@ namespace UnityEngine
             anchorMax = other.anchorMax;
             pivot = other.pivot;
             sizeDelta = other.sizeDelta;
+            anchoredPosition = other.anchoredPosition;
+            z = other.z;
         }
 
         internal void TakeOver(Transform old)
         {
-            localPosition = old.localPosition;
+            Vector3 oldLocal = old.localPosition;
             localRotation = old.localRotation;
             localScale = old.localScale;
             Transform p = old.parent;
             int index = old.GetSiblingIndex();
             old.SetParentRaw(null);
             SetParentRaw(p);
+            localPosition = oldLocal;
             if (p != null) SetSiblingIndex(index);
             foreach (Transform c in old.children.ToArray()) c.SetParentRaw(this);
         }
@@ -186,12 +199,6 @@ namespace UnityEngine
                 Rect r = p.rect;
                 return new Vector2(r.x + (anchorMin.x + (anchorMax.x - anchorMin.x) * pivot.x) * r.width, r.y + (anchorMin.y + (anchorMax.y - anchorMin.y) * pivot.y) * r.height);
             }
-        }
-
-        public Vector2 anchoredPosition
-        {
-            get { return new Vector2(localPosition.x, localPosition.y) - AnchorReference; }
-            set { Vector2 a = value + AnchorReference; localPosition = new Vector3(a.x, a.y, localPosition.z); }
         }
 
         public Rect rect
