@@ -25,15 +25,23 @@ namespace Player
             return c;
         }
 
-        /// <summary>The root of a panel under ContentCanvas (stretched as the last step of its build): rect, CanvasGroup, a Graphic, the bend root.</summary>
-        static void PanelRoot(GameObject go)
+        /// <summary>
+        /// A panel under ContentCanvas: its root (rect, CanvasGroup, a Graphic, the bend root), then its parts, then the
+        /// root stretched with the UI root (last, as the parts are placed in its design rect).
+        /// </summary>
+        static void Panel(string name, System.Action<GameObject> build)
         {
-            go.AddComponent<RectTransform>().sizeDelta = new Vector2(1800, 1000);
-            go.AddComponent<CanvasGroup>();
-            go.AddComponent<Image>().raycastTarget = false;   // a backdrop: the gaze passes to the page arrows over it
-            BendUIEffect bend = go.AddComponent<BendUIEffect>();
-            bend.isRoot = true;
-            bend.bendConfig = bendConfig;
+            UnityEngine.StandIn.Assets.Prefab("ui_content/" + name, go =>
+            {
+                go.AddComponent<RectTransform>().sizeDelta = new Vector2(1800, 1000);
+                go.AddComponent<CanvasGroup>();
+                go.AddComponent<Image>().raycastTarget = false;   // a backdrop: the gaze passes to the page arrows over it
+                BendUIEffect bend = go.AddComponent<BendUIEffect>();
+                bend.isRoot = true;
+                bend.bendConfig = bendConfig;
+                build(go);
+                Ui.Stretch(go);
+            });
         }
 
         /// <summary>The bend components the editor's bend tool gives a bending panel's images and texts (BendImage, BendText).</summary>
@@ -109,9 +117,8 @@ namespace Player
         {
             bendConfig = new BendConfigAsset();
 
-            UnityEngine.StandIn.Assets.Prefab("ui_content/VideoDetail", go =>
+            Panel("VideoDetail", go =>
             {
-                PanelRoot(go);
                 VideoDetailPanel p = go.AddComponent<VideoDetailPanel>();
                 VideoDetailFields(go, out p.mTitle, out p.mIntroduce, out p.mDuration, out p.mPlayCount, out p.mPreview,
                     out p.mPlayButton, out p.mBackButton, out p.moreWordsDetailBtn, out p.moreWordsDetailPanel, out p.IconLikeBtn,
@@ -124,11 +131,9 @@ namespace Player
                 p.IntroduceUp = At(Text(go, "IntroduceUp", 800, 120), 300, 100);
                 p.ActorUp = At(Text(go, "ActorUp", 800, 40), 300, -50);
                 BendChildren(go);
-                Ui.Stretch(go);
             });
-            UnityEngine.StandIn.Assets.Prefab("ui_content/VideoDetailMovie", go =>
+            Panel("VideoDetailMovie", go =>
             {
-                PanelRoot(go);
                 VideoDetailMovie p = go.AddComponent<VideoDetailMovie>();
                 VideoDetailFields(go, out p.mTitle, out p.mIntroduce, out p.mDuration, out p.mPlayCount, out p.mPreview,
                     out p.mPlayButton, out p.mBackButton, out p.moreWordsDetailBtn, out p.moreWordsDetailPanel, out p.IconLikeBtn,
@@ -137,15 +142,12 @@ namespace Player
                 p.hoverImage = Resources.Load<Sprite>("Star_highlighted");
                 p.noHoverImage = Resources.Load<Sprite>("Star_noHighlight");
                 BendChildren(go);
-                Ui.Stretch(go);
             });
 
-            UnityEngine.StandIn.Assets.Prefab("ui_content/TopicDetail", go =>
+            Panel("TopicDetail", go =>
             {
-                PanelRoot(go);
                 TopicDetailPanel p = go.AddComponent<TopicDetailPanel>();
                 p.mContent = PagedContent(go, p, out p.mBackButton).AddComponent<TopicDetailView>();
-                Ui.Stretch(go);
             });
             UnityEngine.StandIn.Assets.Prefab("ui_content/TopicHeader", go =>
             {
@@ -157,12 +159,10 @@ namespace Player
                 h.mIntroduce = At(Text(go, "Introduce", 600, 160), 200, -60);
             });
 
-            UnityEngine.StandIn.Assets.Prefab("ui_content/PanoramaDetail", go =>
+            Panel("PanoramaDetail", go =>
             {
-                PanelRoot(go);
                 PanoramaDetailPanel p = go.AddComponent<PanoramaDetailPanel>();
                 p.mContent = PagedContent(go, p, out p.mBackButton).AddComponent<PanoramaDetailContentView>();
-                Ui.Stretch(go);
             });
             UnityEngine.StandIn.Assets.Prefab("ui_content/PanoramaHeader", go =>
             {

@@ -119,7 +119,8 @@ namespace Caltetra.Tests
             string config = Path.Combine(Application.persistentDataPath, "config.txt");
             RectTransform root = (RectTransform)UIRoot.Instance.transform;
             float width = root.sizeDelta.x;
-            float x = App.FindText("Coral Reef Dive").transform.parent.position.x;   // the first tile, left of the middle
+            System.Func<float> firstTileX = () => App.FindText("Coral Reef Dive").transform.parent.position.x;   // left of the middle
+            float x = firstTileX();
             try
             {
                 App.Click("DebugCanvas/WidthSlider");   // its middle: 960 + (3840 - 960) / 2
@@ -127,14 +128,14 @@ namespace Caltetra.Tests
                 Assert.Equal(2400, root.sizeDelta.x);
                 Assert.True(App.Shows("2400"));
                 Assert.Contains("\"width\":2400", File.ReadAllText(config));
-                Assert.InRange(App.FindText("Coral Reef Dive").transform.parent.position.x / x, 1.2f, 1.35f);
+                Assert.InRange(firstTileX() / x, 1.2f, 1.35f);
 
                 UIManager.Instance.UIWidth = width;
                 Frames.ClearScene();
                 Player.Player.Start(0, 0, 0);   // a new start, with the saved config
                 Assert.True(App.RunUntil(() => App.Shows("Coral Reef Dive")), App.Log());
                 Assert.Equal(2400, ((RectTransform)UIRoot.Instance.transform).sizeDelta.x);
-                Assert.InRange(App.FindText("Coral Reef Dive").transform.parent.position.x / x, 1.2f, 1.35f);
+                Assert.InRange(firstTileX() / x, 1.2f, 1.35f);
             }
             finally
             {
