@@ -292,7 +292,7 @@ public class IOS2UnityCallBack : MonoBehaviour
     {
         Logger.Log("IOS2UnityCallBack onVRNavigationDataLoaded info errorCode = " + errorCode + "; data.length = " + data.Length);
         List<VRCategoryInfo> info = JceUtils.Bytes2JceList<VRCategoryInfo>(HexUtil.hexStr2Bytes(data));
-        if(info != null)
+        if(info != null && info.Count > 0)
         {
             Logger.Log("IOS2UnityCallBack onVRNavigationDataLoaded info sName = " + info[0].sName + "; id = " + info[0].iId + "; size = " + info.Count);
         }
@@ -434,7 +434,10 @@ public class IOS2UnityCallBack : MonoBehaviour
         Logger.Log("onVRPanoramaTypeDataLoaded data = " + data);
         // Panorama list payload is hex-encoded JCE like the micro-video lists.
         List<ScenerySpotInfo> scenerySpotInfo = JceUtils.Bytes2JceList<ScenerySpotInfo>(HexUtil.hexStr2Bytes(data));
-        Logger.Log("onVRPanoramaTypeDataLoaded count = " + scenerySpotInfo.Count + "; sName = " + scenerySpotInfo[0].sName + "; sPreviewPicUrl = " + scenerySpotInfo[0].sPreviewPicUrl);
+        if (scenerySpotInfo != null && scenerySpotInfo.Count > 0)
+        {
+            Logger.Log("onVRPanoramaTypeDataLoaded count = " + scenerySpotInfo.Count + "; sName = " + scenerySpotInfo[0].sName + "; sPreviewPicUrl = " + scenerySpotInfo[0].sPreviewPicUrl);
+        }
         EventManager.Send(EventType.OnPanoramaCategoryLoaded, errorCode, hasNext, isFirstPage, scenerySpotInfo);
     }
     /**
@@ -481,7 +484,7 @@ public class IOS2UnityCallBack : MonoBehaviour
 	 * @param unRefreshedCount
 	 */
     [MonoPInvokeCallback(typeof(onVideoLikeLoadedDelegate))]
-    public void onVideoLikeLoaded(int videoId, bool like, int unRefreshedCount)
+    public static void onVideoLikeLoaded(int videoId, bool like, int unRefreshedCount)
     {
         Logger.Log("onVideoLikeLoaded " + videoId + " " + like + " " + unRefreshedCount);
         // unRefreshedCount is forwarded untouched for listeners to reconcile the displayed like
@@ -494,7 +497,7 @@ public class IOS2UnityCallBack : MonoBehaviour
 	 * @param videoId
 	 */
     [MonoPInvokeCallback(typeof(onVideoLikeCommittedDelegate))]
-    public void onVideoLikeCommitted(int errorCode, int videoId)
+    public static void onVideoLikeCommitted(int errorCode, int videoId)
     {
         Logger.Log("onVideoLikeCommitted " + errorCode + " " + videoId + " ");
         // errorCode decides success or failure for listeners, and videoId identifies which like

@@ -58,7 +58,7 @@ public class ProtocolEditorTask
 			// The first 5 bytes of the reply are skipped before the body is unpacked.
 			byte[] data = www.bytes.Skip (5).ToArray ();
 			caltetra.Response response = ProtocolPackage.UnpackageResponse (data);
-			JceStruct rsp = ProtocolPackage.UnpackageJceResponse (req, response.body.ToArray ());
+			JceStruct rsp = response == null ? null : ProtocolPackage.UnpackageJceResponse (req, response.body.ToArray ());
 			// The callback only fires on HTTP success with a decoded body, always with errorCode
 			// 0. On any error the caller never hears back.
 			if (rsp != null) {

@@ -122,7 +122,7 @@ public class Unity2AndroidProxy
         private void onVRNavigationDataLoaded(int errorCode, String data)
         {
             List<VRCategoryInfo> datas = JceUtils.Bytes2JceList<VRCategoryInfo>(HexUtil.hexStr2Bytes(data));
-            if (null != datas)
+            if (null != datas && datas.Count > 0)
             {
                 Logger.Log("Unity2AndroidProxy onVRNavigationDataLoaded info sName = " + datas[0].sName + "; id = " + datas[0].iId + "; size = " + datas.Count);
             }

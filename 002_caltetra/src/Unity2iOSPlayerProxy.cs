@@ -162,9 +162,9 @@ public class Unity2iOSPlayerProxy {
 		return vrb_getVideoFullDuration ();
 	}
 
-	public void getCurrentPosition()
+	public double getCurrentPosition()
 	{
-		vrb_getCurrentPlaybackTime ();
+		return vrb_getCurrentPlaybackTime ();
 	}
 
 	public int getCurrentState ()

@@ -170,6 +170,10 @@ namespace Caltetra.Tests
             HostApp.Content.recommend.Clear();
 
             Assert.True(App.RunUntil(() => App.Shows(Constants.RequestNetworkFail)));
+
+            App.Boot(0, 2, 0);   // no categories: the categories tab shows the empty page too
+            HostApp.Content.categories.Clear();
+            Assert.True(App.RunUntil(() => App.Shows(Constants.RequestNetworkFail)));
         }
     }
 }
