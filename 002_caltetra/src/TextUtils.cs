@@ -49,9 +49,9 @@ public class TextUtils
                 sum -= textGenerator.characters[length].charWidth;
             }
 
-            // Cuts from the original string, so leading whitespace removed by Trim is counted
-            // again; the index assumes one glyph per character.
-            newText = origin.Substring(0, length) + Ellipsis_3;// 保持...
+            // Cuts from the trimmed string that was measured; the index assumes one glyph per
+            // character.
+            newText = newText.Substring(0, length) + Ellipsis_3;// 保持...
         }
         return newText;
     }
@@ -118,7 +118,7 @@ public class TextUtils
 
         foreach (char c in arr)
         {
-            myFont.GetCharacterInfo(c, out characterInfo, text.fontSize);
+            myFont.GetCharacterInfo(c, out characterInfo, text.fontSize, text.fontStyle);
 
             totalLength += characterInfo.advance;
         }

@@ -101,7 +101,7 @@ public class TextWidth : MonoBehaviour
         int stopInput = 0; //在哪裡截斷字串
         foreach (char c in chars)
         {
-            myFont.GetCharacterInfo(c, out characterInfo, text.fontSize);
+            myFont.GetCharacterInfo(c, out characterInfo, text.fontSize, text.fontStyle);
             int advance = totalLength + characterInfo.advance;
             //检测长度和最大宽度限制长度进行比较。
             if (advance > maxWidth)
@@ -145,7 +145,7 @@ public class TextWidth : MonoBehaviour
         // text.
         foreach (char c in arr)
         {
-            myFont.GetCharacterInfo(c, out characterInfo, text.fontSize);  //从Font中获取当前绘制的文字的宽度
+            myFont.GetCharacterInfo(c, out characterInfo, text.fontSize, text.fontStyle);  //从Font中获取当前绘制的文字的宽度
             totalLength += characterInfo.advance;  //宽度叠加以得到整个value的总宽度
         }
         return totalLength;
@@ -240,9 +240,7 @@ public class TextWidth : MonoBehaviour
                     (lineNum == maxLine - 1 && charLineWidth > originSize.x - suffixWidth))
                 {
                     {
-                        // Steps back so the character that overflowed starts the next line or is
-                        // cut off.
-                        i--;
+                        // The character that overflowed starts the next line or is cut off.
                         lineNum++; 
                         if (lineNum == maxLine) // 超过最大行数则属性值加...
                         {
