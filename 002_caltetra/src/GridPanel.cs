@@ -52,9 +52,11 @@ using UnityEngine;
                     grid.position = new Vector3(left, bottom, grid.position.z);
                     grid.width = right - left;
                     grid.height = top - bottom;
-                    for(int _rowIndex = 0; _rowIndex < grid.expandRow; _rowIndex ++)
+                    // Only the cells inside the grid are taken, so a span past the last row or
+                    // column neither runs off the array nor wraps into the next row.
+                    for(int _rowIndex = 0; _rowIndex < grid.expandRow && _rowIndex + rowIndex < rowCount; _rowIndex ++)
                     {
-                        for(int _columnIndex = 0; _columnIndex < grid.expandColumn; _columnIndex ++)
+                        for(int _columnIndex = 0; _columnIndex < grid.expandColumn && _columnIndex + columnIndex < columnCount; _columnIndex ++)
                         {
                             matrix[_columnIndex + columnIndex + (_rowIndex + rowIndex) * columnCount] = true;
                         }

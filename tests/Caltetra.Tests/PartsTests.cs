@@ -166,6 +166,7 @@ namespace Caltetra.Tests
             Assert.Equal("中文ab", TextUtils.GetOneLine(text, "中文ab"));
             // 16+16+8*6 = 80 with the ellipsis 104 > 100, so "f" goes too: 72 + 24 = 96.
             Assert.Equal("中文abcde...", TextUtils.GetOneLine(text, "中文abcdefgh中文"));
+            Assert.Equal("中文abcde...", TextUtils.GetOneLine(text, "  中文abcdefgh中文"));   // cut from the trimmed text it measured
 
             Assert.Equal("abcdefghijkl\nmnopqrstuvwx\nyz", TextUtils.GetIntroduceBrief(text, "abcdefghijklmnopqrstuvwxyz", 3));
             Assert.Equal("abcdefghijkl\nmnopqrstu...", TextUtils.GetIntroduceBrief(text, "abcdefghijklmnopqrstuvwxyz", 2));
@@ -174,6 +175,7 @@ namespace Caltetra.Tests
             Assert.Equal("...", TextUtils.GetIntroduceBrief(text, "\n第二行", 1));
             Assert.Equal("第一行\n第二行...", TextWidth.GetIntroduceBrief(text, "第一行\n第二行\n第三行", 2));
             Assert.Equal("...", TextWidth.GetIntroduceBrief(text, "\n第二行", 1));
+            Assert.Equal("abcdefghijkl\nmnopqrstu...", TextWidth.GetIntroduceBrief(text, "abcdefghijklmnopqrstuvwxyz", 2));
         }
 
         // 6. Curved UI: a video detail bends when it opens (VideoDetailPanel sets Bending on its root): its texts move
@@ -232,6 +234,29 @@ namespace Caltetra.Tests
             Assert.Equal("650 310 300 280", Cell(items[1]));
             Assert.Equal("10 10 300 280", Cell(items[2]));
             Assert.Equal("650 10 300 280", Cell(items[4]));
+        }
+
+        // 7. A span past the grid's last column or row takes only the cells inside it: the next items fill the rest.
+        [Fact]
+        public void AGridItemSpanningPastTheLastColumnOrRowTakesOnlyItsCellsInside()
+        {
+            GameObject page = Ui("Page", null, new Vector2(600, 600), Vector3.zero, typeof(GridPanel));
+            page.SetActive(true);   // 2 x 2 cells of 300 x 300
+            GameObject wide = Ui("Wide", null, Vector2.zero, Vector3.zero, typeof(GridItem));
+            wide.GetComponent<GridItem>().expandColumn = 2;
+            GameObject tall = Ui("Tall", null, Vector2.zero, Vector3.zero, typeof(GridItem));
+            tall.GetComponent<GridItem>().expandRow = 2;
+            GameObject[] items = { Ui("A", null, Vector2.zero, Vector3.zero, typeof(GridItem)), wide, tall, Ui("D", null, Vector2.zero, Vector3.zero, typeof(GridItem)) };
+            foreach (GameObject item in items)
+            {
+                item.SetActive(true);
+                item.transform.SetParent(page.transform);
+                item.transform.localPosition = Vector3.zero;
+            }
+            page.GetComponent<GridPanel>().Relayout();
+
+            RectTransform d = items[3].GetComponent<RectTransform>();
+            Assert.Equal("300 0", $"{d.localPosition.x + d.rect.x + 300:0} {d.localPosition.y + d.rect.y + 300:0}");   // the last cell, bottom right
         }
     }
 }
