@@ -46,7 +46,7 @@ public abstract class AssetLoader:MonoBehaviour
 			assetBundle = AssetBundleManager.GetLoadedAssetBundle(GetBundleName(),out error);
 		}
 		
-		mAssetBundle = assetBundle.m_AssetBundle;
+		mAssetBundle = assetBundle != null ? assetBundle.m_AssetBundle : null;
 		if (mAssetBundle != null){
 			UnityEngine.Object asset;
 			// A null result is cached too, so a missing name is not looked up again.

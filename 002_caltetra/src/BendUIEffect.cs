@@ -331,7 +331,8 @@ public class BendUIEffect : BaseMeshEffect
         }
     }
     /// <summary>
-    /// A component is added only when the graphic's exact type is Text or Image.
+    /// A component is added only when the graphic's exact type is Text or Image; other graphics
+    /// without one are skipped.
     /// </summary>
     public void AddBendComponentToChildren()
     {
@@ -349,6 +350,10 @@ public class BendUIEffect : BaseMeshEffect
                     else if (graphic.GetType() == typeof(Image))
                     {
                         graphic.gameObject.AddComponent<BendImage>();
+                    }
+                    else
+                    {
+                        continue;
                     }
                     graphic.GetComponent<BendUIEffect>().BendRoot = this.bendRoot;
                     graphic.SetAllDirty();

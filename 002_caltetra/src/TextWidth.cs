@@ -68,14 +68,14 @@ public class TextWidth : MonoBehaviour
     {
         int random_low = 12;
         int random_hight = 16;
-        // Yields 12 to 15 seeds, since Random.value below 1 keeps the cast under 16.
-        int num = (int)((Random.value) * (random_hight - random_low) + random_low);
+        // Yields 12 to 15 seeds; Random.value may be exactly 1, which the remainder folds back.
+        int num = (int)((Random.value) * (random_hight - random_low)) % (random_hight - random_low) + random_low;
         Debug.Log("-------------------------\n num : " + num);
         string s = string.Empty;
         for (int i = 0; i < num; i++)
         {
             int j = seeds.Length;
-            int k = (int)((Random.value) * j);
+            int k = (int)((Random.value) * j) % j;
             s += seeds[k];
         }
         Debug.Log("s : " + s);

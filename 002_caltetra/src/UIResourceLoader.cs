@@ -70,10 +70,12 @@ public class UIResourceLoader : MonoBehaviour
     }
 
     /// <summary>
-    /// Returns a fresh copy of the cached prefab, never the cached object itself.
+    /// Returns a fresh copy of the cached prefab, never the cached object itself; null while the
+    /// prefab is not loaded.
     /// </summary>
     public static GameObject getTypeImage(UIResourceType type) {
-        return Instantiate((GameObject)resTable[type]);
+        GameObject prefab = (GameObject)resTable[type];
+        return prefab != null ? Instantiate(prefab) : null;
     }
     
 }
