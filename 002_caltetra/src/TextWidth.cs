@@ -68,14 +68,14 @@ public class TextWidth : MonoBehaviour
     {
         int random_low = 12;
         int random_hight = 16;
-        // Yields 12 to 15 seeds, since Random.value below 1 keeps the cast under 16.
-        int num = (int)((Random.value) * (random_hight - random_low) + random_low);
+        // Yields 12 to 15 seeds; Random.value may be exactly 1, which the remainder folds back.
+        int num = (int)((Random.value) * (random_hight - random_low)) % (random_hight - random_low) + random_low;
         Debug.Log("-------------------------\n num : " + num);
         string s = string.Empty;
         for (int i = 0; i < num; i++)
         {
             int j = seeds.Length;
-            int k = (int)((Random.value) * j);
+            int k = (int)((Random.value) * j) % j;
             s += seeds[k];
         }
         Debug.Log("s : " + s);
@@ -101,7 +101,7 @@ public class TextWidth : MonoBehaviour
         int stopInput = 0; //在哪裡截斷字串
         foreach (char c in chars)
         {
-            myFont.GetCharacterInfo(c, out characterInfo, text.fontSize);
+            myFont.GetCharacterInfo(c, out characterInfo, text.fontSize, text.fontStyle);
             int advance = totalLength + characterInfo.advance;
             //检测长度和最大宽度限制长度进行比较。
             if (advance > maxWidth)
@@ -145,7 +145,7 @@ public class TextWidth : MonoBehaviour
         // text.
         foreach (char c in arr)
         {
-            myFont.GetCharacterInfo(c, out characterInfo, text.fontSize);  //从Font中获取当前绘制的文字的宽度
+            myFont.GetCharacterInfo(c, out characterInfo, text.fontSize, text.fontStyle);  //从Font中获取当前绘制的文字的宽度
             totalLength += characterInfo.advance;  //宽度叠加以得到整个value的总宽度
         }
         return totalLength;
@@ -240,9 +240,7 @@ public class TextWidth : MonoBehaviour
                     (lineNum == maxLine - 1 && charLineWidth > originSize.x - suffixWidth))
                 {
                     {
-                        // Steps back so the character that overflowed starts the next line or is
-                        // cut off.
-                        i--;
+                        // The character that overflowed starts the next line or is cut off.
                         lineNum++; 
                         if (lineNum == maxLine) // 超过最大行数则属性值加...
                         {
