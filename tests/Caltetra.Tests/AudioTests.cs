@@ -94,6 +94,23 @@ namespace Caltetra.Tests
         }
 
         [Fact]
+        public void CrossFadeRunsOverItsDuration()
+        {
+            GameObject go = new GameObject("Fade");
+            AudioSource a1 = go.AddComponent<AudioSource>(), a2 = go.AddComponent<AudioSource>();
+            a1.volume = 0.8f;
+            go.AddComponent<AudioManagerHelper>().StartCoroutine(new AudioManager().CrossFade(a1, a2, 1f));
+
+            Frames.RunSeconds(0.5f);
+            Assert.True(a2.isPlaying);
+            Assert.InRange(a1.volume, 0.3f, 0.5f);
+            Assert.InRange(a2.volume, 0.3f, 0.5f);
+            Frames.RunSeconds(0.6f);
+            Assert.Equal(0f, a1.volume);
+            Assert.Equal(0.8f, a2.volume, 3);
+        }
+
+        [Fact]
         public void ToggleButtonsFlipTheSwitchesKeepThemInStepAndPersist()
         {
             Sprite on = Sprite.Create(new Texture2D(2, 2), new Rect(0, 0, 2, 2), Vector2.zero);

@@ -367,12 +367,12 @@ namespace Nortavik.Audio {
 		}
 
 		/// <summary>
-		/// Cross fade.
+		/// Cross fade over duration seconds, a step each frame; run it as a coroutine.
 		/// </summary>
 		/// <param name="a1">A1.</param>
 		/// <param name="a2">A2.</param>
 		/// <param name="duration">Duration.</param>
-		public void CrossFade (AudioSource a1, AudioSource a2, float duration) {
+		public IEnumerator CrossFade (AudioSource a1, AudioSource a2, float duration) {
 			float a1Volume = a1.volume;
 			a2.Play();
 			
@@ -381,6 +381,7 @@ namespace Nortavik.Audio {
 				t = Mathf.Clamp01(t + Time.deltaTime / duration);
 				a1.volume = (1.0f - t) * a1Volume;
 				a2.volume = t * a1Volume;
+				yield return null;
 			}
 		}
 
