@@ -94,6 +94,21 @@ namespace Caltetra.Tests
         }
 
         [Fact]
+        public void RepeatedSoundKeepsTheAskedVolume()
+        {
+            AudioManager.AddAudioList(new List<AudioClipSetting> { new AudioClipSetting { name = "ding", clip = Clip("ding", 0.5f) } }, Nortavik.Audio.AudioType.SOUND);
+            AudioManager.globalSoundVolume = 0.5f;
+            Frames.RunSeconds(2);
+            AudioSource sound = AudioManager.GetSoundAudioSource();
+            int count = sound.oneShots.Count;
+
+            AudioManager.PlaySound("ding", 0.6f, 2);
+            Frames.RunSeconds(0.6f);
+            Assert.Equal(count + 2, sound.oneShots.Count);
+            Assert.Equal(0.3f, sound.lastOneShotVolume, 3);
+        }
+
+        [Fact]
         public void CrossFadeRunsOverItsDuration()
         {
             GameObject go = new GameObject("Fade");

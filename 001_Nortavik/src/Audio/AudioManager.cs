@@ -292,29 +292,28 @@ namespace Nortavik.Audio {
 				
 				AudioClip clip = _soundDict[name];
 				
-				// Scaled volume is what later repeats get, because DelayedSoundCallback passes
-				// source.volume back rather than this value.
-				volume = AudioManager.globalSoundVolume * volume;
+				// Repeats are passed the asked volume, which each play scales by globalSoundVolume.
+				float scaledVolume = AudioManager.globalSoundVolume * volume;
 				
 				if(isSoundEnabled && clip != null)  {
 					AudioSource audio = obj.GetComponent<AudioSource>();
 					// A busy source is never interrupted; a temporary AudioSource is added instead
 					// and destroyed after one clip length.
 					if(audio != null && !audio.isPlaying) {
-						audio.PlayOneShot(clip, volume);
+						audio.PlayOneShot(clip, scaledVolume);
 						if(count > 1) {
 							// Each repeat is scheduled one clip length later and schedules the
 							// following one, so count 3 plays at 0, length and 2×length.
-							_monoBehaviour.StartCoroutine(DelayedSoundCallback(name, obj, audio, clip.length, count - 1, false));
+							_monoBehaviour.StartCoroutine(DelayedSoundCallback(name, obj, audio, volume, clip.length, count - 1, false));
 						}
 					}
 					else {
 						audio = obj.AddComponent<AudioSource>();
-						audio.PlayOneShot(clip, volume);
+						audio.PlayOneShot(clip, scaledVolume);
 						
 						// Passing count - 1 here starts the repeat chain from the temporary
 						// source; with count 1 the coroutine only destroys it.
-						_monoBehaviour.StartCoroutine(DelayedSoundCallback(name, obj, audio, clip.length, count - 1, true));
+						_monoBehaviour.StartCoroutine(DelayedSoundCallback(name, obj, audio, volume, clip.length, count - 1, true));
 					}
 				}
 			}
@@ -519,16 +518,14 @@ namespace Nortavik.Audio {
 		}
 		
 		/// <summary>
-		/// wait is the clip length, so the next repeat starts when this one ends; delete marks an
-		/// AudioSource added just for this play.
+		/// volume is the asked volume before scaling; wait is the clip length, so the next repeat
+		/// starts when this one ends; delete marks an AudioSource added just for this play.
 		/// </summary>
-		protected static IEnumerator DelayedSoundCallback(string name, GameObject obj, AudioSource source,float wait = 0f, int count = 1, bool delete = false) {
+		protected static IEnumerator DelayedSoundCallback(string name, GameObject obj, AudioSource source, float volume, float wait = 0f, int count = 1, bool delete = false) {
 			// wait for the clip finish
 			yield return new WaitForSeconds(wait);
 			if(count > 0) {
-				// Passes the source's own volume, which PlaySoundOnObject scales by
-				// globalSoundVolume again on each repeat.
-				PlaySoundOnObject(obj, name, source.volume, count);
+				PlaySoundOnObject(obj, name, volume, count);
 			}
 			// destroy temporary AudioSource if it's single play
 			if(delete) {
