@@ -94,6 +94,20 @@ namespace Caltetra.Tests
         }
 
         [Fact]
+        public void ASecondBootstrapWithTheSameListStillLoadsItsOtherClips()
+        {
+            List<AudioClipSetting> sounds = new List<AudioClipSetting> { new AudioClipSetting { name = "tick", clip = Clip("tick", 0.2f) } };
+            Make<AudioManagerBootstrap>(b => b.soundList = sounds);
+            Make<AudioManagerBootstrap>(b =>
+            {
+                b.soundList = sounds;
+                b.musicList = new List<AudioClipSetting> { new AudioClipSetting { name = "tune", clip = Clip("tune", 2f) } };
+            });
+
+            Assert.True(AudioManager.PlayMusic("tune"));
+        }
+
+        [Fact]
         public void RepeatedSoundKeepsTheAskedVolume()
         {
             AudioManager.AddAudioList(new List<AudioClipSetting> { new AudioClipSetting { name = "ding", clip = Clip("ding", 0.5f) } }, Nortavik.Audio.AudioType.SOUND);

@@ -225,7 +225,9 @@ namespace Nortavik.Audio {
 				}
 				
 				foreach (AudioClipSetting acs in settings) {
-					if (acs.clip != null) {					
+					// Names already loaded are kept and left out of the returned list, as in
+					// LoadAudioResourceFrom.
+					if (acs.clip != null && !dict.ContainsKey(acs.name)) {					
 						dict.Add(acs.name, acs.clip);
 						nameList.Add(acs.name);
 					}
