@@ -227,6 +227,20 @@ namespace Caltetra.Tests
             }
         }
 
+        [Fact]
+        public void StopURLMusicWhileTheDownloadRunsKeepsItSilent()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "caltetra-test-stop.wav");
+            File.WriteAllBytes(path, Wav(2f));
+            bool? played = null;
+
+            Assert.True(AudioManager.PlayURLMusic(new System.Uri(path).AbsoluteUri, false, 1f, ok => played = ok));
+            AudioManager.StopURLMusic();
+            Assert.True(App.RunUntil(() => played != null));
+            Assert.False(played.Value);
+            Assert.False(AudioManager.GetURLAudioSource().isPlaying);
+        }
+
         static byte[] Wav(float seconds)
         {
             int rate = 8000, size = (int)(rate * seconds);

@@ -485,6 +485,7 @@ namespace Nortavik.Audio {
 				if(_urlAudioSource.isPlaying) {
 					_urlAudioSource.Stop();
 				}
+				AudioManager.currentURL = null;
 			}
 		}
 
@@ -542,8 +543,8 @@ namespace Nortavik.Audio {
 			
 			bool success = false;
 			
-			// whenever done
-			if(www != null && _urlAudioSource != null) {
+			// whenever done, unless a later PlayURLMusic or StopURLMusic has replaced this request
+			if(www != null && _urlAudioSource != null && url == AudioManager.currentURL) {
 				// Checks _urlAudioSource but assigns to the passed audio, which PlayURLMusic
 				// always sets to that same source.
 				audio.clip = www.GetAudioClip(false, true);
