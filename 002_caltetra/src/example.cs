@@ -18,9 +18,8 @@ public class example : MonoBehaviour
     public void loadMusicFromURL()
     {
         string uri = _input.text;
-        // Contains matches anywhere in the text, not only at the start.
-        if (uri != null && (uri.Contains("http://") || uri.Contains("https://") ||
-            uri.Contains("file://")))
+        if (uri != null && (uri.StartsWith("http://") || uri.StartsWith("https://") ||
+            uri.StartsWith("file://")))
         {
             // play music
             AudioManager.PlayURLMusic(uri, false, 1, null);
