@@ -94,6 +94,52 @@ namespace Caltetra.Tests
         }
 
         [Fact]
+        public void ASecondBootstrapWithTheSameListStillLoadsItsOtherClips()
+        {
+            List<AudioClipSetting> sounds = new List<AudioClipSetting> { new AudioClipSetting { name = "tick", clip = Clip("tick", 0.2f) } };
+            Make<AudioManagerBootstrap>(b => b.soundList = sounds);
+            Make<AudioManagerBootstrap>(b =>
+            {
+                b.soundList = sounds;
+                b.musicList = new List<AudioClipSetting> { new AudioClipSetting { name = "tune", clip = Clip("tune", 2f) } };
+            });
+
+            Assert.True(AudioManager.PlayMusic("tune"));
+        }
+
+        [Fact]
+        public void RepeatedSoundKeepsTheAskedVolume()
+        {
+            AudioManager.AddAudioList(new List<AudioClipSetting> { new AudioClipSetting { name = "ding", clip = Clip("ding", 0.5f) } }, Nortavik.Audio.AudioType.SOUND);
+            AudioManager.globalSoundVolume = 0.5f;
+            Frames.RunSeconds(2);
+            AudioSource sound = AudioManager.GetSoundAudioSource();
+            int count = sound.oneShots.Count;
+
+            AudioManager.PlaySound("ding", 0.6f, 2);
+            Frames.RunSeconds(0.6f);
+            Assert.Equal(count + 2, sound.oneShots.Count);
+            Assert.Equal(0.3f, sound.lastOneShotVolume, 3);
+        }
+
+        [Fact]
+        public void CrossFadeRunsOverItsDuration()
+        {
+            GameObject go = new GameObject("Fade");
+            AudioSource a1 = go.AddComponent<AudioSource>(), a2 = go.AddComponent<AudioSource>();
+            a1.volume = 0.8f;
+            go.AddComponent<AudioManagerHelper>().StartCoroutine(new AudioManager().CrossFade(a1, a2, 1f));
+
+            Frames.RunSeconds(0.5f);
+            Assert.True(a2.isPlaying);
+            Assert.InRange(a1.volume, 0.3f, 0.5f);
+            Assert.InRange(a2.volume, 0.3f, 0.5f);
+            Frames.RunSeconds(0.6f);
+            Assert.Equal(0f, a1.volume);
+            Assert.Equal(0.8f, a2.volume, 3);
+        }
+
+        [Fact]
         public void ToggleButtonsFlipTheSwitchesKeepThemInStepAndPersist()
         {
             Sprite on = Sprite.Create(new Texture2D(2, 2), new Rect(0, 0, 2, 2), Vector2.zero);
@@ -179,6 +225,20 @@ namespace Caltetra.Tests
             {
                 Object.DestroyImmediate(Object.FindObjectOfType<BackgroundMusicPlayer>().gameObject);   // it stays through scene loads
             }
+        }
+
+        [Fact]
+        public void StopURLMusicWhileTheDownloadRunsKeepsItSilent()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "caltetra-test-stop.wav");
+            File.WriteAllBytes(path, Wav(2f));
+            bool? played = null;
+
+            Assert.True(AudioManager.PlayURLMusic(new System.Uri(path).AbsoluteUri, false, 1f, ok => played = ok));
+            AudioManager.StopURLMusic();
+            Assert.True(App.RunUntil(() => played != null));
+            Assert.False(played.Value);
+            Assert.False(AudioManager.GetURLAudioSource().isPlaying);
         }
 
         static byte[] Wav(float seconds)

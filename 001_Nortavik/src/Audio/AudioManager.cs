@@ -225,7 +225,9 @@ namespace Nortavik.Audio {
 				}
 				
 				foreach (AudioClipSetting acs in settings) {
-					if (acs.clip != null) {					
+					// Names already loaded are kept and left out of the returned list, as in
+					// LoadAudioResourceFrom.
+					if (acs.clip != null && !dict.ContainsKey(acs.name)) {					
 						dict.Add(acs.name, acs.clip);
 						nameList.Add(acs.name);
 					}
@@ -292,29 +294,28 @@ namespace Nortavik.Audio {
 				
 				AudioClip clip = _soundDict[name];
 				
-				// Scaled volume is what later repeats get, because DelayedSoundCallback passes
-				// source.volume back rather than this value.
-				volume = AudioManager.globalSoundVolume * volume;
+				// Repeats are passed the asked volume, which each play scales by globalSoundVolume.
+				float scaledVolume = AudioManager.globalSoundVolume * volume;
 				
 				if(isSoundEnabled && clip != null)  {
 					AudioSource audio = obj.GetComponent<AudioSource>();
 					// A busy source is never interrupted; a temporary AudioSource is added instead
 					// and destroyed after one clip length.
 					if(audio != null && !audio.isPlaying) {
-						audio.PlayOneShot(clip, volume);
+						audio.PlayOneShot(clip, scaledVolume);
 						if(count > 1) {
 							// Each repeat is scheduled one clip length later and schedules the
 							// following one, so count 3 plays at 0, length and 2×length.
-							_monoBehaviour.StartCoroutine(DelayedSoundCallback(name, obj, audio, clip.length, count - 1, false));
+							_monoBehaviour.StartCoroutine(DelayedSoundCallback(name, obj, audio, volume, clip.length, count - 1, false));
 						}
 					}
 					else {
 						audio = obj.AddComponent<AudioSource>();
-						audio.PlayOneShot(clip, volume);
+						audio.PlayOneShot(clip, scaledVolume);
 						
 						// Passing count - 1 here starts the repeat chain from the temporary
 						// source; with count 1 the coroutine only destroys it.
-						_monoBehaviour.StartCoroutine(DelayedSoundCallback(name, obj, audio, clip.length, count - 1, true));
+						_monoBehaviour.StartCoroutine(DelayedSoundCallback(name, obj, audio, volume, clip.length, count - 1, true));
 					}
 				}
 			}
@@ -367,12 +368,12 @@ namespace Nortavik.Audio {
 		}
 
 		/// <summary>
-		/// Cross fade.
+		/// Cross fade over duration seconds, a step each frame; run it as a coroutine.
 		/// </summary>
 		/// <param name="a1">A1.</param>
 		/// <param name="a2">A2.</param>
 		/// <param name="duration">Duration.</param>
-		public void CrossFade (AudioSource a1, AudioSource a2, float duration) {
+		public IEnumerator CrossFade (AudioSource a1, AudioSource a2, float duration) {
 			float a1Volume = a1.volume;
 			a2.Play();
 			
@@ -381,6 +382,7 @@ namespace Nortavik.Audio {
 				t = Mathf.Clamp01(t + Time.deltaTime / duration);
 				a1.volume = (1.0f - t) * a1Volume;
 				a2.volume = t * a1Volume;
+				yield return null;
 			}
 		}
 
@@ -483,6 +485,7 @@ namespace Nortavik.Audio {
 				if(_urlAudioSource.isPlaying) {
 					_urlAudioSource.Stop();
 				}
+				AudioManager.currentURL = null;
 			}
 		}
 
@@ -518,16 +521,14 @@ namespace Nortavik.Audio {
 		}
 		
 		/// <summary>
-		/// wait is the clip length, so the next repeat starts when this one ends; delete marks an
-		/// AudioSource added just for this play.
+		/// volume is the asked volume before scaling; wait is the clip length, so the next repeat
+		/// starts when this one ends; delete marks an AudioSource added just for this play.
 		/// </summary>
-		protected static IEnumerator DelayedSoundCallback(string name, GameObject obj, AudioSource source,float wait = 0f, int count = 1, bool delete = false) {
+		protected static IEnumerator DelayedSoundCallback(string name, GameObject obj, AudioSource source, float volume, float wait = 0f, int count = 1, bool delete = false) {
 			// wait for the clip finish
 			yield return new WaitForSeconds(wait);
 			if(count > 0) {
-				// Passes the source's own volume, which PlaySoundOnObject scales by
-				// globalSoundVolume again on each repeat.
-				PlaySoundOnObject(obj, name, source.volume, count);
+				PlaySoundOnObject(obj, name, volume, count);
 			}
 			// destroy temporary AudioSource if it's single play
 			if(delete) {
@@ -542,8 +543,8 @@ namespace Nortavik.Audio {
 			
 			bool success = false;
 			
-			// whenever done
-			if(www != null && _urlAudioSource != null) {
+			// whenever done, unless a later PlayURLMusic or StopURLMusic has replaced this request
+			if(www != null && _urlAudioSource != null && url == AudioManager.currentURL) {
 				// Checks _urlAudioSource but assigns to the passed audio, which PlayURLMusic
 				// always sets to that same source.
 				audio.clip = www.GetAudioClip(false, true);
