@@ -30,9 +30,8 @@ public class HoverTimeSlider : MonoBehaviour
 
     public void ReRange()
     {
-        // The value is always set to 10, replacing the 1.3 from Start. Assigning the same value
-        // again raises no change event, so the call from OnValueChange does not repeat.
-        this.slider.value = 10;
+        // The range reaches 10; the chosen value is kept.
+        this.slider.maxValue = 10;
         sliderValue.text = slider.value.ToString();
     }
 }

@@ -143,6 +143,17 @@ namespace Caltetra.Tests
             }
         }
 
+        // The hover time slider beside it starts at 1.3 and keeps the value the user gazes at (its middle: 5).
+        [Fact]
+        public void TheDebugHoverTimeSliderKeepsItsStartAndTheChosenValue()
+        {
+            App.BootMainPage();
+            Text value = App.Find("DebugCanvas/HoverTimeSlider/Value").GetComponent<Text>();
+            Assert.Equal("1.3", value.text);
+            App.Click("DebugCanvas/HoverTimeSlider");
+            Assert.Equal("5", value.text);
+        }
+
         /// <summary>A UI object under parent, built inactive so the fields are set before Awake, as the editor would.</summary>
         static GameObject Ui(string name, Transform parent, Vector2 size, Vector3 localPosition, params System.Type[] components)
         {
