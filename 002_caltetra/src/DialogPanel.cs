@@ -264,22 +264,24 @@ public class DialogPanel : ContextMono
         // Hides first, which calls the holder's Reset, and then runs the callback, so a callback
         // can open a new dialog at once.
         this.Hide();
-        if (NegCallback != null)
-        {
-            NegCallback();
-        }
-        // Brings back the default labels after the callback, so a dialog opened by the callback
-        // gets its labels overwritten.
+        Action callback = NegCallback;
+        // Brings back the default labels before the callback, so a dialog opened by the callback
+        // keeps its own.
         Reset();
+        if (callback != null)
+        {
+            callback();
+        }
     }
 
     public void OnPositiveClick()
     {
         this.Hide();
-        if (PosCallback != null)
-        {
-            PosCallback();
-        }
+        Action callback = PosCallback;
         Reset();
+        if (callback != null)
+        {
+            callback();
+        }
     }
 }

@@ -35,6 +35,25 @@ namespace Caltetra.Tests
         }
 
         [Fact]
+        public void ADialogOpenedByAButtonsCallbackKeepsItsTextsAndCallback()
+        {
+            App.BootMainPage();
+            Canvas canvas = UIRoot.Instance.GetComponent<Canvas>();
+            bool confirmed = false;
+            NoticeCanvas.Instance.DialogHolder(canvas).SetTitle("Delete the video?")
+                .SetPositive("Delete", () => NoticeCanvas.Instance.DialogHolder(canvas).SetTitle("Really delete?")
+                    .SetPositive("Yes", () => confirmed = true).Show())
+                .Show();
+            Assert.True(App.RunUntil(() => App.Shows("Delete the video?")));
+
+            App.Click("DialogPanel(Clone)/PositiveButton");
+            Assert.True(App.Shows("Really delete?") && App.Shows("Yes"));
+            App.Click("DialogPanel(Clone)/PositiveButton");
+            Assert.True(confirmed);
+            Assert.False(App.Shows("Really delete?"));
+        }
+
+        [Fact]
         public void AToastShowsItsTextGoesAfterItsTimeAndASecondOneReplacesTheFirst()
         {
             App.BootMainPage();
