@@ -12,8 +12,8 @@ public class ButtonListener : MonoBehaviour
 
 	public Text textSelected;
 	
-	private GameObject homeUI;
-	private GameObject secUI;
+	public GameObject homeUI;
+	public GameObject secUI;
 	private GameObject Image;
 	
 	private void Start ()
