@@ -37,8 +37,11 @@ public class NoticeCanvas : MonoBehaviour
         if (mDialogHolder == null)
         {
             mDialogHolder = new DialogPanel.Holder();
+            DialogPanel.Holder holder = mDialogHolder;
             UINoticeAssetLoader.Instance.LoadAssetAsync<GameObject>("DialogPanel", (prefab) =>
             {
+                // RemoveAll dropped this holder while the prefab loaded.
+                if (holder != mDialogHolder) return;
                 GameObject go = this.gameObject.InstantiateChild(prefab);
                 go.SetActive(true);
                 DialogPanel panel = go.GetComponent<DialogPanel>();
@@ -59,8 +62,11 @@ public class NoticeCanvas : MonoBehaviour
         if (mToastHolder == null)
         {
             mToastHolder = new ToastPanel.Holder();
+            ToastPanel.Holder holder = mToastHolder;
             UINoticeAssetLoader.Instance.LoadAssetAsync<GameObject>("ToastPanel", (prefab) =>
             {
+                // RemoveAll dropped this holder while the prefab loaded.
+                if (holder != mToastHolder) return;
                 GameObject go = this.gameObject.InstantiateChild(prefab);
                 go.SetActive(true);
                 ToastPanel panel = go.GetComponent<ToastPanel>();
@@ -78,8 +84,11 @@ public class NoticeCanvas : MonoBehaviour
         if (mLoadingHolder == null)
         {
             mLoadingHolder = new LoadingPanel.Holder();
+            LoadingPanel.Holder holder = mLoadingHolder;
             UINoticeAssetLoader.Instance.LoadAssetAsync<GameObject>("LoadingPanel", (prefab) =>
             {
+                // RemoveAll dropped this holder while the prefab loaded.
+                if (holder != mLoadingHolder) return;
                 GameObject go = this.gameObject.InstantiateChild(prefab);
                 go.SetActive(true);
                 LoadingPanel panel = go.GetComponent<LoadingPanel>();

@@ -16,6 +16,7 @@ public class ToastPanel : MonoBehaviour {
 	private float horizontalPadding = 40;
 	private float verticalPadding = 30;
     private float animTime = 0.2f;
+    private Tween fade;
     
 	/// <summary>
 	/// Keeps the last requested notice so it can be shown once a panel is attached through
@@ -85,8 +86,9 @@ public class ToastPanel : MonoBehaviour {
 	{
 		content.text = text;
 		gameObject.SetActive(true);
-		// A new toast replaces the shown one: its pending dismiss must not cut the new one short.
+		// A new toast replaces the shown one: its pending dismiss and fade must not cut the new one short.
 		StopAllCoroutines();
+		fade.Kill();
 	    StartCoroutine(ShowToast(retain));
 	}
 
@@ -97,7 +99,7 @@ public class ToastPanel : MonoBehaviour {
         yield return new WaitForEndOfFrame();
         // Padding is added on both sides, so the panel is 80 wider and 60 taller than the text.
         rectTransform.sizeDelta = content.GetComponent<RectTransform>().sizeDelta + new Vector2(horizontalPadding * 2, verticalPadding * 2);
-        DOTween.To(() => { return 0f; }, alpha => { GetComponent<CanvasGroup>().alpha = alpha; }, 1f,
+        fade = DOTween.To(() => { return 0f; }, alpha => { GetComponent<CanvasGroup>().alpha = alpha; }, 1f,
             animTime).OnComplete(
             () => { StartCoroutine(DelayDismiss(retain)); });
     }
@@ -116,7 +118,7 @@ public class ToastPanel : MonoBehaviour {
         // The text is cleared before fading out, so only the empty background fades.
         content.text = string.Empty;
         
-        DOTween.To(() => { return 1f; }, alpha => { GetComponent<CanvasGroup>().alpha = alpha; }, 0f,
+        fade = DOTween.To(() => { return 1f; }, alpha => { GetComponent<CanvasGroup>().alpha = alpha; }, 0f,
             animTime).OnComplete(
             () => { gameObject.SetActive(false); });
     }
