@@ -55,6 +55,21 @@ namespace Caltetra.Tests
         }
 
         [Fact]
+        public void AGazedButtonThatTurnsClickableAgainWaitsTheWholeDwell()
+        {
+            GameObject tile = BootToTile();
+            Behaviour[] handlers = tile.GetComponents<IPointerClickHandler>().Cast<Behaviour>().ToArray();
+            LookAt(tile.transform.position);
+            App.Run(30);
+            foreach (Behaviour h in handlers) h.enabled = false;   // for a moment nothing takes the click
+            App.Run(2);
+            foreach (Behaviour h in handlers) h.enabled = true;
+            App.Run(60);                       // 1 s of the 1.3 s dwell
+            Assert.Empty(App.Ids("videoClick"));
+            Assert.True(App.RunUntil(() => App.Ids("videoClick").Length > 0, 30));
+        }
+
+        [Fact]
         public void WithAControllerAttachedPointingAtAButtonAndPressingEnterClicksIt()
         {
             GameObject tile = BootToTile();

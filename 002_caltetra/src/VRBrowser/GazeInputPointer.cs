@@ -78,9 +78,9 @@ namespace VRBrowser {
                     pointerStayTime = Time.time - pointerEnterTime;
                 }
             } else {
-                // Neither clickable nor draggable: the timer is zeroed so no dwell click can build
+                // Neither clickable nor draggable: the timer restarts so no dwell click can build
                 // up here.
-                pointerEnterTime = 0f;
+                pointerEnterTime = Time.time;
                 pointerStayTime = 0f;
             }
 

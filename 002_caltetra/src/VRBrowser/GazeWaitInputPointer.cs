@@ -38,7 +38,7 @@ namespace VRBrowser
             {
                 // Gazing at a non-interactive object resets dwell, so it restarts once the object
                 // becomes interactive.
-                pointerEnterTime = 0f;
+                pointerEnterTime = Time.time;
                 pointerStayTime = 0f;
             }
         }
