@@ -205,7 +205,7 @@ public class ZionControllerGeneric : Fenrelor.ZionControllerBase
 		ulButtonPressed = this.ulButtonPressed;
 		ulButtonTouched = this.ulButtonTouched;
 		vAxes[0] = this.vAxes[0];
-		vAxes[1].Set(0, 0);
+		vAxes[1] = this.vAxes[1];
 		ulValidAxes |= (ulong)Fenrelor.ZionController.Button.Touchpad;
     	ulValidAxes |= (ulong)Fenrelor.ZionController.Button.TriggerAxis;
 		return true;

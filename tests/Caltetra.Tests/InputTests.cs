@@ -125,6 +125,17 @@ namespace Caltetra.Tests
         }
 
         [Fact]
+        public void TheHostsTouchpadAndTriggerAxesReachTheControllers()
+        {
+            BootToTile();
+            HostApp.Input("onAxis", 10, 0.25f, -0.5f);   // the touchpad
+            HostApp.Input("onAxis", 11, 0.75f, 0f);      // the trigger
+            App.Run(1);
+            Assert.Equal(new Vector2(0.25f, -0.5f), ZionController.GetAxis(ZionController.Button.Touchpad));
+            Assert.Equal(new Vector2(0.75f, 0f), ZionController.GetAxis(ZionController.Button.TriggerAxis));
+        }
+
+        [Fact]
         public void RequireInputActiveCountsItsCallersAndTurnsTheModuleAndPointerOnAndOff()
         {
             GameObject tile = BootToTile();
