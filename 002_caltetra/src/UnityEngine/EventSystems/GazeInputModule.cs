@@ -291,7 +291,6 @@ public class GazeInputModule : PointerInputModule
             pointerData.delta = Vector2.zero;
             pointerData.dragging = false;
             pointerData.useDragThreshold = true;
-            pointerData.clickTime = Time.unscaledTime;
 
             // If we have clicked something new, deselect the old thing
             // and leave 'selection handling' up to the press event.
@@ -306,8 +305,6 @@ public class GazeInputModule : PointerInputModule
             // starts again at 1.
             if (newPressed == pointerData.lastPress)
             {
-                // clickTime was already set to now at the start of this block, so the gap is zero
-                // and a repeated press on the same handler always increments the count.
                 var diffTime = time - pointerData.clickTime;
 
                 if (diffTime < 0.3f)
@@ -409,22 +406,28 @@ public class GazeInputModule : PointerInputModule
         if (slider)
         {
             releaseImmediately = false;
+            pressEnable = true;
             return slider.gameObject;
         }
         var button = go.GetComponentInParent<Button>();
         if (button)
         {
+            releaseImmediately = true;
+            pressEnable = true;
             return button.gameObject;
         }
         var toggle = go.GetComponentInParent<Toggle>();
         if (toggle)
         {
+            releaseImmediately = true;
+            pressEnable = true;
             return toggle.gameObject;
         }
         var scroll = go.GetComponentInParent<Scrollbar>();
         if (scroll)
         {
             releaseImmediately = false;
+            pressEnable = true;
             return scroll.gameObject;
         }
 
