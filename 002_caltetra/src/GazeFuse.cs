@@ -100,8 +100,8 @@ public class GazeFuse : MonoBehaviour,IGazePointer
         // Scale grows with distance so the reticle keeps a roughly constant apparent size, e.g.
         // distance 4 with distanceScale 0.05 gives 0.2.
         var scale = distance * distanceScale;
-        // Adds the rig rotation to the head pose so the reticle follows the head in world space.
-        var headRotation = Quaternion.Euler(headTrans.rotation.eulerAngles + zionVR.eulerAngles);
+        // Applies the rig rotation to the head pose so the reticle follows the head in world space.
+        var headRotation = zionVR.rotation * headTrans.rotation;
         transform.localScale = new Vector3(scale, scale, scale);
         // Placed at 80% of the hit distance so it sits in front of the target surface rather than
         // on it.

@@ -70,8 +70,10 @@ public class FenrelorTrackedController : MonoBehaviour
 
 		if (index == 1) {
 			left = this;
+			if (right == this) right = null;
 		} else if (index == 2) {
 			right = this;
+			if (left == this) left = null;
 		} else if (left == this) {
 			left = null;
 		} else if (right == this) {
