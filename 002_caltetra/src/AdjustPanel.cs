@@ -8,7 +8,7 @@ using ZionTrackedController = Fenrelor.FenrelorTrackedController;
 /// <summary>
 /// Re-centres the view by yawing the camera rig so the head's current heading becomes forward;
 /// triggered by holding the right Menu button for two seconds or, without a controller, by looking
-/// steeply down.
+/// steeply up.
 /// </summary>
 public class AdjustPanel : MonoBehaviour
 {
@@ -95,13 +95,13 @@ public class AdjustPanel : MonoBehaviour
         }
         else
         {
-            // eulerAngles.x lies in 0..360, so looking down past the pitch reads as values between
+            // eulerAngles.x lies in 0..360, so looking up past the pitch reads as values between
             // 270 and 360 - pitch; with pitch 30, that is 270..330.
             if(cameraHead.eulerAngles.x < 360-pitch)
             {
                 if (cameraHead.eulerAngles.x > 270)
                 {
-                    // shouldActive makes the trigger appear only once per downward look; the head
+                    // shouldActive makes the trigger appear only once per upward look; the head
                     // must leave the range before it can show again.
                     if (shouldActive == true)
                     {
