@@ -55,6 +55,21 @@ namespace Caltetra.Tests
         }
 
         [Fact]
+        public void AGazedButtonThatTurnsClickableAgainWaitsTheWholeDwell()
+        {
+            GameObject tile = BootToTile();
+            Behaviour[] handlers = tile.GetComponents<IPointerClickHandler>().Cast<Behaviour>().ToArray();
+            LookAt(tile.transform.position);
+            App.Run(30);
+            foreach (Behaviour h in handlers) h.enabled = false;   // for a moment nothing takes the click
+            App.Run(2);
+            foreach (Behaviour h in handlers) h.enabled = true;
+            App.Run(60);                       // 1 s of the 1.3 s dwell
+            Assert.Empty(App.Ids("videoClick"));
+            Assert.True(App.RunUntil(() => App.Ids("videoClick").Length > 0, 30));
+        }
+
+        [Fact]
         public void WithAControllerAttachedPointingAtAButtonAndPressingEnterClicksIt()
         {
             GameObject tile = BootToTile();
@@ -107,6 +122,17 @@ namespace Caltetra.Tests
             App.Run(1);
             Assert.True(FenrelorTrackedController.GetButtonUp(ZionController.Index.Right, ZionController.Button.Menu));
             Assert.Equal(new[] { "tracked down Right Menu", "tracked up Right Menu" }, seen);
+        }
+
+        [Fact]
+        public void TheHostsTouchpadAndTriggerAxesReachTheControllers()
+        {
+            BootToTile();
+            HostApp.Input("onAxis", 10, 0.25f, -0.5f);   // the touchpad
+            HostApp.Input("onAxis", 11, 0.75f, 0f);      // the trigger
+            App.Run(1);
+            Assert.Equal(new Vector2(0.25f, -0.5f), ZionController.GetAxis(ZionController.Button.Touchpad));
+            Assert.Equal(new Vector2(0.75f, 0f), ZionController.GetAxis(ZionController.Button.TriggerAxis));
         }
 
         [Fact]
