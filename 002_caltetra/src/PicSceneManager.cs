@@ -178,7 +178,9 @@ public class PicSceneManager : QMonoSingleton<PicSceneManager>
 
     public void OnBackToApp(params object [] args) 
 	{
-		// Reports the spot id and the currently selected index to the host app.
+		// Reports the spot id and the currently selected index to the host app. Before the spot's
+		// details arrive there is no spot id, so nothing is reported.
+		if(mScenerySpotDetail == null){return;}
 		PlatformInterfaceManager.Instance.Protocol.sendUnityStatus(new BackToAppInfo(9, mScenerySpotDetail.iId, mCurSelectedIndex));
 	}
 

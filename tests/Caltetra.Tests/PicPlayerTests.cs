@@ -33,10 +33,16 @@ namespace Caltetra.Tests
         /// <summary>Presses the button and gives what the engine logged meanwhile.</summary>
         static string PressLogged(ZionController.Button button)
         {
+            return Logged(() => { App.Press(button); App.Run(60); });
+        }
+
+        /// <summary>Runs the steps and gives what the engine logged meanwhile.</summary>
+        static string Logged(System.Action steps)
+        {
             System.IO.TextWriter console = System.Console.Out;
             System.IO.StringWriter log = new System.IO.StringWriter();
             System.Console.SetOut(log);
-            try { App.Press(button); App.Run(60); }
+            try { steps(); }
             finally { System.Console.SetOut(console); }
             return log.ToString();
         }
@@ -136,6 +142,16 @@ namespace Caltetra.Tests
             Assert.True(Loaded(4));
             App.Click(App.Find("BackBtn"));
             Assert.True(App.RunUntil(() => HostApp.LastStatus != null && HostApp.LastStatus.index == 4));
+        }
+
+        [Fact]
+        public void BackFromTheHostBeforeTheSpotArrivesQuitsWithoutAnError()
+        {
+            App.Boot(2, 0, 1);
+            Assert.True(App.RunUntil(() => Manager != null && Manager.isActiveAndEnabled));
+            Assert.Null(Manager.SSPictureList);
+            string log = Logged(() => { HostApp.BackToApp(); Assert.True(App.RunUntil(() => UnityEngine.StandIn.Frames.HasQuit)); });
+            Assert.DoesNotContain("Exception", log);
         }
 
         [Fact]
