@@ -44,8 +44,8 @@ public class CategoriesView : BaseView<CategoriesContract.Presenter>, Categories
     public override void OnResume()
     {
         base.OnResume();
-        // Assumes OnDataLoaded has run, since mCateContents is null until then.
-        if (mCateContents[mSelectedIndex] != null)
+        // mCateContents is null until OnDataLoaded has run.
+        if (mCateContents != null && mCateContents[mSelectedIndex] != null)
         {
             mCateContents[mSelectedIndex].GetComponent<ContextMono>().OnResume();
         }
@@ -54,7 +54,7 @@ public class CategoriesView : BaseView<CategoriesContract.Presenter>, Categories
     public override void OnPause()
     {
         base.OnPause();
-        if (mCateContents[mSelectedIndex] != null)
+        if (mCateContents != null && mCateContents[mSelectedIndex] != null)
         {
             mCateContents[mSelectedIndex].GetComponent<ContextMono>().OnPause();
         }
@@ -69,7 +69,12 @@ public class CategoriesView : BaseView<CategoriesContract.Presenter>, Categories
     public VRCategoryInfo GetSelectedCategory()
     {
         // Reads the index from the tab layout, which can differ from mSelectedIndex while a tab
-        // change is in progress.
+        // change is in progress. Before any tab is selected (the categories have not loaded) it is
+        // the default category the page was opened with.
+        if (tabLayout.GetSelected() < 0)
+        {
+            return new VRCategoryInfo { eType = mDefaultCateType, iId = mDefaultCateId };
+        }
         return mCategoryInfos[tabLayout.GetSelected()];
     }
 
@@ -89,7 +94,8 @@ public class CategoriesView : BaseView<CategoriesContract.Presenter>, Categories
         if (mCateContents[index] == null)
         {
             // Content is built asynchronously, so mCateContents[index] stays null until the prefab
-            // loads; a second select before then starts another load.
+            // loads; a second select before then starts another load, which builds nothing when
+            // the first has.
             StartCoroutine(CreateCateContent(index));
         }
         else
@@ -183,8 +189,14 @@ public class CategoriesView : BaseView<CategoriesContract.Presenter>, Categories
 
         yield return request;
 
+        if (mCateContents[index] != null)
+        {
+            yield break;
+        }
         GameObject prefab = request.GetAsset<GameObject>();
         mCateContents[index] = gameObject.InstantiateChild(prefab);
+        // A tab left while its content loaded keeps it hidden until it is selected again.
+        mCateContents[index].SetActive(index == mSelectedIndex);
         // Type 5 gets a panorama view and type 1 a video view; other types get the content prefab
         // with no view attached.
         if (mCategoryInfos[index].eType == 5)

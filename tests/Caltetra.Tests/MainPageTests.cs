@@ -79,6 +79,16 @@ namespace Caltetra.Tests
         }
 
         [Fact]
+        public void ACategoryEntranceWithNoNetworkExitReportsTheCategory()
+        {
+            App.Boot(0, 2, 2);
+            HostApp.SetApn(NetWorkState.NO_NETWORK);
+            Assert.True(App.RunUntil(() => App.Shows(Constants.No_Network)));
+            BackToAppInfo status = App.BackToApp();
+            Assert.Equal((2, 2), (status.type, status.value));
+        }
+
+        [Fact]
         public void LocalTabShowsLocalVideosAndPlaysOne()
         {
             App.BootMainPage();
