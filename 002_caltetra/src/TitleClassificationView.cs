@@ -93,6 +93,9 @@ public class TitleClassificationView : BaseView<ClassificationContract.Presenter
 	public void OnDataLoaded(List<VRCategoryInfo> items)
     {
         titleDataSuccess = true;
+        // The static tables hold this load's categories only, not those of an earlier load.
+        titleTable.Clear();
+        titleIndex.Clear();
         for (int i = 0; i < items.Count; i++)
         {
             GameObject go = Instantiate(UIAssetLoader.Instance.LoadAsset<GameObject>(UIResourceType.ClassicalTitle.ToString()), Vector3.zero, Quaternion.identity) as GameObject;
@@ -105,8 +108,7 @@ public class TitleClassificationView : BaseView<ClassificationContract.Presenter
                 go.transform.localPosition = Vector3.zero;
                 go.transform.localScale = Vector3.one;
                 Logger.Log("TitleClassificationView name = " + items[i].sName + "  transform.parent name =" + this.transform.gameObject.name + " items[i].iId = " + items[i].iId);
-                // Names must be unique: Dictionary.Add throws on a repeated key, and the static
-                // tables keep entries from earlier loads.
+                // Names must be unique: Dictionary.Add throws on a repeated key.
                 titleTable.Add(items[i].sName, items[i].iId);
                 titleIndex.Add(items[i].iId);
             }
