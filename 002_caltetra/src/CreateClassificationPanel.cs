@@ -55,6 +55,8 @@ public class CreateClassificationPanel : ContextMono, ITabSelectListener
         }
         this.OnDestroyEmptyPage();
         tabLayout.SetListener(this);
+        // Registered once however often the panel resumes.
+        EventManager.Remove(EventType.OnVRClassificationTitleCreate, OnClassificationTitleCreate);
         EventManager.Listen(EventType.OnVRClassificationTitleCreate, OnClassificationTitleCreate);
         if (mSelectedIndex >= 0 && spawnClassiChild) pages[mSelectedIndex].GetComponent<ContextMono>().OnResume();
     }
@@ -118,6 +120,11 @@ public class CreateClassificationPanel : ContextMono, ITabSelectListener
             objectInstance.transform.parent = transform;
             objectInstance.transform.localPosition = Vector3.zero;
             objectInstance.transform.localScale = Vector3.one;
+            // Titles that arrive again replace the pages built for the earlier ones.
+            if (this.pages[i] != null)
+            {
+                GameObject.Destroy(this.pages[i]);
+            }
             this.pages[i] = objectInstance;
             Logger.Log("pages " + i + " "+pages[i].name);
          }
