@@ -120,6 +120,11 @@ public class ImageHostBrowser : MonoBehaviour {
 		DOTween.To(()=>curAlpha, (float alpha) =>{mat.SetFloat("_Alpha", alpha);}, 0.3f, AnimaTime).OnComplete(()=>
 		  {
 				mat.mainTexture = texture;
+				// The wrapper shown before is released; its native texture stays cached by id.
+				if(oldTexture != null){
+					Destroy(oldTexture);
+				}
+				oldTexture = texture;
 				DOTween.To(()=>0.3f, (float alpha) =>{mat.SetFloat("_Alpha", alpha);}, curAlpha, AnimaTime).OnComplete(()=>
 				{
 					PicSceneManager.Instance.mCurLoadState = FenrelorImageDownloader.State.idle;
