@@ -20,7 +20,10 @@ public class LocalVideoItem : PageItem {
     private Vector3 playButtonIdealLocalPosition;
     private Vector3 vectorScale = new Vector3(1.1f, 1.1f, 1.1f);
 
-    private int mSiblingIndex;
+    /// <summary>
+    /// The tile's slot before the hover raised it; -1 while it is not raised.
+    /// </summary>
+    private int mSiblingIndex = -1;
 
     // Use this for initialization
     void Start () {
@@ -122,13 +125,17 @@ public class LocalVideoItem : PageItem {
                 if (hoverUpTween.IsBackwards())
                 {
                     transform.SetSiblingIndex(mSiblingIndex);
+                    mSiblingIndex = -1;
                 }
             });
         }
         hoverUpTween.PlayForward();
         // Recorded before moving the tile last so the original slot can be restored when the hover
-        // ends.
-        mSiblingIndex = gameObject.transform.GetSiblingIndex();
+        // ends; a tile still raised from the last hover keeps the slot recorded then.
+        if (mSiblingIndex < 0)
+        {
+            mSiblingIndex = gameObject.transform.GetSiblingIndex();
+        }
         gameObject.transform.SetAsLastSibling();
     }
 
