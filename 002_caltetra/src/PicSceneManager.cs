@@ -110,7 +110,8 @@ public class PicSceneManager : QMonoSingleton<PicSceneManager>
 			// Presses made during a load or a fade are ignored.
 			if(mCurLoadState == FenrelorImageDownloader.State.idle) {
 				int targetIndex = mCurSelectedIndex;
-				//向左向右键的快捷键切换; at the first or last picture the press is ignored.
+				//向左向右键的快捷键切换; at the first or last picture, or before the spot's pictures
+				// arrive, the press is ignored.
 				if(FenrelorTrackedController.GetButtonUp(FenrelorController.Index.Right, FenrelorController.Button.DpadLeft) && targetIndex > 0){
 					// The thumbnail's Play checks the selection and the idle state again before
 					// loading.
@@ -118,7 +119,7 @@ public class PicSceneManager : QMonoSingleton<PicSceneManager>
 					ThumbnailsData data = ImageList.GetComponent<ThumbnailsList>().data[targetIndex];
 					ThumbnailsItem item = (ThumbnailsItem)data.item;
 					item.Play();
-				}else if(FenrelorTrackedController.GetButtonUp(FenrelorController.Index.Right, FenrelorController.Button.DpadRight) && targetIndex < ssPictureList.Count - 1){
+				}else if(FenrelorTrackedController.GetButtonUp(FenrelorController.Index.Right, FenrelorController.Button.DpadRight) && ssPictureList != null && targetIndex < ssPictureList.Count - 1){
 					targetIndex++;
 					ThumbnailsData data = ImageList.GetComponent<ThumbnailsList>().data[targetIndex];
 					ThumbnailsItem item = (ThumbnailsItem)data.item;
