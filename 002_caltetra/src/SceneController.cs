@@ -153,7 +153,7 @@ public class SceneController : MonoBehaviour
             }
             else if (entranceData.mUnitySceneType == 1)
             {
-                StartCoroutine(LoadPlayerScene());
+                mInitPlayerScene = StartCoroutine(LoadPlayerScene());
             }
             else
             {

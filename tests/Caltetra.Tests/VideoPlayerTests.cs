@@ -268,6 +268,19 @@ namespace Caltetra.Tests
             Assert.Equal(47500, Position());
         }
 
+        /// <summary>The host sends the media item while the player scene still loads: it plays once the scene is there (the host's opened item follows at the scene's creation).</summary>
+        [Fact]
+        public void AMediaItemSentWhileTheSceneLoadsPlays()
+        {
+            App.Boot(1);
+            HostApp.OpenVideoId = 103;
+            Assert.True(App.RunUntil(() => HostApp.Calls("getEntranceUnityPara") == 1, 60));
+            HostApp.SendMediaItem(102);
+            App.Run(1);
+            Assert.True(VRVideoPlayerPanel.Instance == null);
+            Assert.True(App.RunUntil(() => App.Shows("Desert Sunrise"), 120), App.Log());
+        }
+
         [Fact]
         public void AnEmptyMediaItemShowsTheCantPlayNotice()
         {
