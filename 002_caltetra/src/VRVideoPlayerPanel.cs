@@ -179,8 +179,8 @@ public class VRVideoPlayerPanel : MonoBehaviour, VideoPlayer.IEventListener
         // later call before then changes what gets played.
         DoOnMainThread.Enqueue(() =>
         {
-            // On mobile data without consent this shows the dialog instead, and the dialog's PLAY
-            // branch restarts from position 0 rather than the saved progress.
+            // On mobile data without consent this shows the dialog instead, whose PLAY branch
+            // plays the same way once accepted.
             if (CheckNetwork(VideoPlayerUtils.PendingEvent.PLAY))
             {
                 Logger.Log("<playerpanel>play:" + mCurMediaInfo.mCurPlayUrl + ", " + mCurMediaInfo.getQualityByUrl(mCurMediaInfo.mCurPlayUrl) + ", " + mCurMediaInfo.getPlayProgress());
@@ -1060,8 +1060,8 @@ public class VRVideoPlayerPanel : MonoBehaviour, VideoPlayer.IEventListener
                    switch (pendingEvent)
                    {
                        case VideoPlayerUtils.PendingEvent.PLAY:
-                           // The deferred PLAY action starts from 0, not the saved progress.
-                           mPlayer.Play(mCurMediaInfo, mCurMediaInfo.getQualityByUrl(mCurMediaInfo.mCurPlayUrl), 0);
+                           mPlayer.Play(mCurMediaInfo, mCurMediaInfo.getQualityByUrl(mCurMediaInfo.mCurPlayUrl), mCurMediaInfo.getPlayProgress());
+                           mShowPanelOnPrepared = true;
                            ShowLoading();
                            break;
                        case VideoPlayerUtils.PendingEvent.RESUME:

@@ -268,6 +268,24 @@ namespace Caltetra.Tests
             Assert.Equal(47500, Position());
         }
 
+        /// <summary>On mobile data, a new video with saved progress waits for the dialog; accepted, it plays from that progress and the panel shows.</summary>
+        [Fact]
+        public void OnMobileDataAVideoAcceptedInTheDialogPlaysFromItsSavedProgress()
+        {
+            Open(102);
+            App.Run(240);
+            HostApp.SetApn(NetWorkState.NETWORK_4G);
+            Assert.True(App.RunUntil(() => App.Shows("流量提醒"), 60), App.Log());
+            VideoMediaItem item = Host.Content.Media(HostApp.Content.FindVideo(103), HostApp.PlayQuality);
+            item.mPlayProgress = 60000;
+            HostApp.Reply("onVRVideoMediaItemData", Newtonsoft.Json.JsonConvert.SerializeObject(item));
+            App.Run(10);
+            Accept();
+            Assert.True(App.RunUntil(() => HostApp.VideoPlayer.isPlaying() && HostApp.VideoPlayer.Url.Contains("/103/"), 60), App.Log());
+            Assert.True(Position() >= 60000);
+            Assert.True(App.RunUntil(() => App.Shows("Mountain Train Ride"), 60), App.Log());
+        }
+
         /// <summary>The host sends the media item while the player scene still loads: it plays once the scene is there (the host's opened item follows at the scene's creation).</summary>
         [Fact]
         public void AMediaItemSentWhileTheSceneLoadsPlays()
