@@ -35,6 +35,7 @@ public class VideoPlayerPanel : MonoBehaviour, VideoPlayer.IEventListener
     public GameObject mCurrentQualityBtn;
     public GameObject mQualityListPanel;
     private System.Collections.ArrayList mQualityItemList;
+    private float mQualityListInitPosY;
 
     public Image mPlayButton;
     public Sprite mPauseSprite;
@@ -94,6 +95,7 @@ public class VideoPlayerPanel : MonoBehaviour, VideoPlayer.IEventListener
         mCameraHead = GameObject.FindGameObjectWithTag("MainCamera").transform;
         mPositionZ = transform.position.z;
         mCameraRig = GameObject.Find("[ZionVR]").transform;
+        mQualityListInitPosY = mQualityListPanel.transform.localPosition.y;
 
         mLastNetwork = Application.internetReachability;
         // If the app starts already on mobile data, streaming is treated as allowed and no prompt
@@ -123,8 +125,8 @@ public class VideoPlayerPanel : MonoBehaviour, VideoPlayer.IEventListener
             + "; type:" + mediaInfo.getType());
 
         mCurMediaInfo = mediaInfo;
-        // Playback is started on the main thread. mShowPanelOnPrepared is set only when the
-        // network check passes; otherwise the mobile data dialog holds the pending PLAY event.
+        // Playback is started on the main thread. When the network check fails, the mobile data
+        // dialog holds the pending PLAY event and plays the same way once accepted.
         DoOnMainThread.Enqueue(() =>
         {
             if (CheckNetwork(PendingEvent.PLAY))
@@ -357,8 +359,9 @@ public class VideoPlayerPanel : MonoBehaviour, VideoPlayer.IEventListener
                 float width = mQualityListPanel.GetComponent<RectTransform>().rect.width;
 
                 mQualityListPanel.GetComponent<RectTransform>().sizeDelta = new Vector2(width, listHeight);
-                // The list is raised by half its height so it grows upward from the button.
-                float posY = mQualityListPanel.transform.localPosition.y + listHeight / 2;
+                // The list is raised by half its height from its first position so it grows upward
+                // from the button.
+                float posY = mQualityListInitPosY + listHeight / 2;
                 mQualityListPanel.transform.localPosition = new Vector3(mQualityListPanel.transform.localPosition.x, posY, mQualityListPanel.transform.localPosition.z);
 
                 // The y position of the first item: half the list height down from the centre,
@@ -376,6 +379,13 @@ public class VideoPlayerPanel : MonoBehaviour, VideoPlayer.IEventListener
                 qualityList.Add("4K");
 
                 int index = 0;
+                if (mQualityItemList != null)
+                {
+                    foreach (GameObject item in mQualityItemList)
+                    {
+                        Destroy(item);
+                    }
+                }
                 mQualityItemList = new System.Collections.ArrayList();
                 foreach (string quality in qualityList)
                 {
@@ -1243,9 +1253,8 @@ public class VideoPlayerPanel : MonoBehaviour, VideoPlayer.IEventListener
                 switch (pendingEvent)
                 {
                     case PendingEvent.PLAY:
-                        // A PLAY event confirmed from the dialog starts at position 0, not at the
-                        // saved progress.
-                        mPlayer.Play(mCurMediaInfo, mCurMediaInfo.getQualityByUrl(mCurMediaInfo.mCurPlayUrl), 0);
+                        mPlayer.Play(mCurMediaInfo, mCurMediaInfo.getQualityByUrl(mCurMediaInfo.mCurPlayUrl), mCurMediaInfo.getPlayProgress());
+                        mShowPanelOnPrepared = true;
                         ShowLoading();
                         break;
                     case PendingEvent.RESUME:
