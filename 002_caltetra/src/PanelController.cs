@@ -160,8 +160,8 @@ public class PanelController : MonoBehaviour
     }
 
     /// <summary>
-    /// Cancels a pending hide, fades the bar in when inactive, and opens the content only when not
-    /// locked and showContent is set.
+    /// Cancels a pending hide, fades the bar in when inactive or fading out, and opens the content
+    /// only when not locked and showContent is set.
     /// </summary>
     public void ShowPanel(bool showContent)
     {
@@ -211,6 +211,15 @@ public class PanelController : MonoBehaviour
             }
             mPanelControllerAnim.PlayForward();
         }
+        else if (mPanelControllerAnim.IsBackwards())
+        {
+            // The bar is still fading out: the hide is turned back, with the content it was fading.
+            mPanelControllerAnim.PlayForward();
+            if (mPanelContent.activeSelf)
+            {
+                mPanelContentAnim.PlayForward();
+            }
+        }
 
         // In cinema mode only the locker stays visible, so content is never reopened here.
         if (mCurLockState != LOCKED_STATE_LOCKED && showContent && !mPanelContent.activeSelf)
@@ -250,12 +259,13 @@ public class PanelController : MonoBehaviour
     }
 
     /// <summary>
-    /// Each call replaces the stored coroutine; only the latest one can be stopped by ShowPanel or
-    /// CanelHidePanelCoroutine.
+    /// Each call stops the pending hide before it starts its own, so ShowPanel or
+    /// CanelHidePanelCoroutine can stop the one that runs.
     /// </summary>
     public void HidePanelDelayed()
     {
         Logger.Log("<playerpanel>PanelController HidePanelDelayed");
+        CanelHidePanelCoroutine();
         mHidePanelCoroutine = HidePanelCoroutine();
         StartCoroutine(mHidePanelCoroutine);
     }
