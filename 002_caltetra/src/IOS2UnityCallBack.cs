@@ -406,7 +406,7 @@ public class IOS2UnityCallBack : MonoBehaviour
             }
             Logger.Log("IOS2UnityCallBack onVRvideoDetailDataLoaded recommendList.Count = " + recommendList.Count);
         }
-        EventManager.Send(EventType.OnVideoRecommendDataLoaded, errorCode, recommendList);
+        EventManager.Send(EventType.OnVideoRecommendDataLoaded, info.iId, recommendList);
     }
 
     /**

@@ -52,6 +52,12 @@ public class PanelContent : MonoBehaviour
             Logger.Log("<playerpanel>PanelContent OnRelatedRecommendItemsLoaded");
             int videoId = (int)args[0];
             List<VRVideo> recommendationList = (List<VRVideo>)args[1];
+            // A reply for a video that is no longer the current one is dropped; the listener stays
+            // for the current video's own reply.
+            if (videoId != mCurrentVideoId)
+            {
+                return;
+            }
 
             Logger.Log("<playerpanel>PanelContent PanelContent Count = " + recommendationList.Count + "; name = " + (recommendationList.Count > 0 ? recommendationList[0].sName : ""));
 
@@ -73,8 +79,8 @@ public class PanelContent : MonoBehaviour
 
             mPanelRelatedRecommend.GetComponent<PanelRelatedRecommend>().InitMediaData(recommendationList);
 
-            // The listener is one-shot. It is removed after the first delivery, and the flag is
-            // cleared so that later clicks reuse the list instead of fetching again.
+            // The listener is one-shot. It is removed after the current video's delivery, and the
+            // flag is cleared so that later clicks reuse the list instead of fetching again.
             EventManager.Remove(EventType.OnVideoRecommendDataLoaded, OnRelatedRecommendItemsLoaded);
             mShouldRefresh = false;
         });
@@ -359,6 +365,11 @@ public class PanelContent : MonoBehaviour
         mCurrentVideoId = media.getVideoId();
 
         mVideoName.text = TextUtils.GetOneLine(mVideoName, media.getTitle());
+
+        // Only a local video shows the play type button, turned on below; the more video button
+        // shows again when this video's related list arrives.
+        mCurLocalPlayTypeBtn.SetActive(false);
+        mMoreVideo.SetActive(false);
 
         //在线视频初始化喜欢按钮
         if (media.isIsLikeAndFavoriteSupported())

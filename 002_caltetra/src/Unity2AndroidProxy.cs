@@ -147,7 +147,7 @@ public class Unity2AndroidProxy
             if (null != datas1 && datas1.Count != 0)
             {
                 Logger.Log("Unity2AndroidProxy onVRvideoDetailDataLoaded Count = " + datas1.Count + "; name = " + datas1[0].sName);
-                EventManager.Send(EventType.OnVideoRecommendDataLoaded, new object[]{errorCode, datas1});
+                EventManager.Send(EventType.OnVideoRecommendDataLoaded, new object[]{video.iId, datas1});
             }
         }
 
