@@ -46,6 +46,7 @@ public class PanelQualityList : MonoBehaviour
             {
                 Logger.Log("<playerpanel>init quality item by LoadAssetAsync");
                 mQualityItemPrefab = prefab;
+                ResetQualityPanel();
                 InitQualityItemList(media, mQualityItemPrefab);
             });
         }

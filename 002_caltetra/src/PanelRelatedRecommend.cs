@@ -148,6 +148,10 @@ public class PanelRelatedRecommend : MonoBehaviour {
 
     public void HideRelatedRecommendPanelDelayed()
     {
+        if (mHideRelatedRecommendPanelCoroutine != null)
+        {
+            StopCoroutine(mHideRelatedRecommendPanelCoroutine);
+        }
         mHideRelatedRecommendPanelCoroutine = HideRelatedRecommendPanelCoroutine();
         Logger.Log("<PlayerPanel>PanelRelatedRecommend HideRelatedRecommendPanelDelayed");
         StartCoroutine(mHideRelatedRecommendPanelCoroutine);
