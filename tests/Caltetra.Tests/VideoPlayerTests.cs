@@ -171,6 +171,23 @@ namespace Caltetra.Tests
             Assert.False(types.activeSelf);
         }
 
+        /// <summary>The host sends an online video while a local one plays: the play type button goes, the quality button comes.</summary>
+        [Fact]
+        public void AnOnlineVideoAfterALocalOneHasNoPlayTypeButton()
+        {
+            App.Boot(0, 3, 0);
+            Assert.True(App.RunUntil(() => Object.FindObjectsOfType<LocalVideoItem>().Any(i => i.mTitle.text == "harbor_walk.mp4")), App.Log());
+            App.Click(Object.FindObjectsOfType<LocalVideoItem>().First(i => i.mTitle.text == "harbor_walk.mp4").playButton);
+            WaitPlaying();
+            Assert.True(Get(Content + "CurPlayTypeBtn").activeSelf);
+
+            HostApp.SendMediaItem(101);
+            Assert.True(App.RunUntil(() => HostApp.VideoPlayer.Url.Contains("/101/") && HostApp.VideoPlayer.isPlaying(), 120), App.Log());
+            App.Run(5);
+            Assert.True(Get(Content + "CurrentQualityBtn").activeSelf);
+            Assert.False(Get(Content + "CurPlayTypeBtn").activeSelf);
+        }
+
         [Fact]
         public void RelatedVideosShowAndAClickSwitchesTheVideo()
         {
@@ -187,6 +204,26 @@ namespace Caltetra.Tests
             Assert.Equal(1, HostApp.Calls("playOnlineVideo"));
             Assert.True(App.Shows("Desert Sunrise"), App.Log());
             Assert.True(VRVideoPlayerPanel.Instance.mCinemaView.activeSelf);
+        }
+
+        /// <summary>
+        /// A switch to a video with no related videos (the host sends no list) hides the more video button, and the
+        /// host's late answer for the video before does not bring that video's list back.
+        /// </summary>
+        [Fact]
+        public void ALateRelatedListOfTheVideoBeforeDoesNotShowForTheNext()
+        {
+            Open(101);
+            Assert.True(App.RunUntil(() => Get(Content + "MoreVideo").activeSelf, 60));
+            HostApp.Content.FindVideo(205).cat = 9;   // alone in its category
+            HostApp.SendMediaItem(205);
+            Assert.True(App.RunUntil(() => HostApp.VideoPlayer.Url.Contains("/205/") && HostApp.VideoPlayer.isPlaying(), 120), App.Log());
+            App.Run(5);
+            Assert.False(Get(Content + "MoreVideo").activeSelf);
+
+            new Android2UnityProxy().getVRVideoDetail(101);   // the answer to the request for 101, late
+            App.Run(10);
+            Assert.False(Get(Content + "MoreVideo").activeSelf);
         }
 
         [Fact]
@@ -224,6 +261,37 @@ namespace Caltetra.Tests
             Assert.True(App.RunUntil(() => UnityEngine.StandIn.Frames.HasQuit, 60));
             Assert.Contains(HostApp.PlayRecords, r => r[0] == 102 && r[1] >= 2000);
             Assert.Equal(0, HostApp.VideoPlayer.getState());
+        }
+
+        /// <summary>The gaze comes onto the bar as it starts to fade out: the bar and its content stay.</summary>
+        [Fact]
+        public void TheGazeOnTheFadingBarKeepsIt()
+        {
+            Open(101);
+            CanvasGroup bar = Get("PanelController").GetComponent<CanvasGroup>();
+            Assert.True(App.RunUntil(() => bar.alpha == 1, 60));
+            Assert.True(App.RunUntil(() => bar.gameObject.activeSelf && bar.alpha < 1, 4 * 60));   // the hide 3 s after it showed
+            App.Look(-2.3f, 0);   // the title
+            App.Run(60);
+            Assert.True(Get(Content.TrimEnd('/')).activeInHierarchy);
+            Assert.Equal(1, bar.alpha);
+        }
+
+        /// <summary>A new video shows the bar under the gaze; the gaze leaves and comes back within 3 s: the bar stays while looked at.</summary>
+        [Fact]
+        public void TheBarStaysWhileLookedAtAfterTheGazeLeavesAndComesBack()
+        {
+            Open(101);
+            App.Look(-2.3f, 0);   // the title
+            App.Run(30);
+            HostApp.SendMediaItem(102);
+            Assert.True(App.RunUntil(() => HostApp.VideoPlayer.Url.Contains("/102/") && HostApp.VideoPlayer.isPlaying(), 120), App.Log());
+            App.Run(30);
+            App.Look(0, 180);
+            App.Run(30);
+            App.Look(-2.3f, 0);
+            App.Run(4 * 60);
+            Assert.True(Get(Content.TrimEnd('/')).activeInHierarchy);
         }
 
         /// <summary>With the controller, the panel stays past its hide time while the laser points at it, and Enter there clicks.</summary>
