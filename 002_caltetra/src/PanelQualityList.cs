@@ -184,6 +184,10 @@ public class PanelQualityList : MonoBehaviour
 
     public void HideQualityListDelayed()
     {
+        if (mHideQualityListCoroutine != null)
+        {
+            StopCoroutine(mHideQualityListCoroutine);
+        }
         mHideQualityListCoroutine = HideQualityListCoroutine();
         Logger.Log("<playerpanel>HideQualityListDelayed + mHideQualityListCoroutine:" + mHideQualityListCoroutine);
         StartCoroutine(mHideQualityListCoroutine);

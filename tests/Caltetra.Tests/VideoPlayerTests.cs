@@ -148,6 +148,28 @@ namespace Caltetra.Tests
             Assert.False(single.GetComponent<Image>().raycastTarget);
         }
 
+        /// <summary>
+        /// The gaze leaves the open quality list, crosses its button and comes back within the list's 1 s: the list stays
+        /// (looks of 0.2 s, short of the dwell that clicks).
+        /// </summary>
+        [Fact]
+        public void TheQualityListStaysWhenTheGazeComesBackAcrossItsButton()
+        {
+            Open(101);
+            App.Click(Get(Content + "CurrentQualityBtn"));
+            GameObject list = Get(Content + "PanelQualityList");
+            GameObject item = list.GetComponentsInChildren<Text>().First(t => t.text == "高清").transform.parent.gameObject;
+            foreach (GameObject at in new[] { item, null, Get(Content + "CurrentQualityBtn"), null, item })
+            {
+                Transform head = GameObject.FindWithTag("MainCamera").transform;
+                if (at == null) App.Look(0, 180);
+                else GvrViewer.Instance.HeadPose = new Pose3D(Vector3.zero, Quaternion.Inverse(head.parent.rotation) * Quaternion.LookRotation(at.transform.position - head.position));
+                App.Run(12);
+            }
+            App.Run(30);
+            Assert.True(list.activeSelf);
+        }
+
         /// <summary>Local videos (no quality sources) get the play type button; entrance 0 3 0 opens the local tab.</summary>
         [Fact]
         public void PlayTypeSwitchMovesALocalVideoBetweenCinemaAndSphere()
