@@ -46,6 +46,7 @@ public class PanelQualityList : MonoBehaviour
             {
                 Logger.Log("<playerpanel>init quality item by LoadAssetAsync");
                 mQualityItemPrefab = prefab;
+                ResetQualityPanel();
                 InitQualityItemList(media, mQualityItemPrefab);
             });
         }
@@ -183,6 +184,10 @@ public class PanelQualityList : MonoBehaviour
 
     public void HideQualityListDelayed()
     {
+        if (mHideQualityListCoroutine != null)
+        {
+            StopCoroutine(mHideQualityListCoroutine);
+        }
         mHideQualityListCoroutine = HideQualityListCoroutine();
         Logger.Log("<playerpanel>HideQualityListDelayed + mHideQualityListCoroutine:" + mHideQualityListCoroutine);
         StartCoroutine(mHideQualityListCoroutine);
