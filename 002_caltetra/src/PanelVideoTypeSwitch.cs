@@ -85,7 +85,10 @@ public class PanelVideoTypeSwitch : MonoBehaviour
     public void HideTypeListPanelDelayed ()
     {
         // The reference is kept so ShowTypeList or OnDestroy can stop this particular pending
-        // hide.
+        // hide; a pending one is stopped first.
+        if (mHideTypeListPanelCoroutine != null) {
+            StopCoroutine (mHideTypeListPanelCoroutine);
+        }
         mHideTypeListPanelCoroutine = HideTypeListPanelCoroutine ();
         Logger.Log ("<playerpanel>HideTypeListPanelDelayed");     
         StartCoroutine (mHideTypeListPanelCoroutine);

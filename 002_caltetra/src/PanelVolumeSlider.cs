@@ -45,6 +45,9 @@ public class PanelVolumeSlider : MonoBehaviour
     public void HideVolumeSliderDelayed ()
     {
         Logger.Log ("<playerpanel>HideVolumeSliderDelayed");  
+        if (mHideVolumeSliderCoroutine != null) {
+            StopCoroutine (mHideVolumeSliderCoroutine);
+        }
         mHideVolumeSliderCoroutine = HideVolumeSliderCoroutine ();
         StartCoroutine (mHideVolumeSliderCoroutine);
     }

@@ -824,8 +824,11 @@ public class VideoPlayerPanel : MonoBehaviour, VideoPlayer.IEventListener
     private void HidePanelDelayed()
     {
         Logger.Log("<playerpanel>HidePanelDelayed");
-        // Each call starts a new 3 second timer and overwrites the stored one, so only the most
-        // recent timer can be stopped.
+        // Each call stops the pending 3 second timer before it starts a new one.
+        if (mHidePanelCoroutine != null)
+        {
+            StopCoroutine(mHidePanelCoroutine);
+        }
         mHidePanelCoroutine = HidePanelCoroutine();
         this.StartCoroutine(this.mHidePanelCoroutine);
     }
@@ -868,6 +871,10 @@ public class VideoPlayerPanel : MonoBehaviour, VideoPlayer.IEventListener
     private void HideVolumeSliderDelayed()
     {
         Logger.Log("<playerpanel>HideVolumeSliderDelayed");
+        if (mHideVolumeSliderCoroutine != null)
+        {
+            StopCoroutine(mHideVolumeSliderCoroutine);
+        }
         mHideVolumeSliderCoroutine = HideVolumeSliderCoroutine();
         this.StartCoroutine(this.mHideVolumeSliderCoroutine);
     }
@@ -899,6 +906,10 @@ public class VideoPlayerPanel : MonoBehaviour, VideoPlayer.IEventListener
     private void HideQualityListDelayed()
     {
         Logger.Log("<playerpanel>HideQualityListDelayed");
+        if (mHideQualityListCoroutine != null)
+        {
+            StopCoroutine(mHideQualityListCoroutine);
+        }
         mHideQualityListCoroutine = HideQualityListCoroutine();
         this.StartCoroutine(this.mHideQualityListCoroutine);
     }
