@@ -43,13 +43,20 @@ public class TopicDetailPresenter : AbstractPagePresenter<VRVideo>, TopicDetailC
     }
 
     /// <summary>
-    /// The result code is read but not checked, so the view gets topicInfo even when loading
-    /// failed.
+    /// A failed request is shown to the view as a no-data error, and no pages are asked for.
     /// </summary>
     public void OnVRTopicInfoLoaded(params object[] args)
     {
         int code = (int)args[0];
         VRVideoTopicInfo topicInfo = (VRVideoTopicInfo)args[1];
+        if (code != 0)
+        {
+            DoOnMainThread.Enqueue(() =>
+            {
+                mView.OnError(Constants.ResultCode.ERROR_NO_DATA, Constants.RequestNetworkFail);
+            });
+            return;
+        }
         DoOnMainThread.Enqueue(() =>
         {
             ((TopicDetailContract.View)mView).OnVRTopicInfoLoaded(topicInfo);

@@ -20,7 +20,7 @@ public class VideoDetailPresenter : BasePresenter, VideoDetailContract.Presenter
 
     public void LoadVideoDetail()
     {
-        // Repeated calls are ignored after the first, because nothing here ever resets isLoading.
+        // Repeated calls are ignored while a request is pending; its reply clears isLoading.
         if (!isLoading)
         {
             isLoading = true;
@@ -30,9 +30,18 @@ public class VideoDetailPresenter : BasePresenter, VideoDetailContract.Presenter
 
     public void OnVRVideoDetailLoaded(params object[] args)
     {
-        // The code is not checked; the view receives videoInfo whatever the outcome.
+        isLoading = false;
         int code = (int)args[0];
         VRVideo videoInfo = (VRVideo)args[1];
+        // A failed request leaves the view without a video, so a later resume asks again.
+        if (code != 0)
+        {
+            DoOnMainThread.Enqueue(() =>
+            {
+                mView.OnError(Constants.ResultCode.ERROR_NO_DATA, Constants.RequestNetworkFail);
+            });
+            return;
+        }
         DoOnMainThread.Enqueue(() =>
         {
             mView.OnVideoDetailLoaded(videoInfo);

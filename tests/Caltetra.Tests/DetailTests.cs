@@ -38,6 +38,18 @@ namespace Caltetra.Tests
         }
 
         [Fact]
+        public void AnUnknownVideoIdFillsNoDetailAndPlaysNothing()
+        {
+            App.Boot(0, 5, 999);
+            Assert.True(App.RunUntil(() => HostApp.Calls("getVRVideoDetail") == 1));
+            App.Run(10);
+            Assert.False(App.Shows("00:00"));
+            App.Click("VideoDetail(Clone)/PlayButton");
+            App.Run(30);
+            Assert.Equal(0, HostApp.Calls("playOnlineVideo"));
+        }
+
+        [Fact]
         public void OnMobileDataPlayAsksFirstInADialog()
         {
             App.Boot(0, 5, 101);
@@ -75,6 +87,14 @@ namespace Caltetra.Tests
             App.Click("Next");
             Assert.True(App.RunUntil(() => App.Shows("Volcano Rim Hike") && App.Shows("River Market")));
             Assert.False(App.Shows("Coral Reef Dive"));
+        }
+
+        [Fact]
+        public void AnUnknownTopicShowsTheFailurePageAndAsksForNoVideos()
+        {
+            App.Boot(0, 4, 999);
+            Assert.True(App.RunUntil(() => App.Shows(Constants.RequestNetworkFail)));
+            Assert.Equal(0, HostApp.Calls("getVRVideoByTopicData"));
         }
 
         [Fact]
