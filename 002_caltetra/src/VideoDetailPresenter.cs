@@ -30,9 +30,14 @@ public class VideoDetailPresenter : BasePresenter, VideoDetailContract.Presenter
 
     public void OnVRVideoDetailLoaded(params object[] args)
     {
-        isLoading = false;
         int code = (int)args[0];
         VRVideo videoInfo = (VRVideo)args[1];
+        // The video player asks for details too; a reply for another video is not this panel's.
+        if (code == 0 && videoInfo.iId != mVideoId)
+        {
+            return;
+        }
+        isLoading = false;
         // A failed request leaves the view without a video, so a later resume asks again.
         if (code != 0)
         {

@@ -28,7 +28,10 @@ public class VideoLikeView : ContextMono, VideoLikeContract.View
 	void OnEnable()
 	{
 		// A new presenter is made on every enable, so setLikeCount must not run before the first
-		// OnEnable.
+		// OnEnable; the one before it stops listening.
+		if (mPresenter != null) {
+			mPresenter.OnDettachToUI ();
+		}
 		mPresenter = new VideoLikePresenter (this);
 	}
 
@@ -75,6 +78,9 @@ public class VideoLikeView : ContextMono, VideoLikeContract.View
     }
 
 	public void onVideoLikeLoaded (int videoId, bool liked, int unRefreshedCount) {
+		if (videoId != mVideoId) {
+			return;
+		}
 		mLiked = liked;
 		mUnRefreshedCount = unRefreshedCount;
 		if (likeCountImage == null) {
@@ -99,6 +105,9 @@ public class VideoLikeView : ContextMono, VideoLikeContract.View
 
 	public void onVideoLikeCommitted (int errorCode, int videoId)
 	{
+		if (videoId != mVideoId) {
+			return;
+		}
 		if (errorCode == 0) {
 			mLiked = true;
 			// Adds the new like locally so the count goes up before the next server refresh.

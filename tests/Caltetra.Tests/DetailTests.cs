@@ -127,6 +127,51 @@ namespace Caltetra.Tests
             Assert.True(App.Shows("121"));
         }
 
+        /// <summary>Plays the detail's video (the host then switches the player to switchTo, when given), then goes back from the player by its back button, under the content.</summary>
+        static void PlayAndComeBack(int switchTo = 0)
+        {
+            App.Click("VideoDetail(Clone)/PlayButton");
+            Assert.True(App.RunUntil(() => HostApp.VideoPlayer != null && HostApp.VideoPlayer.isPlaying()));
+            if (switchTo != 0)
+            {
+                HostApp.SendMediaItem(switchTo);
+                Assert.True(App.RunUntil(() => new[] { "getVRVideoDetail", "getVideoLike" }.All(n => HostApp.Requests.Any(c => c.Name == n && (int)c.Args[0] == switchTo))));
+                App.Run(5);
+            }
+            App.Click(VRVideoPlayerPanel.Instance.transform.Find("PanelController/BackButton").gameObject);
+            Assert.True(App.RunUntil(() => App.Find("VideoDetail(Clone)/LikeButton") != null));
+        }
+
+        [Fact]
+        public void LikeAfterComingBackFromThePlayerCountsOnce()
+        {
+            App.Boot(0, 5, 101);
+            Assert.True(App.RunUntil(() => App.Shows("120")));
+            PlayAndComeBack();
+            App.Click("VideoDetail(Clone)/LikeButton");
+            Assert.True(App.RunUntil(() => App.Shows("121") || App.Shows("122")));
+            Assert.True(App.Shows("121"));
+        }
+
+        [Fact]
+        public void AnotherVideoInThePlayerLeavesTheDetail()
+        {
+            App.Boot(0, 5, 101);
+            Assert.True(App.RunUntil(() => App.Shows("Coral Reef Dive")));
+            PlayAndComeBack(102);
+            Assert.True(App.Shows("Coral Reef Dive"), App.Log());
+        }
+
+        [Fact]
+        public void AnotherVideosLikesInThePlayerLeaveTheDetailsCount()
+        {
+            App.Boot(0, 5, 101);
+            HostApp.Likes[102] = 1;
+            Assert.True(App.RunUntil(() => App.Shows("120")));
+            PlayAndComeBack(102);
+            Assert.True(App.Shows("120"), App.Log());
+        }
+
         [Fact]
         public void BackFromADetailReachedFromTheMainPageResumesIt()
         {
