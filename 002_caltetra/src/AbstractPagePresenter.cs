@@ -77,7 +77,7 @@ public abstract class AbstractPagePresenter<I> : BasePresenter, IPresenter, IPag
 			var pageNum = mPagesToGet [i];
 			if (pageNum < mPageList.Count) {
 				DoOnMainThread.Enqueue (() => {
-					mView.OnGetPage(pageNum,mPageList[pageNum]);
+					if (mView != null) mView.OnGetPage(pageNum,mPageList[pageNum]);
 				});
 				mPagesToGet.RemoveAt(i);
 			} else {

@@ -44,12 +44,12 @@ public class ClassificationPresenter : IPresenter, ClassificationContract.Presen
             // The event may arrive off the main thread, so view calls are queued to run there.
             DoOnMainThread.Enqueue(delegate ()
             {
-                mView.OnError((int)Constants.ResultCode.ERROR_NO_DATA, Constants.RequestNetworkFail);
+                if (mView != null) mView.OnError((int)Constants.ResultCode.ERROR_NO_DATA, Constants.RequestNetworkFail);
             });
             return;
         }
         DoOnMainThread.Enqueue(delegate () {
-            mView.OnDataLoaded(datas);
+            if (mView != null) mView.OnDataLoaded(datas);
         });
     }
 

@@ -20,7 +20,8 @@ public class JumpUtil
         Logger.Log("Go2VideoDetail " + videoId);
         JumpArgs arg = new JumpArgs();
         arg.Put<int>(KEY_VIDOE_ID, videoId);
-        GameObject go = GameObject.Instantiate(UIContentAssetLoader.Instance.LoadAsset<GameObject>("VideoDetailMovie"));
+        // Type 4 gets the movie layout; every other type uses the generic detail prefab.
+        GameObject go = GameObject.Instantiate(UIContentAssetLoader.Instance.LoadAsset<GameObject>(videoType == 4 ? "VideoDetailMovie" : "VideoDetail"));
         ContentCanvas.Instance.Go2Panel(go.GetComponent<UIPanel>(), arg);
     }
 

@@ -22,6 +22,7 @@ public class LocalPresenter : AbstractPagePresenter<LocalVideo>, IPresenter, Loc
 
     public void OnLocalDataLoaded(params object[] args)
     {
+        isLoading = false;
         // The loader signals "no videos" by passing an empty string in place of the list.
         if (string.Empty.Equals(args[0]))
         {
@@ -60,8 +61,7 @@ public class LocalPresenter : AbstractPagePresenter<LocalVideo>, IPresenter, Loc
 		DispatchData();  // 把数据推送到view UI上 
     }
 	/// <summary>
-	/// Here isLoading is never cleared in the shown code, so LoadData requests local data only once
-	/// for each presenter.
+	/// Only one request is in flight at a time; its reply clears isLoading.
 	/// </summary>
 	public override void LoadData()
     {

@@ -33,16 +33,15 @@ public class VideoCategoryPresenter : AbstractPagePresenter<VRVideo>, VideoCateg
     }
 
     /// <summary>
-    /// isLoading is cleared before the category check, so another category's reply also unblocks
-    /// this presenter's next request.
+    /// Only a reply for this presenter's category clears isLoading and is taken.
     /// </summary>
     public void OnClassificationDataLoaded(params object[] args)
     {
-        isLoading = false;
         int code = (int) args[0];
         int cateId = (int) args[1];
         if (cateId == mCateId)
         {
+            isLoading = false;
             mHasNext = (bool) args[2];
             // The reply itself says whether it was a first page, overriding the local flag before
             // SchedulePage uses it.

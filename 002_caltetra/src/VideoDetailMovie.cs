@@ -134,7 +134,7 @@ public class VideoDetailMovie : UIPanel, VideoDetailContract.View ,IView<VideoDe
 
 		}
 		//使用Star_noHighlight.flash，算出评分后，剩余的部分
-		for (i = Mathf.Max(rateNums, 1); i < 5; i++)
+		for (i = rateNums; i < 5; i++)
 		{
 		  	IconRate[i].sprite = noHoverImage;
 		}
