@@ -97,6 +97,15 @@ public class VideoDetailMovie : UIPanel, VideoDetailContract.View ,IView<VideoDe
 		}
 	}
 
+	private void OnDestroy()
+	{
+		// The presenter stops listening, so a later detail reply no longer reaches this panel.
+		if (mPresenter != null)
+		{
+			mPresenter.OnDettachToUI();
+		}
+	}
+
 
 	private void InitView()
 	{

@@ -106,6 +106,15 @@ public class VideoDetailPanel : UIPanel, VideoDetailContract.View ,IView<VideoDe
 		}
 	}
 
+	private void OnDestroy()
+	{
+		// The presenter stops listening, so a later detail reply no longer reaches this panel.
+		if (mPresenter != null)
+		{
+			mPresenter.OnDettachToUI();
+		}
+	}
+
 	private void InitView()
 	{
 		// Exposure is reported each time the view is filled, including every resume.

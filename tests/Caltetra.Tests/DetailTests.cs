@@ -190,6 +190,21 @@ namespace Caltetra.Tests
         }
 
         [Fact]
+        public void ADetailLeftTakesNoLaterDetailReply()
+        {
+            App.Boot(0, 5, 101);
+            Assert.True(App.RunUntil(() => App.Shows("Coral Reef Dive")));
+            App.Click(App.Find("VideoDetail(Clone)/BackButton"));   // gone with its click
+            Assert.True(App.RunUntil(() => App.Find("VideoDetail(Clone)") == null && Tile("Coral Reef Dive") != null));
+            Assert.True(App.Click(Tile("Coral Reef Dive")));
+            Assert.True(App.RunUntil(() => App.Shows("03:05")));
+            App.Click("VideoDetail(Clone)/PlayButton");   // the player asks for the video's detail too
+            Assert.True(App.RunUntil(() => HostApp.Calls("getVRVideoDetail") >= 2));
+            App.Run(30);
+            Assert.Equal(new[] { 101, 101 }, App.Ids("videoDetailExposure"));
+        }
+
+        [Fact]
         public void BackWithAnEmptyStackFromADetailRebuildsTheMainPage()
         {
             App.Boot(0, 4, 2);
