@@ -28,7 +28,7 @@ public class LocalPresenter : AbstractPagePresenter<LocalVideo>, IPresenter, Loc
         {
             DoOnMainThread.Enqueue(
                     () => {
-                        mView.OnError(Constants.ResultCode.ERROR_NO_DATA, Constants.No_Video);
+                        if (mView != null) mView.OnError(Constants.ResultCode.ERROR_NO_DATA, Constants.No_Video);
                     }
             );
             return;

@@ -39,7 +39,7 @@ public class PanoramaDetailPresenter : AbstractPagePresenter<SSPicture>, IPresen
         ScenerySpotDetail sceneryDetail = (ScenerySpotDetail)args[0];
         DoOnMainThread.Enqueue(
             ()=> {
-                ((PanoramaDetailContract.View)mView).OnPanoramaDetailLoaded(sceneryDetail);
+                if (mView != null) ((PanoramaDetailContract.View)mView).OnPanoramaDetailLoaded(sceneryDetail);
             }
         );
         

@@ -53,13 +53,13 @@ public class TopicDetailPresenter : AbstractPagePresenter<VRVideo>, TopicDetailC
         {
             DoOnMainThread.Enqueue(() =>
             {
-                mView.OnError(Constants.ResultCode.ERROR_NO_DATA, Constants.RequestNetworkFail);
+                if (mView != null) mView.OnError(Constants.ResultCode.ERROR_NO_DATA, Constants.RequestNetworkFail);
             });
             return;
         }
         DoOnMainThread.Enqueue(() =>
         {
-            ((TopicDetailContract.View)mView).OnVRTopicInfoLoaded(topicInfo);
+            if (mView != null) ((TopicDetailContract.View)mView).OnVRTopicInfoLoaded(topicInfo);
         });
     }
 

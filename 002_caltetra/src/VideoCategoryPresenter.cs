@@ -56,7 +56,7 @@ public class VideoCategoryPresenter : AbstractPagePresenter<VRVideo>, VideoCateg
             {
                 DoOnMainThread.Enqueue(() =>
                 {
-                    mView.OnError(Constants.ResultCode.ERROR_NO_DATA, Constants.RequestNetworkFail);
+                    if (mView != null) mView.OnError(Constants.ResultCode.ERROR_NO_DATA, Constants.RequestNetworkFail);
                 });
                 return;
             }

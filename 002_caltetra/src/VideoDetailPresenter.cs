@@ -43,13 +43,13 @@ public class VideoDetailPresenter : BasePresenter, VideoDetailContract.Presenter
         {
             DoOnMainThread.Enqueue(() =>
             {
-                mView.OnError(Constants.ResultCode.ERROR_NO_DATA, Constants.RequestNetworkFail);
+                if (mView != null) mView.OnError(Constants.ResultCode.ERROR_NO_DATA, Constants.RequestNetworkFail);
             });
             return;
         }
         DoOnMainThread.Enqueue(() =>
         {
-            mView.OnVideoDetailLoaded(videoInfo);
+            if (mView != null) mView.OnVideoDetailLoaded(videoInfo);
         });
     }
 
@@ -58,8 +58,8 @@ public class VideoDetailPresenter : BasePresenter, VideoDetailContract.Presenter
         Logger.Log("VideoDetailPresenter OnDettachToUI");
         base.OnDettachToUI();
         EventManager.Remove(EventType.OnVRVideoDetailLoaded, OnVRVideoDetailLoaded);
-        // Cleared after unsubscribing, so a callback already queued on the main thread would find
-        // mView null.
+        // Cleared after unsubscribing; a callback already queued on the main thread then skips the
+        // view.
         mView = null;
     }
 }
