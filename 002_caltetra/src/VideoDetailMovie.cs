@@ -97,6 +97,15 @@ public class VideoDetailMovie : UIPanel, VideoDetailContract.View ,IView<VideoDe
 		}
 	}
 
+	private void OnDestroy()
+	{
+		// The presenter stops listening, so a later detail reply no longer reaches this panel.
+		if (mPresenter != null)
+		{
+			mPresenter.OnDettachToUI();
+		}
+	}
+
 
 	private void InitView()
 	{
@@ -134,7 +143,7 @@ public class VideoDetailMovie : UIPanel, VideoDetailContract.View ,IView<VideoDe
 
 		}
 		//使用Star_noHighlight.flash，算出评分后，剩余的部分
-		for (i = Mathf.Max(rateNums, 1); i < 5; i++)
+		for (i = rateNums; i < 5; i++)
 		{
 		  	IconRate[i].sprite = noHoverImage;
 		}

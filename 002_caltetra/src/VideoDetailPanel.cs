@@ -106,6 +106,15 @@ public class VideoDetailPanel : UIPanel, VideoDetailContract.View ,IView<VideoDe
 		}
 	}
 
+	private void OnDestroy()
+	{
+		// The presenter stops listening, so a later detail reply no longer reaches this panel.
+		if (mPresenter != null)
+		{
+			mPresenter.OnDettachToUI();
+		}
+	}
+
 	private void InitView()
 	{
 		// Exposure is reported each time the view is filled, including every resume.
@@ -180,7 +189,7 @@ public class VideoDetailPanel : UIPanel, VideoDetailContract.View ,IView<VideoDe
 
 		}
 		//使用Star_noHighlight.flash，算出评分后，剩余的部分
-		for (i = Mathf.Max(rateNums, 1); i < 5; i++)
+		for (i = rateNums; i < 5; i++)
 		{
 			IconRate[i].sprite = noHoverImage;
 		}

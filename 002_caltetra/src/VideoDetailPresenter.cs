@@ -20,7 +20,7 @@ public class VideoDetailPresenter : BasePresenter, VideoDetailContract.Presenter
 
     public void LoadVideoDetail()
     {
-        // Repeated calls are ignored after the first, because nothing here ever resets isLoading.
+        // Repeated calls are ignored while a request is pending; its reply clears isLoading.
         if (!isLoading)
         {
             isLoading = true;
@@ -30,12 +30,26 @@ public class VideoDetailPresenter : BasePresenter, VideoDetailContract.Presenter
 
     public void OnVRVideoDetailLoaded(params object[] args)
     {
-        // The code is not checked; the view receives videoInfo whatever the outcome.
         int code = (int)args[0];
         VRVideo videoInfo = (VRVideo)args[1];
+        // The video player asks for details too; a reply for another video is not this panel's.
+        if (code == 0 && videoInfo.iId != mVideoId)
+        {
+            return;
+        }
+        isLoading = false;
+        // A failed request leaves the view without a video, so a later resume asks again.
+        if (code != 0)
+        {
+            DoOnMainThread.Enqueue(() =>
+            {
+                if (mView != null) mView.OnError(Constants.ResultCode.ERROR_NO_DATA, Constants.RequestNetworkFail);
+            });
+            return;
+        }
         DoOnMainThread.Enqueue(() =>
         {
-            mView.OnVideoDetailLoaded(videoInfo);
+            if (mView != null) mView.OnVideoDetailLoaded(videoInfo);
         });
     }
 
@@ -44,8 +58,8 @@ public class VideoDetailPresenter : BasePresenter, VideoDetailContract.Presenter
         Logger.Log("VideoDetailPresenter OnDettachToUI");
         base.OnDettachToUI();
         EventManager.Remove(EventType.OnVRVideoDetailLoaded, OnVRVideoDetailLoaded);
-        // Cleared after unsubscribing, so a callback already queued on the main thread would find
-        // mView null.
+        // Cleared after unsubscribing; a callback already queued on the main thread then skips the
+        // view.
         mView = null;
     }
 }

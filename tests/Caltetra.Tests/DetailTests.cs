@@ -38,6 +38,18 @@ namespace Caltetra.Tests
         }
 
         [Fact]
+        public void AnUnknownVideoIdFillsNoDetailAndPlaysNothing()
+        {
+            App.Boot(0, 5, 999);
+            Assert.True(App.RunUntil(() => HostApp.Calls("getVRVideoDetail") == 1));
+            App.Run(10);
+            Assert.False(App.Shows("00:00"));
+            App.Click("VideoDetail(Clone)/PlayButton");
+            App.Run(30);
+            Assert.Equal(0, HostApp.Calls("playOnlineVideo"));
+        }
+
+        [Fact]
         public void OnMobileDataPlayAsksFirstInADialog()
         {
             App.Boot(0, 5, 101);
@@ -78,6 +90,14 @@ namespace Caltetra.Tests
         }
 
         [Fact]
+        public void AnUnknownTopicShowsTheFailurePageAndAsksForNoVideos()
+        {
+            App.Boot(0, 4, 999);
+            Assert.True(App.RunUntil(() => App.Shows(Constants.RequestNetworkFail)));
+            Assert.Equal(0, HostApp.Calls("getVRVideoByTopicData"));
+        }
+
+        [Fact]
         public void PanoramaDetailPagesItsPicturesAndPlaysThePictureClicked()
         {
             App.Boot(0, 7, 301);
@@ -107,6 +127,51 @@ namespace Caltetra.Tests
             Assert.True(App.Shows("121"));
         }
 
+        /// <summary>Plays the detail's video (the host then switches the player to switchTo, when given), then goes back from the player by its back button, under the content.</summary>
+        static void PlayAndComeBack(int switchTo = 0)
+        {
+            App.Click("VideoDetail(Clone)/PlayButton");
+            Assert.True(App.RunUntil(() => HostApp.VideoPlayer != null && HostApp.VideoPlayer.isPlaying()));
+            if (switchTo != 0)
+            {
+                HostApp.SendMediaItem(switchTo);
+                Assert.True(App.RunUntil(() => new[] { "getVRVideoDetail", "getVideoLike" }.All(n => HostApp.Requests.Any(c => c.Name == n && (int)c.Args[0] == switchTo))));
+                App.Run(5);
+            }
+            App.Click(VRVideoPlayerPanel.Instance.transform.Find("PanelController/BackButton").gameObject);
+            Assert.True(App.RunUntil(() => App.Find("VideoDetail(Clone)/LikeButton") != null));
+        }
+
+        [Fact]
+        public void LikeAfterComingBackFromThePlayerCountsOnce()
+        {
+            App.Boot(0, 5, 101);
+            Assert.True(App.RunUntil(() => App.Shows("120")));
+            PlayAndComeBack();
+            App.Click("VideoDetail(Clone)/LikeButton");
+            Assert.True(App.RunUntil(() => App.Shows("121") || App.Shows("122")));
+            Assert.True(App.Shows("121"));
+        }
+
+        [Fact]
+        public void AnotherVideoInThePlayerLeavesTheDetail()
+        {
+            App.Boot(0, 5, 101);
+            Assert.True(App.RunUntil(() => App.Shows("Coral Reef Dive")));
+            PlayAndComeBack(102);
+            Assert.True(App.Shows("Coral Reef Dive"), App.Log());
+        }
+
+        [Fact]
+        public void AnotherVideosLikesInThePlayerLeaveTheDetailsCount()
+        {
+            App.Boot(0, 5, 101);
+            HostApp.Likes[102] = 1;
+            Assert.True(App.RunUntil(() => App.Shows("120")));
+            PlayAndComeBack(102);
+            Assert.True(App.Shows("120"), App.Log());
+        }
+
         [Fact]
         public void BackFromADetailReachedFromTheMainPageResumesIt()
         {
@@ -122,6 +187,21 @@ namespace Caltetra.Tests
             Assert.Same(main, ContentCanvas.Instance.CurrPanel.gameObject);
             Assert.True(main.GetComponent<CanvasGroup>().blocksRaycasts);
             Assert.NotNull(Tile("Coral Reef Dive"));
+        }
+
+        [Fact]
+        public void ADetailLeftTakesNoLaterDetailReply()
+        {
+            App.Boot(0, 5, 101);
+            Assert.True(App.RunUntil(() => App.Shows("Coral Reef Dive")));
+            App.Click(App.Find("VideoDetail(Clone)/BackButton"));   // gone with its click
+            Assert.True(App.RunUntil(() => App.Find("VideoDetail(Clone)") == null && Tile("Coral Reef Dive") != null));
+            Assert.True(App.Click(Tile("Coral Reef Dive")));
+            Assert.True(App.RunUntil(() => App.Shows("03:05")));
+            App.Click("VideoDetail(Clone)/PlayButton");   // the player asks for the video's detail too
+            Assert.True(App.RunUntil(() => HostApp.Calls("getVRVideoDetail") >= 2));
+            App.Run(30);
+            Assert.Equal(new[] { 101, 101 }, App.Ids("videoDetailExposure"));
         }
 
         [Fact]
