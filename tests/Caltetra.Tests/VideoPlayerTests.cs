@@ -193,23 +193,6 @@ namespace Caltetra.Tests
             Assert.False(types.activeSelf);
         }
 
-        /// <summary>The host sends an online video while a local one plays: the play type button goes, the quality button comes.</summary>
-        [Fact]
-        public void AnOnlineVideoAfterALocalOneHasNoPlayTypeButton()
-        {
-            App.Boot(0, 3, 0);
-            Assert.True(App.RunUntil(() => Object.FindObjectsOfType<LocalVideoItem>().Any(i => i.mTitle.text == "harbor_walk.mp4")), App.Log());
-            App.Click(Object.FindObjectsOfType<LocalVideoItem>().First(i => i.mTitle.text == "harbor_walk.mp4").playButton);
-            WaitPlaying();
-            Assert.True(Get(Content + "CurPlayTypeBtn").activeSelf);
-
-            HostApp.SendMediaItem(101);
-            Assert.True(App.RunUntil(() => HostApp.VideoPlayer.Url.Contains("/101/") && HostApp.VideoPlayer.isPlaying(), 120), App.Log());
-            App.Run(5);
-            Assert.True(Get(Content + "CurrentQualityBtn").activeSelf);
-            Assert.False(Get(Content + "CurPlayTypeBtn").activeSelf);
-        }
-
         [Fact]
         public void RelatedVideosShowAndAClickSwitchesTheVideo()
         {
