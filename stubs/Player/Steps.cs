@@ -92,15 +92,20 @@ namespace Player
 
         static void Head(Quaternion rotation) { GvrViewer.Instance.HeadPose = new Pose3D(GvrViewer.Instance.HeadPose.Position, rotation); }
 
+        /// <summary>Turns the head at the middle of the object.</summary>
+        public static void Aim(GameObject target)
+        {
+            Transform head = GameObject.FindWithTag("MainCamera").transform;
+            Head(Quaternion.Inverse(head.parent.rotation) * Quaternion.LookRotation(Middle(target) - head.position));
+        }
+
         /// <summary>
         /// Turns the head at the middle of the object, stays the dwell time, then faces away (behind).
         /// False (said on output) when the gaze ray hit something else first.
         /// </summary>
         public static bool Gaze(GameObject target, TextWriter output = null)
         {
-            Transform head = GameObject.FindWithTag("MainCamera").transform;
-            Vector3 from = head.position;
-            Head(Quaternion.Inverse(head.parent.rotation) * Quaternion.LookRotation(Middle(target) - from));
+            Aim(target);
             Player.RunFrame();
             bool reached = Reaches("gaze", target, output);
             Player.RunSeconds(Dwell - UnityEngine.StandIn.Frames.Step);

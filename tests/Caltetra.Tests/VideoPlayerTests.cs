@@ -161,9 +161,8 @@ namespace Caltetra.Tests
             GameObject item = list.GetComponentsInChildren<Text>().First(t => t.text == "高清").transform.parent.gameObject;
             foreach (GameObject at in new[] { item, null, Get(Content + "CurrentQualityBtn"), null, item })
             {
-                Transform head = GameObject.FindWithTag("MainCamera").transform;
                 if (at == null) App.Look(0, 180);
-                else GvrViewer.Instance.HeadPose = new Pose3D(Vector3.zero, Quaternion.Inverse(head.parent.rotation) * Quaternion.LookRotation(at.transform.position - head.position));
+                else Player.Steps.Aim(at);
                 App.Run(12);
             }
             App.Run(30);
