@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using Fenrelor;
-using ZionTrackedController = Fenrelor.FenrelorTrackedController;
 
 /// <summary>
 /// Re-centres the view by yawing the camera rig so the head's current heading becomes forward;
@@ -73,11 +72,11 @@ public class AdjustPanel : MonoBehaviour
         if (controllerConnected == true)
         {
             adjustTrigger.SetActive(false);
-            if (ZionTrackedController.GetButtonDown(ZionController.Index.Right, ZionController.Button.Menu))
+            if (FenrelorTrackedController.GetButtonDown(ZionController.Index.Right, ZionController.Button.Menu))
             {
                 menuBtnDownTime = Time.time;
             }
-            else if (ZionTrackedController.GetButton(ZionController.Index.Right, ZionController.Button.Menu))
+            else if (FenrelorTrackedController.GetButton(ZionController.Index.Right, ZionController.Button.Menu))
             {
                 // Fires once per hold: after firing, menuBtnDownTime becomes float.MaxValue, so
                 // the difference stays negative until the next press.
@@ -88,7 +87,7 @@ public class AdjustPanel : MonoBehaviour
                     menuBtnDownTime = float.MaxValue;
                 }
             }
-            else if (ZionTrackedController.GetButtonUp(ZionController.Index.Right, ZionController.Button.Menu))
+            else if (FenrelorTrackedController.GetButtonUp(ZionController.Index.Right, ZionController.Button.Menu))
             {
                 menuBtnDownTime = float.MaxValue;
             }

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using ZionImageDownloader = FenrelorImageDownloader;
 
 /// <summary>
 /// Created by ImageLoader.Load; Into and IntoNatvie hand the URL to Unity2AndroidProxy.
@@ -21,7 +20,7 @@ public class ImageRequest: IRequest
 		Unity2AndroidProxy.Instance.getImage(url,new ImageWorker(image));
 	}
 
-	public virtual void IntoNatvie(ZionImageDownloader.ImageDownLoadCallback callback){
+	public virtual void IntoNatvie(FenrelorImageDownloader.ImageDownLoadCallback callback){
 		Logger.Log(this.ToString()+" IntoNatvie url = "+url);
 		Unity2AndroidProxy.Instance.getNativeImage(url,new ImageWorker(callback));
 	}
@@ -30,7 +29,7 @@ public class ImageRequest: IRequest
 	/// One worker per URL is shared through ImageWorkerManager; only the request that creates it
 	/// calls Start, later ones just join.
 	/// </summary>
-	private void SchduleWorker (ZionImageDownloader.ImageDownLoadCallback callback)
+	private void SchduleWorker (FenrelorImageDownloader.ImageDownLoadCallback callback)
 	{
 		worker = ImageWorkerManager.Instance.GetWorker (url);
 		

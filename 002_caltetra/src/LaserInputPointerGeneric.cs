@@ -1,6 +1,5 @@
 using UnityEngine;
 using Fenrelor;
-using ZionTrackedController = Fenrelor.FenrelorTrackedController;
 
 /// <summary>
 /// Laser driven by the right tracked controller's Enter button.
@@ -23,11 +22,11 @@ public class LaserInputPointerGeneric : VRBrowser.LaserInputPointer {
 
 
     public override bool PointerPressed() {
-        return ZionTrackedController.GetButtonDown(ZionController.Index.Right, ZionController.Button.Enter);
+        return FenrelorTrackedController.GetButtonDown(ZionController.Index.Right, ZionController.Button.Enter);
     }
 
     public override bool PointerReleased() {
-        return ZionTrackedController.GetButtonUp(ZionController.Index.Right, ZionController.Button.Enter);
+        return FenrelorTrackedController.GetButtonUp(ZionController.Index.Right, ZionController.Button.Enter);
     }
 
     public override Ray InpuptRay() {

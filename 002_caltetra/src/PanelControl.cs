@@ -1,7 +1,6 @@
 using System.Collections;
 using UnityEngine;
 using Fenrelor;
-using ZionTransform = Fenrelor.FenrelorTransform;
 
 /// <summary>
 /// Keeps the menu panel on a sphere around the viewer that follows head yaw, and shows the
@@ -76,7 +75,7 @@ public class PanelControl : MonoBehaviour
 		if (args.Length <= 0)
 			return;
 
-		var pose = (ZionTransform)args[0];
+		var pose = (FenrelorTransform)args[0];
 		float yaw = pose.rotation.eulerAngles.y + cameraRig.eulerAngles.y;
 		// Spherical to Cartesian: with pitch 0 and yaw 90, the panel sits at (distance, 0, 0).
 		transform.position = new Vector3(distance*Mathf.Cos(pitch*Mathf.Deg2Rad)*Mathf.Sin(yaw*Mathf.Deg2Rad), distance*Mathf.Sin(pitch*Mathf.Deg2Rad), distance*Mathf.Cos(pitch*Mathf.Deg2Rad)*Mathf.Cos(yaw*Mathf.Deg2Rad));

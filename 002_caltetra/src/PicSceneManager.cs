@@ -4,7 +4,6 @@ using FenrelorGameFramework;
 using System.Collections.Generic;
 using VRBrowser;
 using Fenrelor;
-using FenrelorController = Fenrelor.ZionController;
 using Nortavik.Audio;
 
 /// <summary>
@@ -112,14 +111,14 @@ public class PicSceneManager : QMonoSingleton<PicSceneManager>
 				int targetIndex = mCurSelectedIndex;
 				//向左向右键的快捷键切换; at the first or last picture, or before the spot's pictures
 				// arrive, the press is ignored.
-				if(FenrelorTrackedController.GetButtonUp(FenrelorController.Index.Right, FenrelorController.Button.DpadLeft) && targetIndex > 0){
+				if(FenrelorTrackedController.GetButtonUp(ZionController.Index.Right, ZionController.Button.DpadLeft) && targetIndex > 0){
 					// The thumbnail's Play checks the selection and the idle state again before
 					// loading.
 					targetIndex--;
 					ThumbnailsData data = ImageList.GetComponent<ThumbnailsList>().data[targetIndex];
 					ThumbnailsItem item = (ThumbnailsItem)data.item;
 					item.Play();
-				}else if(FenrelorTrackedController.GetButtonUp(FenrelorController.Index.Right, FenrelorController.Button.DpadRight) && ssPictureList != null && targetIndex < ssPictureList.Count - 1){
+				}else if(FenrelorTrackedController.GetButtonUp(ZionController.Index.Right, ZionController.Button.DpadRight) && ssPictureList != null && targetIndex < ssPictureList.Count - 1){
 					targetIndex++;
 					ThumbnailsData data = ImageList.GetComponent<ThumbnailsList>().data[targetIndex];
 					ThumbnailsItem item = (ThumbnailsItem)data.item;
@@ -127,7 +126,7 @@ public class PicSceneManager : QMonoSingleton<PicSceneManager>
 				}
 			}
 			//Enter显示控制器
-			if(!ImgBwCtrl.activeSelf && FenrelorTrackedController.GetButtonUp(FenrelorController.Index.Right, FenrelorController.Button.Enter)) {
+			if(!ImgBwCtrl.activeSelf && FenrelorTrackedController.GetButtonUp(ZionController.Index.Right, ZionController.Button.Enter)) {
 				ShowImageBrowserConttroller(true);
 				ImageList.SetActive(true);
 				Buttons.SetActive(true);
@@ -138,7 +137,7 @@ public class PicSceneManager : QMonoSingleton<PicSceneManager>
 				ImgBwCtrl.transform.position = mCameraHead.position + mCameraHead.forward * distance;
 			}
 			//Back返回
-			if(FenrelorTrackedController.GetButtonUp(FenrelorController.Index.Right, FenrelorController.Button.Back)){
+			if(FenrelorTrackedController.GetButtonUp(ZionController.Index.Right, ZionController.Button.Back)){
 				Buttons.GetComponentInChildren<BackBtnCtrl>(true).DoBack();
 			}
 			// Controller mode returns here, so the head-pitch logic below never runs in it.

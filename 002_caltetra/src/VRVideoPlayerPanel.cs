@@ -7,8 +7,6 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using VRBrowser;
 using Fenrelor;
-using ZionTrackedController = Fenrelor.FenrelorTrackedController;
-using ZionTransform = Fenrelor.FenrelorTransform;
 
 /// <summary>
 /// Single scene-level player panel: owns the native VideoPlayer, receives its events and switches
@@ -482,8 +480,8 @@ public class VRVideoPlayerPanel : MonoBehaviour, VideoPlayer.IEventListener
         // Menu or Enter toggles the panel. In head-locked cinema mode only the controller bar is
         // shown, without the content panel.
         if (!mPanelController.activeSelf &&
-            (ZionTrackedController.GetButtonUp(ZionController.Index.Right, ZionController.Button.Menu) ||
-            ZionTrackedController.GetButtonUp(ZionController.Index.Right, ZionController.Button.Enter)))
+            (FenrelorTrackedController.GetButtonUp(ZionController.Index.Right, ZionController.Button.Menu) ||
+            FenrelorTrackedController.GetButtonUp(ZionController.Index.Right, ZionController.Button.Enter)))
         {
             if (!mIsInCinemaLockedMode)
             {
@@ -495,16 +493,16 @@ public class VRVideoPlayerPanel : MonoBehaviour, VideoPlayer.IEventListener
             }
         }
         else if (mPanelController.activeSelf && !mIsEnterPanelArea &&
-           (ZionTrackedController.GetButtonUp(ZionController.Index.Right, ZionController.Button.Menu) ||
-           ZionTrackedController.GetButtonUp(ZionController.Index.Right, ZionController.Button.Enter)))
+           (FenrelorTrackedController.GetButtonUp(ZionController.Index.Right, ZionController.Button.Menu) ||
+           FenrelorTrackedController.GetButtonUp(ZionController.Index.Right, ZionController.Button.Enter)))
         {
             mPanelControllerComponent.HidePanelNow();
         }
-        else if (ZionTrackedController.GetButtonUp(ZionController.Index.Right, ZionController.Button.Back))
+        else if (FenrelorTrackedController.GetButtonUp(ZionController.Index.Right, ZionController.Button.Back))
         {
             mPanelControllerComponent.OnPointerClickForBackBtn();
         }
-        else if (ZionTrackedController.GetButtonUp(ZionController.Index.Right, ZionController.Button.Increase))
+        else if (FenrelorTrackedController.GetButtonUp(ZionController.Index.Right, ZionController.Button.Increase))
         {
             // Each press changes volume by 1/12, so 12 presses go from 0 to full; the result is
             // clamped to 0..1.
@@ -515,7 +513,7 @@ public class VRVideoPlayerPanel : MonoBehaviour, VideoPlayer.IEventListener
             }
             mPlayer.SetVolume(volume);
         }
-        else if (ZionTrackedController.GetButtonUp(ZionController.Index.Right, ZionController.Button.Decrease))
+        else if (FenrelorTrackedController.GetButtonUp(ZionController.Index.Right, ZionController.Button.Decrease))
         {
             float volume = mPlayer.GetVolume() - 1.0f / 12.0f;
             if (volume < 0)
@@ -944,7 +942,7 @@ public class VRVideoPlayerPanel : MonoBehaviour, VideoPlayer.IEventListener
         {
             return;
         }
-        ZionTransform t = (ZionTransform)args[0];
+        FenrelorTransform t = (FenrelorTransform)args[0];
 
         Quaternion rotation = mZionVR.rotation * t.rotation;
 

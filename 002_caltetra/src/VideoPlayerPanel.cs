@@ -2,8 +2,6 @@ using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
 using Fenrelor;
-using ZionTrackedController = Fenrelor.FenrelorTrackedController;
-using ZionTransform = Fenrelor.FenrelorTransform;
 
 public class VideoPlayerPanel : MonoBehaviour, VideoPlayer.IEventListener
 {
@@ -689,8 +687,8 @@ public class VideoPlayerPanel : MonoBehaviour, VideoPlayer.IEventListener
     {
         if (mPanelController.activeSelf == false)
         {
-            if (ZionTrackedController.GetButtonUp(ZionController.Index.Right, ZionController.Button.Menu)
-                || ZionTrackedController.GetButtonUp(ZionController.Index.Right, ZionController.Button.Enter))
+            if (FenrelorTrackedController.GetButtonUp(ZionController.Index.Right, ZionController.Button.Menu)
+                || FenrelorTrackedController.GetButtonUp(ZionController.Index.Right, ZionController.Button.Enter))
             {
                 ShowPanel(true);
                 return;
@@ -700,8 +698,8 @@ public class VideoPlayerPanel : MonoBehaviour, VideoPlayer.IEventListener
         {
             if (mIsEnterPanelArea == false)
             {
-                if (ZionTrackedController.GetButtonUp(ZionController.Index.Right, ZionController.Button.Menu)
-                || ZionTrackedController.GetButtonUp(ZionController.Index.Right, ZionController.Button.Enter))
+                if (FenrelorTrackedController.GetButtonUp(ZionController.Index.Right, ZionController.Button.Menu)
+                || FenrelorTrackedController.GetButtonUp(ZionController.Index.Right, ZionController.Button.Enter))
                 {
                     HidePanelNow();
                     return;
@@ -709,11 +707,11 @@ public class VideoPlayerPanel : MonoBehaviour, VideoPlayer.IEventListener
             }
         }
 
-        if (ZionTrackedController.GetButtonUp(ZionController.Index.Right, ZionController.Button.Back))
+        if (FenrelorTrackedController.GetButtonUp(ZionController.Index.Right, ZionController.Button.Back))
         {
             OnPointerClickForBackBtn();
         }
-        else if (ZionTrackedController.GetButtonUp(ZionController.Index.Right, ZionController.Button.Increase))
+        else if (FenrelorTrackedController.GetButtonUp(ZionController.Index.Right, ZionController.Button.Increase))
         {
             // Each volume key press changes the volume by one twelfth and clamps it to the range 0
             // to 1. For example, from 0.95 a press up gives 1.0.
@@ -724,7 +722,7 @@ public class VideoPlayerPanel : MonoBehaviour, VideoPlayer.IEventListener
             }
             mPlayer.SetVolume(tempval);
         }
-        else if (ZionTrackedController.GetButtonUp(ZionController.Index.Right, ZionController.Button.Decrease))
+        else if (FenrelorTrackedController.GetButtonUp(ZionController.Index.Right, ZionController.Button.Decrease))
         {
             float tempval = mPlayer.GetVolume() - 1.0f / 12;
             if (tempval < 0f)
@@ -1339,7 +1337,7 @@ public class VideoPlayerPanel : MonoBehaviour, VideoPlayer.IEventListener
             return;
         }
 
-        ZionTransform transform = (ZionTransform)args[0];
+        FenrelorTransform transform = (FenrelorTransform)args[0];
         // Adds the rig yaw to the head yaw so the panel follows the head in world space even when
         // the rig itself is turned.
         float yaw = transform.rotation.eulerAngles.y + mCameraRig.eulerAngles.y;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using FenrelorEvent = Fenrelor.ZionEvent;
 
 namespace Fenrelor
 {
@@ -35,9 +34,9 @@ public class FenrelorRenderModel : MonoBehaviour
 	/// </summary>
 	void OnDisable()
 	{
-		FenrelorEvent.Remove("model_changed", OnModelChanged);
-		FenrelorEvent.Remove("hide_model", OnHideModel);
-		FenrelorEvent.Remove("vr_focus", OnVRFocus);
+		ZionEvent.Remove("model_changed", OnModelChanged);
+		ZionEvent.Remove("hide_model", OnHideModel);
+		ZionEvent.Remove("vr_focus", OnVRFocus);
 	}
 
 	public void SetDeviceIndex(uint index)
@@ -47,13 +46,13 @@ public class FenrelorRenderModel : MonoBehaviour
 		// A real index shows the model and reloads it; uint.MaxValue hides it. The hide_model
 		// event goes to every listener, not just this model.
 		if (index != uint.MaxValue) {
-			FenrelorEvent.Send("hide_model", false);
+			ZionEvent.Send("hide_model", false);
 
 			if (renderModel != null) {
 				renderModel.LoadRenderModel(index, gameObject);
 			}
 		} else {
-			FenrelorEvent.Send("hide_model", true);
+			ZionEvent.Send("hide_model", true);
 		}
 	}
 

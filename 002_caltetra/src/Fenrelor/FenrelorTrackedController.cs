@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using FenrelorController = Fenrelor.ZionController;
 
 namespace Fenrelor
 {
@@ -113,7 +112,7 @@ public class FenrelorTrackedController : MonoBehaviour
 
 			// Every index other than 1 is reported as Right, including indices that received no
 			// per-hand handlers.
-			FenrelorController.Index controllerType = index == 1 ? FenrelorController.Index.Left : FenrelorController.Index.Right;
+			ZionController.Index controllerType = index == 1 ? ZionController.Index.Left : ZionController.Index.Right;
 
 			// Per-hand handlers first, then the shared ones; both calls get the same hand type.
 			controller.Notify(
@@ -138,13 +137,13 @@ public class FenrelorTrackedController : MonoBehaviour
 	/// Index.None prefers the right hand and falls back to left when right is absent. Every query
 	/// below repeats this selection.
 	/// </summary>
-	public static bool GetButton(FenrelorController.Index index, FenrelorController.Button id)
+	public static bool GetButton(ZionController.Index index, ZionController.Button id)
 	{
 		FenrelorTrackedController controller;
 
-		if (index == FenrelorController.Index.Left) {
+		if (index == ZionController.Index.Left) {
 			controller = left;
-		} else if (index == FenrelorController.Index.Right) {
+		} else if (index == ZionController.Index.Right) {
 			controller = right;
 		} else {
 			controller = right;
@@ -162,7 +161,7 @@ public class FenrelorTrackedController : MonoBehaviour
 		}
 
 		// to support Touchpad button on both hands
-		if (index == FenrelorController.Index.None &&
+		if (index == ZionController.Index.None &&
 			controller == right &&
 			left != null) {
 			return left.controller.GetButton(id);
@@ -171,13 +170,13 @@ public class FenrelorTrackedController : MonoBehaviour
 		return false;
 	}
 
-	public static bool GetButtonDown(FenrelorController.Index index, FenrelorController.Button id)
+	public static bool GetButtonDown(ZionController.Index index, ZionController.Button id)
 	{
 		FenrelorTrackedController controller;
 
-		if (index == FenrelorController.Index.Left) {
+		if (index == ZionController.Index.Left) {
 			controller = left;
-		} else if (index == FenrelorController.Index.Right) {
+		} else if (index == ZionController.Index.Right) {
 			controller = right;
 		} else {
 			controller = right;
@@ -195,7 +194,7 @@ public class FenrelorTrackedController : MonoBehaviour
 		}
 
 		// to support Touchpad button on both hands
-		if (index == FenrelorController.Index.None &&
+		if (index == ZionController.Index.None &&
 			controller == right &&
 			left != null) {
 			return left.controller.GetButtonDown(id);
@@ -204,13 +203,13 @@ public class FenrelorTrackedController : MonoBehaviour
 		return false;
 	}
 
-	public static bool GetButtonUp(FenrelorController.Index index, FenrelorController.Button id)
+	public static bool GetButtonUp(ZionController.Index index, ZionController.Button id)
 	{
 		FenrelorTrackedController controller;
 
-		if (index == FenrelorController.Index.Left) {
+		if (index == ZionController.Index.Left) {
 			controller = left;
-		} else if (index == FenrelorController.Index.Right) {
+		} else if (index == ZionController.Index.Right) {
 			controller = right;
 		} else {
 			controller = right;
@@ -228,7 +227,7 @@ public class FenrelorTrackedController : MonoBehaviour
 		}
 
 		// to support Touchpad button on both hands
-		if (index == FenrelorController.Index.None &&
+		if (index == ZionController.Index.None &&
 			controller == right &&
 			left != null) {
 			return left.controller.GetButtonUp(id);
@@ -237,13 +236,13 @@ public class FenrelorTrackedController : MonoBehaviour
 		return false;
 	}
 
-	public static bool GetTouch(FenrelorController.Index index, FenrelorController.Button id)
+	public static bool GetTouch(ZionController.Index index, ZionController.Button id)
 	{
 		FenrelorTrackedController controller;
 
-		if (index == FenrelorController.Index.Left) {
+		if (index == ZionController.Index.Left) {
 			controller = left;
-		} else if (index == FenrelorController.Index.Right) {
+		} else if (index == ZionController.Index.Right) {
 			controller = right;
 		} else {
 			controller = right;
@@ -261,7 +260,7 @@ public class FenrelorTrackedController : MonoBehaviour
 		}
 
 		// to support Touchpad button on both hands
-		if (index == FenrelorController.Index.None &&
+		if (index == ZionController.Index.None &&
 			controller == right &&
 			left != null) {
 			return left.controller.GetTouch(id);
@@ -270,13 +269,13 @@ public class FenrelorTrackedController : MonoBehaviour
 		return false;
 	}
 
-	public static bool GetTouchDown(FenrelorController.Index index, FenrelorController.Button id)
+	public static bool GetTouchDown(ZionController.Index index, ZionController.Button id)
 	{
 		FenrelorTrackedController controller;
 
-		if (index == FenrelorController.Index.Left) {
+		if (index == ZionController.Index.Left) {
 			controller = left;
-		} else if (index == FenrelorController.Index.Right) {
+		} else if (index == ZionController.Index.Right) {
 			controller = right;
 		} else {
 			controller = right;
@@ -294,7 +293,7 @@ public class FenrelorTrackedController : MonoBehaviour
 		}
 
 		// to support Touchpad button on both hands
-		if (index == FenrelorController.Index.None &&
+		if (index == ZionController.Index.None &&
 			controller == right &&
 			left != null) {
 			return left.controller.GetTouchDown(id);
@@ -303,13 +302,13 @@ public class FenrelorTrackedController : MonoBehaviour
 		return false;
 	}
 
-	public static bool GetTouchUp(FenrelorController.Index index, FenrelorController.Button id)
+	public static bool GetTouchUp(ZionController.Index index, ZionController.Button id)
 	{
 		FenrelorTrackedController controller;
 
-		if (index == FenrelorController.Index.Left) {
+		if (index == ZionController.Index.Left) {
 			controller = left;
-		} else if (index == FenrelorController.Index.Right) {
+		} else if (index == ZionController.Index.Right) {
 			controller = right;
 		} else {
 			controller = right;
@@ -327,7 +326,7 @@ public class FenrelorTrackedController : MonoBehaviour
 		}
 
 		// to support Touchpad button on both hands
-		if (index == FenrelorController.Index.None &&
+		if (index == ZionController.Index.None &&
 			controller == right &&
 			left != null) {
 			return left.controller.GetTouchUp(id);
@@ -336,13 +335,13 @@ public class FenrelorTrackedController : MonoBehaviour
 		return false;
 	}
 
-	public static bool GetAxis(FenrelorController.Index index, FenrelorController.Button id, ref Vector2 axis)
+	public static bool GetAxis(ZionController.Index index, ZionController.Button id, ref Vector2 axis)
 	{
 		FenrelorTrackedController controller;
 
-		if (index == FenrelorController.Index.Left) {
+		if (index == ZionController.Index.Left) {
 			controller = left;
-		} else if (index == FenrelorController.Index.Right) {
+		} else if (index == ZionController.Index.Right) {
 			controller = right;
 		} else {
 			controller = right;
@@ -360,7 +359,7 @@ public class FenrelorTrackedController : MonoBehaviour
 		}
 
 		// to support Touchpad button on both hands
-		if (index == FenrelorController.Index.None &&
+		if (index == ZionController.Index.None &&
 			controller == right &&
 			left != null) {
 			return left.controller.GetAxis(id, ref axis);
@@ -373,13 +372,13 @@ public class FenrelorTrackedController : MonoBehaviour
 	/// Converts the velocity into world space through the tracked object's origin, or its parent
 	/// when origin is unset; with neither, it stays in tracking space.
 	/// </summary>
-	public static Vector3 GetVelocity(FenrelorController.Index index)
+	public static Vector3 GetVelocity(ZionController.Index index)
 	{
 		FenrelorTrackedController controller;
 
-		if (index == FenrelorController.Index.Left) {
+		if (index == ZionController.Index.Left) {
 			controller = left;
-		} else if (index == FenrelorController.Index.Right) {
+		} else if (index == ZionController.Index.Right) {
 			controller = right;
 		} else {
 			controller = right;
@@ -408,13 +407,13 @@ public class FenrelorTrackedController : MonoBehaviour
 		return velocity;
 	}
 
-	public static Vector3 GetAngularVelocity(FenrelorController.Index index)
+	public static Vector3 GetAngularVelocity(ZionController.Index index)
 	{
 		FenrelorTrackedController controller;
 
-		if (index == FenrelorController.Index.Left) {
+		if (index == ZionController.Index.Left) {
 			controller = left;
-		} else if (index == FenrelorController.Index.Right) {
+		} else if (index == ZionController.Index.Right) {
 			controller = right;
 		} else {
 			controller = right;
@@ -442,13 +441,13 @@ public class FenrelorTrackedController : MonoBehaviour
 		return angularVelocity;
 	}
 
-	public static void GetPose(FenrelorController.Index index, ref FenrelorTransform pose)
+	public static void GetPose(ZionController.Index index, ref FenrelorTransform pose)
 	{
 		FenrelorTrackedController controller;
 
-		if (index == FenrelorController.Index.Left) {
+		if (index == ZionController.Index.Left) {
 			controller = left;
-		} else if (index == FenrelorController.Index.Right) {
+		} else if (index == ZionController.Index.Right) {
 			controller = right;
 		} else {
 			controller = right;
@@ -470,76 +469,76 @@ public class FenrelorTrackedController : MonoBehaviour
 	/// None registers a shared handler called for both hands. Adding the same handler twice makes
 	/// it fire twice.
 	/// </summary>
-	public static void AddButtonDownHandler(FenrelorController.Index index, TrackedButtonDownHandler handler)
+	public static void AddButtonDownHandler(ZionController.Index index, TrackedButtonDownHandler handler)
 	{
 		switch (index) {
-		case FenrelorController.Index.Left:
+		case ZionController.Index.Left:
 			lButtonDownHandler += handler;
 			break;
-		case FenrelorController.Index.Right:
+		case ZionController.Index.Right:
 			rButtonDownHandler += handler;
 			break;
-		case FenrelorController.Index.None:
+		case ZionController.Index.None:
 			sButtonDownHandler += handler;
 			break;
 		}
 	}
 
-	public static void AddButtonUpHandler(FenrelorController.Index index, TrackedButtonUpHandler handler)
+	public static void AddButtonUpHandler(ZionController.Index index, TrackedButtonUpHandler handler)
 	{
 		switch (index) {
-		case FenrelorController.Index.Left:
+		case ZionController.Index.Left:
 			lButtonUpHandler += handler;
 			break;
-		case FenrelorController.Index.Right:
+		case ZionController.Index.Right:
 			rButtonUpHandler += handler;
 			break;
-		case FenrelorController.Index.None:
+		case ZionController.Index.None:
 			sButtonUpHandler += handler;
 			break;
 		}
 	}
 
-	public static void AddTouchDownHandler(FenrelorController.Index index, TrackedTouchDownHandler handler)
+	public static void AddTouchDownHandler(ZionController.Index index, TrackedTouchDownHandler handler)
 	{
 		switch (index) {
-		case FenrelorController.Index.Left:
+		case ZionController.Index.Left:
 			lTouchDownHandler += handler;
 			break;
-		case FenrelorController.Index.Right:
+		case ZionController.Index.Right:
 			rTouchDownHandler += handler;
 			break;
-		case FenrelorController.Index.None:
+		case ZionController.Index.None:
 			sTouchDownHandler += handler;
 			break;
 		}
 	}
 
-	public static void AddTouchUpHandler(FenrelorController.Index index, TrackedTouchUpHandler handler)
+	public static void AddTouchUpHandler(ZionController.Index index, TrackedTouchUpHandler handler)
 	{
 		switch (index) {
-		case FenrelorController.Index.Left:
+		case ZionController.Index.Left:
 			lTouchUpHandler += handler;
 			break;
-		case FenrelorController.Index.Right:
+		case ZionController.Index.Right:
 			rTouchUpHandler += handler;
 			break;
-		case FenrelorController.Index.None:
+		case ZionController.Index.None:
 			sTouchUpHandler += handler;
 			break;
 		}
 	}
 
-	public static void AddAxisDataHandler(FenrelorController.Index index, TrackedAxisDataHandler handler)
+	public static void AddAxisDataHandler(ZionController.Index index, TrackedAxisDataHandler handler)
 	{
 		switch (index) {
-		case FenrelorController.Index.Left:
+		case ZionController.Index.Left:
 			lAxisDataHandler += handler;
 			break;
-		case FenrelorController.Index.Right:
+		case ZionController.Index.Right:
 			rAxisDataHandler += handler;
 			break;
-		case FenrelorController.Index.None:
+		case ZionController.Index.None:
 			sAxisDataHandler += handler;
 			break;
 		}
@@ -549,14 +548,14 @@ public class FenrelorTrackedController : MonoBehaviour
 	/// Defaults to a 500 duration on the touchpad; with None and both hands present, both hands
 	/// vibrate.
 	/// </summary>
-	public static void Vibrate(FenrelorController.Index index, FenrelorController.Button button = FenrelorController.Button.Touchpad,
+	public static void Vibrate(ZionController.Index index, ZionController.Button button = ZionController.Button.Touchpad,
 							   uint duration = 500, float frequency = 0, float amplitude = 0)
 	{
 		FenrelorTrackedController controller;
 
-		if (index == FenrelorController.Index.Left) {
+		if (index == ZionController.Index.Left) {
 			controller = left;
-		} else if (index == FenrelorController.Index.Right) {
+		} else if (index == ZionController.Index.Right) {
 			controller = right;
 		} else {
 			controller = right;
@@ -572,7 +571,7 @@ public class FenrelorTrackedController : MonoBehaviour
 		controller.controller.Vibrate(button, duration, frequency, amplitude);
 
 		// to support Touchpad button on both hands
-		if (index == FenrelorController.Index.None &&
+		if (index == ZionController.Index.None &&
 			controller == right &&
 			left != null) {
 			left.controller.Vibrate(button, duration, frequency, amplitude);

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using FenrelorEvent = Fenrelor.ZionEvent;
 
 namespace Fenrelor
 {
@@ -44,14 +43,14 @@ public class FenrelorTrackedDeviceManager : MonoBehaviour
 		}
 
 		// Listeners are added only after the initial indices are sent.
-		FenrelorEvent.Listen("device_connected", OnDeviceConnected);
-		FenrelorEvent.Listen("device_role_changed", OnDeviceRoleChanged);
+		ZionEvent.Listen("device_connected", OnDeviceConnected);
+		ZionEvent.Listen("device_role_changed", OnDeviceRoleChanged);
 	}
 
 	void OnDisable()
 	{
-		FenrelorEvent.Remove("device_connected", OnDeviceConnected);
-		FenrelorEvent.Remove("device_role_changed", OnDeviceRoleChanged);
+		ZionEvent.Remove("device_connected", OnDeviceConnected);
+		ZionEvent.Remove("device_role_changed", OnDeviceRoleChanged);
 	}
 
 	void OnDeviceConnected(params object[] args)

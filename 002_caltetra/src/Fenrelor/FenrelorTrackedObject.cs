@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using FenrelorEvent = Fenrelor.ZionEvent;
 
 namespace Fenrelor
 {
@@ -28,12 +27,12 @@ public class FenrelorTrackedObject : MonoBehaviour
 			return;
 		}
 
-		FenrelorEvent.Listen("new_poses", OnNewPoses);
+		ZionEvent.Listen("new_poses", OnNewPoses);
 	}
 
 	void OnDisable()
 	{
-		FenrelorEvent.Remove("new_poses", OnNewPoses);
+		ZionEvent.Remove("new_poses", OnNewPoses);
 	}
 
 	/// <summary>

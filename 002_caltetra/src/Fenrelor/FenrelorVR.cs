@@ -1,7 +1,5 @@
 using System;
 using UnityEngine;
-using FenrelorCameraBase = Fenrelor.ZionCameraBase;
-using FenrelorMonoBehaviour = Fenrelor.ZionMonoBehaviour;
 
 namespace Fenrelor {
     /// <summary>
@@ -142,14 +140,14 @@ namespace Fenrelor {
         }
 
         #region 创建VR组件
-        public static FenrelorCameraBase CreateCamera() {
-            FenrelorCameraBase cam = null;
+        public static ZionCameraBase CreateCamera() {
+            ZionCameraBase cam = null;
             switch(instance.vrType) {
                 case EVRType.Generic:
                     cam = new ZionCameraGeneric();
                     break;
                 default:
-                    cam = new FenrelorCameraBase();
+                    cam = new ZionCameraBase();
                     break;
             }
 
@@ -184,10 +182,10 @@ namespace Fenrelor {
             return setting;
         }
 
-        public static FenrelorMonoBehaviour CreateMonoBehaviour() {
+        public static ZionMonoBehaviour CreateMonoBehaviour() {
             // Only Generic gets a behaviour. Every other type returns null, so callers must check
             // the result.
-            FenrelorMonoBehaviour mono = null;
+            ZionMonoBehaviour mono = null;
             switch (instance.vrType) {
                 case EVRType.Generic:
                     mono = new ZionMonoBehaviourGeneric();

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.VR;
-using ZionVR = Fenrelor.FenrelorVR;
 
 namespace Fenrelor
 {
@@ -33,7 +32,7 @@ namespace Fenrelor
         void Awake()
         {
             ForceLast();
-            ZionVR.instance.useNativeVRSupport = VRSettings.enabled;
+            FenrelorVR.instance.useNativeVRSupport = VRSettings.enabled;
         }
 
         /// <summary>
@@ -96,7 +95,7 @@ namespace Fenrelor
         void OnEnable()
         {
             // Without a VR type the camera turns itself off.
-            if (ZionVR.instance.vrType == EVRType.None)
+            if (FenrelorVR.instance.vrType == EVRType.None)
             {
                 enabled = false;
                 return;
@@ -104,12 +103,12 @@ namespace Fenrelor
 
             if (cameraImpl == null)
             {
-                cameraImpl = ZionVR.CreateCamera();
+                cameraImpl = FenrelorVR.CreateCamera();
             }
             // Setup runs before the renderManually check, so the camera is configured even when
             // this component then disables itself.
             cameraImpl.Setup(gameObject);
-            if (!ZionVR.instance.renderManually)
+            if (!FenrelorVR.instance.renderManually)
             {
                 enabled = false;
                 return;
@@ -155,7 +154,7 @@ namespace Fenrelor
         /// </summary>
         public virtual RenderTexture GetRenderTexture(EEyeType eye, bool hdr)
 	    {
-            if (ZionVR.instance.renderManually)
+            if (FenrelorVR.instance.renderManually)
             {
                 Debug.LogError("this method must be implemented for manually render");
             }

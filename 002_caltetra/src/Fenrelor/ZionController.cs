@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using ZionTrackedController = Fenrelor.FenrelorTrackedController;
 
 namespace Fenrelor
 {
@@ -177,7 +176,7 @@ namespace Fenrelor
         {
             // Tracked controllers queried with Index.None are checked first. The result is true if
             // any source reports the button.
-            if (ZionTrackedController.GetButton(Index.None, id)) return true;
+            if (FenrelorTrackedController.GetButton(Index.None, id)) return true;
 
             foreach (ZionControllerBase c in instance.controllers)
             {
@@ -191,7 +190,7 @@ namespace Fenrelor
 
         public static bool GetButtonDown(Button id)
         {
-            if (ZionTrackedController.GetButtonDown(Index.None, id)) return true;
+            if (FenrelorTrackedController.GetButtonDown(Index.None, id)) return true;
 
             foreach (ZionControllerBase c in instance.controllers)
             {
@@ -205,7 +204,7 @@ namespace Fenrelor
 
         public static bool GetButtonUp(Button id)
         {
-            if (ZionTrackedController.GetButtonUp(Index.None, id)) return true;
+            if (FenrelorTrackedController.GetButtonUp(Index.None, id)) return true;
 
             foreach (ZionControllerBase c in instance.controllers)
             {
@@ -219,7 +218,7 @@ namespace Fenrelor
 
         public static bool GetTouch(Button id)
         {
-            if (ZionTrackedController.GetTouch(Index.None, id)) return true;
+            if (FenrelorTrackedController.GetTouch(Index.None, id)) return true;
 
             foreach (ZionControllerBase c in instance.controllers)
             {
@@ -233,7 +232,7 @@ namespace Fenrelor
 
         public static bool GetTouchDown(Button id)
         {
-            if (ZionTrackedController.GetTouchDown(Index.None, id)) return true;
+            if (FenrelorTrackedController.GetTouchDown(Index.None, id)) return true;
 
             foreach (ZionControllerBase c in instance.controllers)
             {
@@ -247,7 +246,7 @@ namespace Fenrelor
 
         public static bool GetTouchUp(Button id)
         {
-            if (ZionTrackedController.GetTouchUp(Index.None, id)) return true;
+            if (FenrelorTrackedController.GetTouchUp(Index.None, id)) return true;
 
             foreach (ZionControllerBase c in instance.controllers)
             {
@@ -263,7 +262,7 @@ namespace Fenrelor
         {
             Vector2 result = new Vector2();
             // The first source that reports the axis wins. The result is zero when none does.
-            if (ZionTrackedController.GetAxis(Index.None, id, ref result))
+            if (FenrelorTrackedController.GetAxis(Index.None, id, ref result))
                 return result;
 
             foreach (ZionControllerBase c in instance.controllers)
@@ -278,49 +277,49 @@ namespace Fenrelor
 
         public static bool GetTrackedButton(Index index, Button id)
         {
-            return ZionTrackedController.GetButton(index, id);
+            return FenrelorTrackedController.GetButton(index, id);
         }
 
         public static bool GetTrackedButtonDown(Index index, Button id)
         {
-            return ZionTrackedController.GetButtonDown(index, id);
+            return FenrelorTrackedController.GetButtonDown(index, id);
         }
 
         public static bool GetTrackedButtonUp(Index index, Button id)
         {
-            return ZionTrackedController.GetButtonUp(index, id);
+            return FenrelorTrackedController.GetButtonUp(index, id);
         }
 
         public static bool GetTrackedTouch(Index index, Button id)
         {
-            return ZionTrackedController.GetTouch(index, id);
+            return FenrelorTrackedController.GetTouch(index, id);
         }
 
         public static bool GetTrackedTouchDown(Index index, Button id)
         {
-            return ZionTrackedController.GetTouchDown(index, id);
+            return FenrelorTrackedController.GetTouchDown(index, id);
         }
 
         public static bool GetTrackedTouchUp(Index index, Button id)
         {
-            return ZionTrackedController.GetTouchUp(index, id);
+            return FenrelorTrackedController.GetTouchUp(index, id);
         }
 
         public static Vector2 GetTrackedAxis(Index index, Button id)
         {
             Vector2 result = new Vector2();
-            ZionTrackedController.GetAxis(index, id, ref result);
+            FenrelorTrackedController.GetAxis(index, id, ref result);
             return result;
         }
 
         public static Vector3 GetTrackedVelocity(Index index)
         {
-            return ZionTrackedController.GetVelocity(index);
+            return FenrelorTrackedController.GetVelocity(index);
         }
 
         public static Vector3 GetTrackedAngularVelocity(Index index)
         {
-            return ZionTrackedController.GetAngularVelocity(index);
+            return FenrelorTrackedController.GetAngularVelocity(index);
         }
 
         /// <summary>
@@ -353,27 +352,27 @@ namespace Fenrelor
 
         public static void AddTrackedButtonDownHandler(Index index, TrackedButtonDownHandler handler)
         {
-            ZionTrackedController.AddButtonDownHandler(index, handler);
+            FenrelorTrackedController.AddButtonDownHandler(index, handler);
         }
 
         public static void AddTrackedButtonUpHandler(Index index, TrackedButtonUpHandler handler)
         {
-            ZionTrackedController.AddButtonUpHandler(index, handler);
+            FenrelorTrackedController.AddButtonUpHandler(index, handler);
         }
 
         public static void AddTrackedTouchDownHandler(Index index, TrackedTouchDownHandler handler)
         {
-            ZionTrackedController.AddTouchDownHandler(index, handler);
+            FenrelorTrackedController.AddTouchDownHandler(index, handler);
         }
 
         public static void AddTrackedTouchUpHandler(Index index, TrackedTouchUpHandler handler)
         {
-            ZionTrackedController.AddTouchUpHandler(index, handler);
+            FenrelorTrackedController.AddTouchUpHandler(index, handler);
         }
 
         public static void AddTrackedAxisDataHandler(Index index, TrackedAxisDataHandler handler)
         {
-            ZionTrackedController.AddAxisDataHandler(index, handler);
+            FenrelorTrackedController.AddAxisDataHandler(index, handler);
         }
 
         /// <summary>
@@ -382,7 +381,7 @@ namespace Fenrelor
         /// </summary>
         public static void Vibrate(Button button = Button.Touchpad, uint duration = 500, float frequency = 0, float amplitude = 0)
         {
-            ZionTrackedController.Vibrate(Index.None, button, duration, frequency, amplitude);
+            FenrelorTrackedController.Vibrate(Index.None, button, duration, frequency, amplitude);
             foreach (ZionControllerBase c in instance.controllers)
             {
                 c.Vibrate(button, duration, frequency, amplitude);
@@ -391,7 +390,7 @@ namespace Fenrelor
 
         public static void VibrateTracked(Index index, Button button = Button.Touchpad, uint duration = 500, float frequency = 0, float amplitude = 0)
         {
-            ZionTrackedController.Vibrate(index, button, duration, frequency, amplitude);
+            FenrelorTrackedController.Vibrate(index, button, duration, frequency, amplitude);
         }
     }
 }

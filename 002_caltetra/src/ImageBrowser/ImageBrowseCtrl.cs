@@ -3,7 +3,6 @@ using FenrelorGameFramework;
 using UnityEngine;
 using UnityEngine.Events;
 using Fenrelor;
-using ZionTrackedController = Fenrelor.FenrelorTrackedController;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
@@ -23,7 +22,7 @@ namespace ImageBrowser
         void Update()
         {
             // The Enter button is only acted on while the pointer is outside.
-            if (gameObject.activeSelf && compute && ZionTrackedController.GetButtonUp(ZionController.Index.Right, ZionController.Button.Enter))
+            if (gameObject.activeSelf && compute && FenrelorTrackedController.GetButtonUp(ZionController.Index.Right, ZionController.Button.Enter))
             {
                 QMonoSingleton<PicSceneManager>.Instance.ShowImageBrowserConttroller(false);
                 timeCount = 0;

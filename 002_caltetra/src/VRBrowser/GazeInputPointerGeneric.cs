@@ -2,7 +2,6 @@ using UnityEngine;
 using DG.Tweening;
 using UnityEngine.UI;
 using Fenrelor;
-using ZionTransform = Fenrelor.FenrelorTransform;
 
 namespace VRBrowser {
     /// <summary>
@@ -13,7 +12,7 @@ namespace VRBrowser {
         public Image center;
         public Image progress;
 
-        private ZionTransform headTrans;
+        private FenrelorTransform headTrans;
 
         private bool xAccelEnable = false;
         private float xAccelFactor = 1.5f;
@@ -44,7 +43,7 @@ namespace VRBrowser {
         void OnNewPoses(params object[] args) {
             if(args.Length <= 0)
                 return;
-            headTrans = (ZionTransform)args[0];
+            headTrans = (FenrelorTransform)args[0];
             // Head pose is local to zionVR and is turned into world space before placing the
             // reticle.
             UpdateTransformAndScale(zionVR.TransformPoint(headTrans.position), 
