@@ -370,18 +370,18 @@ namespace Nortavik.Audio {
 		/// <summary>
 		/// Cross fade over duration seconds, a step each frame; run it as a coroutine.
 		/// </summary>
-		/// <param name="a1">A1.</param>
-		/// <param name="a2">A2.</param>
+		/// <param name="fadeOut">The playing source that fades out.</param>
+		/// <param name="fadeIn">The source that starts and fades in to fadeOut's volume.</param>
 		/// <param name="duration">Duration.</param>
-		public IEnumerator CrossFade (AudioSource a1, AudioSource a2, float duration) {
-			float a1Volume = a1.volume;
-			a2.Play();
+		public IEnumerator CrossFade (AudioSource fadeOut, AudioSource fadeIn, float duration) {
+			float startVolume = fadeOut.volume;
+			fadeIn.Play();
 			
 			float t = 0.0f;
 			while(t < 1.0f) {
 				t = Mathf.Clamp01(t + Time.deltaTime / duration);
-				a1.volume = (1.0f - t) * a1Volume;
-				a2.volume = t * a1Volume;
+				fadeOut.volume = (1.0f - t) * startVolume;
+				fadeIn.volume = t * startVolume;
 				yield return null;
 			}
 		}
