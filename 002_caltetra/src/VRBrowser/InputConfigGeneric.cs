@@ -98,9 +98,9 @@ namespace VRBrowser {
         public override int GetInteractiveMode() {
             if(mControllerCnnected) {
                 // 1 means controller laser mode, 0 means gaze mode.
-                return 1;
+                return INTERACTIVE_MODE_KEY;
             }
-            return 0;
+            return INTERACTIVE_MODE_GAZE;
         }
     }
 }
