@@ -16,8 +16,8 @@ public class ZionSettingsGeneric : FenrelorSettingsBase
         vr.supportTrackedController = true;
         vr.monoscopic = false;
 
-        // -1 is SleepTimeout.NeverSleep, which keeps the screen on.
-        Screen.sleepTimeout = -1;
+        // NeverSleep keeps the screen on.
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
 	    GvrViewer dev = GvrViewer.Instance;
 		dev.InitDevice();
