@@ -67,10 +67,10 @@ public class FenrelorTrackedController : MonoBehaviour
 	{
 		this.index = index;
 
-		if (index == 1) {
+		if (index == Constants.indexLeft) {
 			left = this;
 			if (right == this) right = null;
-		} else if (index == 2) {
+		} else if (index == Constants.indexRight) {
 			right = this;
 			if (left == this) left = null;
 		} else if (left == this) {
@@ -96,13 +96,13 @@ public class FenrelorTrackedController : MonoBehaviour
 			TrackedTouchUpHandler    touchUpHandler = null;
 			TrackedAxisDataHandler   axisDataHandler = null;
 
-			if (index == 1) {
+			if (index == Constants.indexLeft) {
 				buttonDownHandler = lButtonDownHandler;
 				buttonUpHandler = lButtonUpHandler;
 				touchDownHandler = lTouchDownHandler;
 				touchUpHandler = lTouchUpHandler;
 				axisDataHandler = lAxisDataHandler;
-			} else if (index == 2) {
+			} else if (index == Constants.indexRight) {
 				buttonDownHandler = rButtonDownHandler;
 				buttonUpHandler = rButtonUpHandler;
 				touchDownHandler = rTouchDownHandler;
@@ -112,7 +112,7 @@ public class FenrelorTrackedController : MonoBehaviour
 
 			// Every index other than 1 is reported as Right, including indices that received no
 			// per-hand handlers.
-			ZionController.Index controllerType = index == 1 ? ZionController.Index.Left : ZionController.Index.Right;
+			ZionController.Index controllerType = index == Constants.indexLeft ? ZionController.Index.Left : ZionController.Index.Right;
 
 			// Per-hand handlers first, then the shared ones; both calls get the same hand type.
 			controller.Notify(

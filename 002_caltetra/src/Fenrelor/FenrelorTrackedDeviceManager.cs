@@ -21,22 +21,22 @@ public class FenrelorTrackedDeviceManager : MonoBehaviour
 		}
 
 		if (head != null) {
-			// The 0u literal matters: the receivers take uint, and an int argument would not
+			// The index must be a uint: the receivers take uint, and an int argument would not
 			// match.
-			head.BroadcastMessage("SetDeviceIndex", 0u, SendMessageOptions.DontRequireReceiver);
+			head.BroadcastMessage("SetDeviceIndex", Constants.indexHmd, SendMessageOptions.DontRequireReceiver);
 		} else {
 			Debug.LogError("you must specify head object for FenrelorTrackedDeviceManager");
 		}
 
 		if (FenrelorVR.instance.supportTrackedController) {
 			if (left != null) {
-				left.BroadcastMessage("SetDeviceIndex", 1u, SendMessageOptions.DontRequireReceiver);
+				left.BroadcastMessage("SetDeviceIndex", Constants.indexLeft, SendMessageOptions.DontRequireReceiver);
 			} else {
 				Debug.LogError("you must specify left controller for FenrelorTrackedDeviceManager");
 			}
 
 			if (right != null) {
-				right.BroadcastMessage("SetDeviceIndex", 2u, SendMessageOptions.DontRequireReceiver);
+				right.BroadcastMessage("SetDeviceIndex", Constants.indexRight, SendMessageOptions.DontRequireReceiver);
 			} else {
 				Debug.LogError("you must specify right controller for FenrelorTrackedDeviceManager");
 			}
@@ -63,15 +63,15 @@ public class FenrelorTrackedDeviceManager : MonoBehaviour
 		uint deviceIndex = connected ? index : uint.MaxValue;
 
 		switch (index) {
-		case 0:
+		case Constants.indexHmd:
 			gb = head;
 			break;
-		case 1:
+		case Constants.indexLeft:
 			if (FenrelorVR.instance.supportTrackedController) {
 				gb = left;
 			}
 			break;
-		case 2:
+		case Constants.indexRight:
 			if (FenrelorVR.instance.supportTrackedController) {
 				gb = right;
 			}
@@ -89,11 +89,11 @@ public class FenrelorTrackedDeviceManager : MonoBehaviour
 	void OnDeviceRoleChanged(params object[] args)
 	{
 		if (left != null) {
-			left.BroadcastMessage("SetDeviceIndex", 1u, SendMessageOptions.DontRequireReceiver);
+			left.BroadcastMessage("SetDeviceIndex", Constants.indexLeft, SendMessageOptions.DontRequireReceiver);
 		}
 
 		if (right != null) {
-			right.BroadcastMessage("SetDeviceIndex", 2u, SendMessageOptions.DontRequireReceiver);
+			right.BroadcastMessage("SetDeviceIndex", Constants.indexRight, SendMessageOptions.DontRequireReceiver);
 		}
 	}
 }

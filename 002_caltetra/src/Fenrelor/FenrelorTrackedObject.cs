@@ -45,8 +45,8 @@ public class FenrelorTrackedObject : MonoBehaviour
 
 		//HMD has pointer which is not displayed.
 		if (!FenrelorVR.instance.supportTrackedController) {
-			if (index == 1u ||
-				index == 2u) {
+			if (index == Constants.indexLeft ||
+				index == Constants.indexRight) {
 				enabled = false;
 			}
 		}
