@@ -133,8 +133,7 @@ public class AdjustPanel : MonoBehaviour
     {
         // Expects args[0] as uint and args[1] as bool; other types throw InvalidCastException.
         uint deviceIndex = (uint)args[0];
-        bool isConnected = (bool)args[1];
-        controllerConnected = isConnected;
+        controllerConnected = (bool)args[1];
     }
 
     public void SetEnable(bool enable)
