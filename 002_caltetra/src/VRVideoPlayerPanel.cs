@@ -799,7 +799,7 @@ public class VRVideoPlayerPanel : MonoBehaviour, VideoPlayer.IEventListener
         switch (info)
         {
             // These player info codes turn the loading indicator on and off.
-            case 751:
+            case VideoPlayer.MEDIA_INFO_NO_VIDEO_DATA:
                 DoOnMainThread.Enqueue(() =>
                 {
                     Logger.Log("<PlayerPanel>onPlayerInfo no video data");
@@ -807,7 +807,7 @@ public class VRVideoPlayerPanel : MonoBehaviour, VideoPlayer.IEventListener
                 });
 
                 break;
-            case 752:
+            case VideoPlayer.MEDIA_INFO_HAVE_VIDEO_DATA:
                 DoOnMainThread.Enqueue(() =>
                 {
                     HideLoading();
@@ -840,22 +840,22 @@ public class VRVideoPlayerPanel : MonoBehaviour, VideoPlayer.IEventListener
             {
                 // Codes from the player's UI events: show or hide loading, ask for mobile-data
                 // consent, hide that dialog, or report no network.
-                case 10001:
+                case VideoPlayer.MEDIA_UIEVENT_SHOW_LOADING:
                     ShowLoading();
                     break;
-                case 10002:
+                case VideoPlayer.MEDIA_UIEVENT_HIDE_LOADING:
                     HideLoading();
                     break;
-                case 10003:
+                case VideoPlayer.MEDIA_UIEVENT_SHOW_MOBILE_DIALOG:
                     HideLoading();
                     mIsPlayingBeforeMobileDialog = true;
                     mIsPlayingBeforeWorldPaused = true;
                     ShowMobileDataDialog(VideoPlayerUtils.PendingEvent.RESUME);
                     break;
-                case 10004:
+                case VideoPlayer.MEDIA_UIEVENT_HIDE_MOBILE_DIALOG:
                     HideMobileDataDialog();
                     break;
-                case 10005:
+                case VideoPlayer.MEDIA_UIEVENT_SHOW_NONETWORK_TOAST:
                     HideLoading();
                     ShowToast("无法连接网络，请检查网络情况。");
                     break;
