@@ -1079,7 +1079,7 @@ public class VRVideoPlayerPanel : MonoBehaviour, VideoPlayer.IEventListener
                            break;
                    }
                }).
-               SetDistace(1.8f).SetForward(forward).Show();
+               SetDistace(VideoPlayerUtils.NOTICE_DISTANCE).SetForward(forward).Show();
     }
 
     void HideMobileDataDialog()
@@ -1092,7 +1092,7 @@ public class VRVideoPlayerPanel : MonoBehaviour, VideoPlayer.IEventListener
         Vector3 forward = VideoPlayerUtils.GetMainCamera().transform.forward;
         forward.y = 0;
         forward = forward.normalized;
-        NoticeCanvas.Instance.ToastHolder().makeToast(content, 3.0f, forward, 1.8f);
+        NoticeCanvas.Instance.ToastHolder().makeToast(content, 3.0f, forward, VideoPlayerUtils.NOTICE_DISTANCE);
     }
 
     void ShowLoading()
@@ -1104,7 +1104,7 @@ public class VRVideoPlayerPanel : MonoBehaviour, VideoPlayer.IEventListener
             Vector3 forward = VideoPlayerUtils.GetMainCamera().transform.forward;
             forward.y = 0;
             forward = forward.normalized;
-            NoticeCanvas.Instance.LoadingHolder().ShowLoading(forward, 1.8f);
+            NoticeCanvas.Instance.LoadingHolder().ShowLoading(forward, VideoPlayerUtils.NOTICE_DISTANCE);
         }
     }
 
