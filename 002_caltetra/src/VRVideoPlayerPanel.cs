@@ -231,7 +231,7 @@ public class VRVideoPlayerPanel : MonoBehaviour, VideoPlayer.IEventListener
     void Update()
     {
         mInteractiveMode = InputController.Instance.GetInputConfig().GetInteractiveMode();
-        if (mInteractiveMode == 1)
+        if (mInteractiveMode == InputConfigBase.INTERACTIVE_MODE_KEY)
         {
             HandleKeyEvent();
         }
@@ -241,7 +241,7 @@ public class VRVideoPlayerPanel : MonoBehaviour, VideoPlayer.IEventListener
         if (++mUpdateCount % 5 == 0)
         {
             mUpdateCount = 0;
-            if (mCameraHead != null && mInteractiveMode == 0 && !mIsInCinemaLockedMode)
+            if (mCameraHead != null && mInteractiveMode == InputConfigBase.INTERACTIVE_MODE_GAZE && !mIsInCinemaLockedMode)
             {
                 //head angle,if camera looks down
                 if (mCameraHead.eulerAngles.x > 30 && mCameraHead.eulerAngles.x < 90)

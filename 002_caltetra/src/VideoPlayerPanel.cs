@@ -141,7 +141,7 @@ public class VideoPlayerPanel : MonoBehaviour, VideoPlayer.IEventListener
     private void Update()
     {
         int mode = VRBrowser.InputController.Instance.GetInputConfig().GetInteractiveMode();
-        if (mode == 1)
+        if (mode == VRBrowser.InputConfigBase.INTERACTIVE_MODE_KEY)
         {
             HandleKeyEvent();
         }
@@ -153,7 +153,7 @@ public class VideoPlayerPanel : MonoBehaviour, VideoPlayer.IEventListener
             updateCount = 0;
 
             // 低头
-            if (mode == 0)
+            if (mode == VRBrowser.InputConfigBase.INTERACTIVE_MODE_GAZE)
             {
                 // eulerAngles.x is in the range 0 to 360, and looking down gives small positive
                 // values. The range 30 to 90 therefore means the head is lowered by more than 30
