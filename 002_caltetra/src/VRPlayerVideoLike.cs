@@ -62,7 +62,7 @@ public class VRPlayerVideoLike : ContextMono, VideoLikeContract.View
     public void ThumbsUpCountClick ()
     {
         Logger.Log ("ThumbsUpCountClick");
-        if (NetWorkState.NetworkState () == (int)NetState.NET_NONE) {
+        if (NetWorkState.NetworkState () == NetState.NET_NONE) {
             NoticeCanvas.Instance.ToastHolder ().makeToast ("当前无网络连接", 3,3);
             return;
         }

@@ -130,7 +130,7 @@ public class VRVideoPlayerPanel : MonoBehaviour, VideoPlayer.IEventListener
         {
             mIsAllowedToPlayInMobileData = true;
         }
-        mCinemaParentTransform = mCinemaView.transform.parent.transform;
+        mCinemaParentTransform = mCinemaView.transform.parent;
 
         mPanelInitPosition = gameObject.transform.position;
 

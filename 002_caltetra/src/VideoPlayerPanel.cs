@@ -997,7 +997,7 @@ public class VideoPlayerPanel : MonoBehaviour, VideoPlayer.IEventListener
                 mCinemaView.transform.localScale = scale;
 
                 // The slider range is the duration, in the same units as the position updates.
-                mSliderProgress.maxValue = (float)mPlayer.GetDuration();
+                mSliderProgress.maxValue = mPlayer.GetDuration();
 
                 if (mPlayer.GetVolume() == 0)
                 {
