@@ -27,8 +27,7 @@ public class LoadEnvironment : MonoBehaviour
         {
             Logger.Log("OnGetEntrance");
             RenderSettings.ambientIntensity = 0;
-            string str = "Materials/sky_high";
-            StartCoroutine(LoadEnvironmentObject("set", str));
+            StartCoroutine(LoadEnvironmentObject("set", "Materials/sky_high"));
 
         }
         else
@@ -36,8 +35,7 @@ public class LoadEnvironment : MonoBehaviour
 
             Logger.Log("InitScenetEnvironment  TYPE_ENVIRONMENT_360");
             RenderSettings.ambientIntensity = 1;
-            string str = "Materials/sky_low";
-            StartCoroutine(LoadEnvironmentObject("Environment", str));
+            StartCoroutine(LoadEnvironmentObject("Environment", "Materials/sky_low"));
         }
 		// Scene-shown handling and music start right away and do not wait for the environment
 		// coroutine.
@@ -87,8 +85,7 @@ public class LoadEnvironment : MonoBehaviour
             yield break;
         }
         yield return request;
-        Material prefab = request.GetAsset<Material>();
-        RenderSettings.skybox = prefab;
+        RenderSettings.skybox = request.GetAsset<Material>();
     }
 
 }

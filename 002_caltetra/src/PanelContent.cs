@@ -313,8 +313,7 @@ public class PanelContent : MonoBehaviour
     public void OnPointerUpForProgressSlider()
     {
         Logger.Log("<playerpanel>OnPoniterUpForProgressSlider:" + mSliderProgress.value);
-        float value = mSliderProgress.value;
-        VRVideoPlayerPanel.Instance.updateProgressValue(value);
+        VRVideoPlayerPanel.Instance.updateProgressValue(mSliderProgress.value);
     }
 
     public void UpdateCurQualityBtn(string quality)

@@ -91,7 +91,6 @@ public class PanelQualityList : MonoBehaviour
             {
                 Logger.Log("<playerpanel>has quality:" + tempStr);
                 var obj = base.gameObject.InstantiateChild(prefab);
-                var textTemp = obj.transform.FindChild("Text").GetComponent<Text>();
                 obj.transform.FindChild("Text").GetComponent<Text>().text = tempStr;
                 obj.transform.SetParent(base.gameObject.transform);
                 obj.transform.localPosition = new Vector3(0, firstItemYPos + index * itemHeight, 0);

@@ -27,8 +27,7 @@ public class PanelVolumeSlider : MonoBehaviour
     /// </summary>
     public void OnPointerUpForVolumeSlider ()
     {
-        var sliderValue = this.gameObject.GetComponent<Slider> ().value;
-        VRVideoPlayerPanel.Instance.UpdateVolumeValue (sliderValue);
+        VRVideoPlayerPanel.Instance.UpdateVolumeValue (this.gameObject.GetComponent<Slider> ().value);
     }
 
     public void ShowVolumeSlider ()

@@ -1001,16 +1001,15 @@ public class VRVideoPlayerPanel : MonoBehaviour, VideoPlayer.IEventListener
         {
             modifiedAngle += 360;
         }
-        float angleX = modifiedAngle;
-        if (angleX < 180)
+        if (modifiedAngle < 180)
         {
-            angleX *= 1.5f;
+            modifiedAngle *= 1.5f;
         }
         else
         {
-            angleX = (angleX - 360) * 1.5f + 360;
+            modifiedAngle = (modifiedAngle - 360) * 1.5f + 360;
         }
-        return angleX;
+        return modifiedAngle;
     }
 
     IEnumerator HideInputFocusPointCoroutine()

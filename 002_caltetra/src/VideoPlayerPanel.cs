@@ -393,7 +393,6 @@ public class VideoPlayerPanel : MonoBehaviour, VideoPlayer.IEventListener
                     {
                         Logger.Log("<playerpanel>has quality:" + quality);
                         GameObject qualityItem = GameObjectExtension.InstantiateChild(gameObject, prefab);
-                        Text text = qualityItem.transform.FindChild("Text").GetComponent<Text>();
                         qualityItem.transform.FindChild("Text").GetComponent<Text>().text = quality;
                         qualityItem.transform.SetParent(mQualityListPanel.transform);
                         qualityItem.transform.localPosition = new Vector3(0, margin + index * itemHeight, 0);
