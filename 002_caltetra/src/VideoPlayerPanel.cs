@@ -322,11 +322,11 @@ public class VideoPlayerPanel : MonoBehaviour, VideoPlayer.IEventListener
         Logger.Log("<playerpanel>InitQualityItemList");
         UIPlayContentAssetLoader.Instance.LoadAssetAsync<GameObject>("quality_item", delegate(GameObject prefab)
         {
-            int num = media.getSources().Count;
+            int qualityNum = media.getSources().Count;
             Logger.Log("<playerpanel>initQualityItemList " + media.getQualityByUrl(media.mCurPlayUrl));
             // A single source labelled with the default label hides the quality button entirely.
             // When the like button is visible, it is moved into the quality button's x position.
-            if (num == 1 && media.getQualityByUrl(media.mCurPlayUrl) == "默认")
+            if (qualityNum == 1 && media.getQualityByUrl(media.mCurPlayUrl) == "默认")
             {
                 if (mLikeButton.activeSelf)
                 {
@@ -339,13 +339,13 @@ public class VideoPlayerPanel : MonoBehaviour, VideoPlayer.IEventListener
 
                 mCurrentQualityBtn.SetActive(false);
             }
-            else if (num <= 1)
+            else if (qualityNum <= 1)
             {
                 mQualityListPanel.SetActive(false);
-                Button b = mCurrentQualityBtn.GetComponent<Button>();
-                if (b != null)
+                Button button = mCurrentQualityBtn.GetComponent<Button>();
+                if (button != null)
                 {
-                    Destroy(b);
+                    Destroy(button);
                 }
             }
             else
@@ -353,7 +353,7 @@ public class VideoPlayerPanel : MonoBehaviour, VideoPlayer.IEventListener
                 float itemHeight = 64f;
                 float padding = 20;
                 // The list height fits every source. For example, 3 sources give 3*64+2*20 = 232.
-                float listHeight = num * itemHeight + padding * 2;
+                float listHeight = qualityNum * itemHeight + padding * 2;
                 float width = mQualityListPanel.GetComponent<RectTransform>().rect.width;
 
                 mQualityListPanel.GetComponent<RectTransform>().sizeDelta = new Vector2(width, listHeight);
@@ -365,9 +365,9 @@ public class VideoPlayerPanel : MonoBehaviour, VideoPlayer.IEventListener
                 // The y position of the first item: half the list height down from the centre,
                 // plus padding, half an item and a further 10. Items are then stacked upward at 64
                 // apart, in the fixed order from lowest to highest quality.
-                float margin = -listHeight / 2 + padding + itemHeight / 2 + 10;
+                float firstItemYPos = -listHeight / 2 + padding + itemHeight / 2 + 10;
 
-                Logger.Log("<playerpanel>initQualityItemList  qualityNum:" + num);
+                Logger.Log("<playerpanel>initQualityItemList  qualityNum:" + qualityNum);
                 System.Collections.ArrayList qualityList = new System.Collections.ArrayList();
                 qualityList.Add("流畅");
                 qualityList.Add("标清");
@@ -395,7 +395,7 @@ public class VideoPlayerPanel : MonoBehaviour, VideoPlayer.IEventListener
                         GameObject qualityItem = GameObjectExtension.InstantiateChild(gameObject, prefab);
                         qualityItem.transform.FindChild("Text").GetComponent<Text>().text = quality;
                         qualityItem.transform.SetParent(mQualityListPanel.transform);
-                        qualityItem.transform.localPosition = new Vector3(0, margin + index * itemHeight, 0);
+                        qualityItem.transform.localPosition = new Vector3(0, firstItemYPos + index * itemHeight, 0);
                         qualityItem.transform.localScale = Vector3.one;
                         qualityItem.transform.localRotation = Quaternion.identity;
                         qualityItem.SetActive(true);
@@ -714,21 +714,21 @@ public class VideoPlayerPanel : MonoBehaviour, VideoPlayer.IEventListener
         {
             // Each volume key press changes the volume by one twelfth and clamps it to the range 0
             // to 1. For example, from 0.95 a press up gives 1.0.
-            float tempval = mPlayer.GetVolume() + 1.0f / 12;
-            if (tempval > 1.0f)
+            float volume = mPlayer.GetVolume() + 1.0f / 12;
+            if (volume > 1.0f)
             {
-                tempval = 1.0f;
+                volume = 1.0f;
             }
-            mPlayer.SetVolume(tempval);
+            mPlayer.SetVolume(volume);
         }
         else if (FenrelorTrackedController.GetButtonUp(ZionController.Index.Right, ZionController.Button.Decrease))
         {
-            float tempval = mPlayer.GetVolume() - 1.0f / 12;
-            if (tempval < 0f)
+            float volume = mPlayer.GetVolume() - 1.0f / 12;
+            if (volume < 0f)
             {
-                tempval = 0f;
+                volume = 0f;
             }
-            mPlayer.SetVolume(tempval);
+            mPlayer.SetVolume(volume);
         }
     }
 
@@ -1336,10 +1336,10 @@ public class VideoPlayerPanel : MonoBehaviour, VideoPlayer.IEventListener
             return;
         }
 
-        FenrelorTransform transform = (FenrelorTransform)args[0];
+        FenrelorTransform pose = (FenrelorTransform)args[0];
         // Adds the rig yaw to the head yaw so the panel follows the head in world space even when
         // the rig itself is turned.
-        float yaw = transform.rotation.eulerAngles.y + mCameraRig.eulerAngles.y;
+        float yaw = pose.rotation.eulerAngles.y + mCameraRig.eulerAngles.y;
 
         // Places the panel on a sphere of radius mPositionZ around the origin using pitch and yaw
         // in degrees. With mPitch 330 the sine is -0.5, so the panel sits below eye level; with
