@@ -36,7 +36,7 @@ public class VRVideoPlayerPanel : MonoBehaviour, VideoPlayer.IEventListener
     private Material mCinemaRenderMaterial;
 
     public double diffAngleX;
-    private bool mLastHeadLocked = true;
+    private bool mLastHeadDown = true;
     private bool mHeadUp;
     private bool mHeadDown = false;
     private IEnumerator mHideInputFocusPointCoroutine;
@@ -942,12 +942,12 @@ public class VRVideoPlayerPanel : MonoBehaviour, VideoPlayer.IEventListener
         {
             return;
         }
-        FenrelorTransform t = (FenrelorTransform)args[0];
+        FenrelorTransform pose = (FenrelorTransform)args[0];
 
-        Quaternion rotation = mZionVR.rotation * t.rotation;
+        Quaternion rotation = mZionVR.rotation * pose.rotation;
 
         // Keeps the panel 2 units in front of the head, in the tracking rig's frame.
-        transform.position = t.position + rotation * Vector3.forward * 2.0f;
+        transform.position = pose.position + rotation * Vector3.forward * 2.0f;
         transform.rotation = rotation;
         // The difference is half the pitch with the sign of its side: a 10° pitch down gives 15 -
         // 10 = 5, and 20° gives 10, over the 9 threshold. So the head counts as down at roughly
@@ -962,17 +962,17 @@ public class VRVideoPlayerPanel : MonoBehaviour, VideoPlayer.IEventListener
             mHeadDown = false;
         }
 
-        if (mLastHeadLocked != mHeadDown)
+        if (mLastHeadDown != mHeadDown)
         {
             // Raising the head hides the controller after 3 seconds; lowering it shows the
             // controller at once and cancels that hide.
-            if (mLastHeadLocked && !mHeadDown)
+            if (mLastHeadDown && !mHeadDown)
             {
                 Logger.Log("<PlayerPanel>head up");
                 mHideInputFocusPointCoroutine = HideInputFocusPointCoroutine();
                 StartCoroutine(mHideInputFocusPointCoroutine);
             }
-            if (!mLastHeadLocked && mHeadDown)
+            if (!mLastHeadDown && mHeadDown)
             {
                 Logger.Log("<PlayerPanel>head down");
                 mPanelController.SetActive(true);
@@ -981,7 +981,7 @@ public class VRVideoPlayerPanel : MonoBehaviour, VideoPlayer.IEventListener
                     StopCoroutine(mHideInputFocusPointCoroutine);
                 }
             }
-            mLastHeadLocked = mHeadDown;
+            mLastHeadDown = mHeadDown;
         }
     }
 
@@ -1133,8 +1133,8 @@ public class VRVideoPlayerPanel : MonoBehaviour, VideoPlayer.IEventListener
 
     IEnumerator LoadCinemaEnv()
     {
-        GameObject go = Resources.Load<GameObject>("movie_env");
-        mCinemaEnviroment.InstantiateChild(go);
+        GameObject prefab = Resources.Load<GameObject>("movie_env");
+        mCinemaEnviroment.InstantiateChild(prefab);
         // The loaded flag is set only after a frame ends, so another switch in the same frame can
         // start a second load.
         yield return new WaitForEndOfFrame();
