@@ -85,19 +85,19 @@ public class PanelQualityList : MonoBehaviour
         int index = 0;
         // Walks the fixed order instead of the source keys so items always appear sorted; a source
         // with a name outside this list gets no item.
-        foreach (var tempStr in mTotalQualityList)
+        foreach (var quality in mTotalQualityList)
         {
-            if (media.getSources().ContainsKey(tempStr))
+            if (media.getSources().ContainsKey(quality))
             {
-                Logger.Log("<playerpanel>has quality:" + tempStr);
-                var obj = base.gameObject.InstantiateChild(prefab);
-                obj.transform.FindChild("Text").GetComponent<Text>().text = tempStr;
-                obj.transform.SetParent(base.gameObject.transform);
-                obj.transform.localPosition = new Vector3(0, firstItemYPos + index * itemHeight, 0);
-                obj.transform.localScale = Vector3.one;
-                obj.transform.localRotation = Quaternion.identity;
-                obj.SetActive(true);
-                mQualityItemList.Add(obj);
+                Logger.Log("<playerpanel>has quality:" + quality);
+                var qualityItem = base.gameObject.InstantiateChild(prefab);
+                qualityItem.transform.FindChild("Text").GetComponent<Text>().text = quality;
+                qualityItem.transform.SetParent(base.gameObject.transform);
+                qualityItem.transform.localPosition = new Vector3(0, firstItemYPos + index * itemHeight, 0);
+                qualityItem.transform.localScale = Vector3.one;
+                qualityItem.transform.localRotation = Quaternion.identity;
+                qualityItem.SetActive(true);
+                mQualityItemList.Add(qualityItem);
                 // Counts only created items so there are no gaps for missing qualities.
                 index++;
             }
@@ -112,18 +112,18 @@ public class PanelQualityList : MonoBehaviour
     {
         foreach (GameObject item in mQualityItemList)
         {
-            var textTemp = item.transform.FindChild("Text").GetComponent<Text>();
-            if (textTemp.text.Equals(curQuality))
+            var itemText = item.transform.FindChild("Text").GetComponent<Text>();
+            if (itemText.text.Equals(curQuality))
             {
                 item.transform.FindChild("background").GetComponent<Image>().color = Color.white;
-                textTemp.color = Color.black;
+                itemText.color = Color.black;
                 // The current quality stops taking raycasts so it cannot be picked again.
                 item.GetComponent<Image>().raycastTarget = false;
             }
             else
             {
                 item.transform.FindChild("background").GetComponent<Image>().color = new Color(255, 255, 255, 0);
-                textTemp.color = Color.white;
+                itemText.color = Color.white;
                 if (!item.GetComponent<Image>().raycastTarget)
                 {
                     item.GetComponent<Image>().raycastTarget = true;
