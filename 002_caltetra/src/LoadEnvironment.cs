@@ -46,9 +46,9 @@ public class LoadEnvironment : MonoBehaviour
 
     IEnumerator LoadEnvironmentObject(string type, string path)
     {
-        var game = Resources.Load<GameObject>(type);
+        var prefab = Resources.Load<GameObject>(type);
 
-        GameObjectExtension.InstantiateChild(gameObject, game);
+        GameObjectExtension.InstantiateChild(gameObject, prefab);
         // The skybox is swapped one frame after the environment is instantiated, so both show up
         // together.
         yield return new WaitForEndOfFrame();

@@ -6,19 +6,19 @@ using UnityEngine;
 public class PanelChildTitleActive
 {
     public static void SetTitleActive(Transform transform) {
-        int cI = 0;
+        int i = 0;
 
         foreach (Transform child in transform)
         {
-            cI++;
+            i++;
             // Counting starts at one, so this is the third child in hierarchy order.
-            if(cI == 3) {
-                foreach (Transform child1 in child)
+            if(i == 3) {
+                foreach (Transform item in child)
                 {
                     // GetChild throws when an item has fewer than three children, before the null
                     // check runs.
-                    if (child1.GetChild(2).gameObject != null) {
-                        child1.GetChild(2).gameObject.SetActive(true);
+                    if (item.GetChild(2).gameObject != null) {
+                        item.GetChild(2).gameObject.SetActive(true);
                     }
                 }
             }

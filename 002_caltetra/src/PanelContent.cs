@@ -257,11 +257,11 @@ public class PanelContent : MonoBehaviour
 
     private void RefreshRelatedPanel()
     {
-        NetworkReachability nr = Application.internetReachability;
+        NetworkReachability networkReachability = Application.internetReachability;
 
         // When offline, only a toast is shown and the flag stays set, so the next open tries the
         // fetch again.
-        if (nr == NetworkReachability.NotReachable)
+        if (networkReachability == NetworkReachability.NotReachable)
         {
             Logger.Log("<PlayerPanel>OnPointerClickForMoreVideo NetworkReachability.NotReachable");
             VRVideoPlayerPanel.Instance.ShowToast("无法连接网络，请检查网络情况。");

@@ -175,9 +175,9 @@ public class PanelController : MonoBehaviour
         // visible bar keeps its state.
         if (!this.gameObject.activeSelf)
         {
-            var trans = mPanelTrigger.transform.eulerAngles;
-            trans.z = 0;
-            mPanelTrigger.transform.eulerAngles = trans;
+            var euler = mPanelTrigger.transform.eulerAngles;
+            euler.z = 0;
+            mPanelTrigger.transform.eulerAngles = euler;
             mPanelTrigger.GetComponent<Image>().sprite = mPanelTriggerHideSprite;
             mPanelContent.GetComponent<PanelContent>().HidePopPanel();
 

@@ -112,10 +112,10 @@ public class PanelVideoTypeSwitch : MonoBehaviour
     /// </summary>
     public void OnPointerClickForVideoTypeItem (GameObject item)
     {
-        var images = item.GetComponentInChildren<Image> ();
+        var image = item.GetComponentInChildren<Image> ();
         var text = item.transform.FindChild ("Text").GetComponent<Text> ();
         if (text.color != Color.black) {
-            images.color = mItemDefaultColor;
+            image.color = mItemDefaultColor;
         }
     
         VRVideoPlayerPanel.Instance.SwitchVideoPlayType (text.text);
@@ -123,19 +123,19 @@ public class PanelVideoTypeSwitch : MonoBehaviour
 
     public void OnPointerEnterForVideoTypeItem (GameObject item)
     {
-        var images = item.GetComponentInChildren<Image> ();
+        var image = item.GetComponentInChildren<Image> ();
         var text = item.transform.FindChild ("Text").GetComponent<Text> ();
         if (text.color != Color.black) {
-            images.color = mItemHoverColor;
+            image.color = mItemHoverColor;
         }
     }
 
     public void OnPointerExitForVideoTypeItem (GameObject item)
     {
-        var images = item.GetComponentInChildren<Image> ();
+        var image = item.GetComponentInChildren<Image> ();
         var text = item.transform.FindChild ("Text").GetComponent<Text> ();
         if (text.color != Color.black) {
-            images.color = mItemDefaultColor;
+            image.color = mItemDefaultColor;
         }
     }
 
