@@ -10,12 +10,12 @@ class ProgressSlider: MonoBehaviour, IUpdateSelectedHandler, IPointerEnterHandle
 {
     public GameObject mProgressTipsText;
 
-    private Text mIipsText;
+    private Text mTipsText;
     private Slider mProgressSlider;
 
     private void Start()
     {
-        mIipsText = mProgressTipsText.GetComponent<Text>();
+        mTipsText = mProgressTipsText.GetComponent<Text>();
         mProgressSlider = gameObject.GetComponent<Slider>();
     }
 
@@ -36,7 +36,7 @@ class ProgressSlider: MonoBehaviour, IUpdateSelectedHandler, IPointerEnterHandle
         // Assumes the pivot is centered, so x runs from -width/2 to +width/2. Example: width 400,
         // x 100, maxValue 60000 gives 60000*300/400 = 45000.
         float width = gameObject.GetComponent<RectTransform>().rect.width;
-        mIipsText.text = VideoPlayerUtils.FormatMediaTime((long)(mProgressSlider.maxValue * ((width / 2) + tipspos.x) / width));
+        mTipsText.text = VideoPlayerUtils.FormatMediaTime((long)(mProgressSlider.maxValue * ((width / 2) + tipspos.x) / width));
     }
 
     public void OnPointerExit(PointerEventData eventData)
@@ -62,7 +62,7 @@ class ProgressSlider: MonoBehaviour, IUpdateSelectedHandler, IPointerEnterHandle
         tipspos.x = localpos.x;
         mProgressTipsText.transform.localPosition = tipspos;
         float width = gameObject.GetComponent<RectTransform>().rect.width;
-        mIipsText.text = VideoPlayerUtils.FormatMediaTime((long)(mProgressSlider.maxValue * ((width / 2) + tipspos.x) / width));
+        mTipsText.text = VideoPlayerUtils.FormatMediaTime((long)(mProgressSlider.maxValue * ((width / 2) + tipspos.x) / width));
     }
     #endregion
 }
