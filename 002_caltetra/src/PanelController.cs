@@ -342,7 +342,7 @@ public class PanelController : MonoBehaviour
         mBackButtonHoverAnim.SetAutoKill(false);
         // Target is 0.1 units toward the viewer along the button's back direction, turned into
         // parent-local space for DOLocalMove.
-        var targetP = mBackButton.transform.parent.InverseTransformPoint(mBackButton.transform.position + mBackButton.transform.forward * ((-1) * 0.1f));
+        var targetP = mBackButton.transform.parent.InverseTransformPoint(mBackButton.transform.position + mBackButton.transform.forward * -0.1f);
 
         mBackButtonHoverAnim.Append(mBackButton.transform.DOLocalMove(targetP, 0.2f));
         mBackButtonHoverAnim.Join(mBackButton.transform.DOScale(Vector3.one * 1.1f, 0.2f));
@@ -355,7 +355,7 @@ public class PanelController : MonoBehaviour
     {
         mPanelTriggerHoverAnim = DOTween.Sequence();
         mPanelTriggerHoverAnim.SetAutoKill(false);
-        var targetP = mPanelTrigger.transform.parent.InverseTransformPoint(mPanelTrigger.transform.position + mPanelTrigger.transform.forward * ((-1) * 0.1f));
+        var targetP = mPanelTrigger.transform.parent.InverseTransformPoint(mPanelTrigger.transform.position + mPanelTrigger.transform.forward * -0.1f);
 
         mPanelTriggerHoverAnim.Append(mPanelTrigger.transform.DOLocalMove(targetP, 0.2f));
         mPanelTriggerHoverAnim.Join(mPanelTrigger.transform.DOScale(Vector3.one * 1.1f, 0.2f));
@@ -367,7 +367,7 @@ public class PanelController : MonoBehaviour
     {
         mPanelLockerHoverAnim = DOTween.Sequence();
         mPanelLockerHoverAnim.SetAutoKill(false);
-        var targetP = mPanelLocker.transform.parent.InverseTransformPoint(mPanelLocker.transform.position + mPanelLocker.transform.forward * ((-1) * 0.1f));
+        var targetP = mPanelLocker.transform.parent.InverseTransformPoint(mPanelLocker.transform.position + mPanelLocker.transform.forward * -0.1f);
 
         mPanelLockerHoverAnim.Append(mPanelLocker.transform.DOLocalMove(targetP, 0.2f));
         // Unlike the other hover builders, this one is not rewound on creation.
