@@ -63,7 +63,7 @@ public class VRPlayerVideoLike : ContextMono, VideoLikeContract.View
     {
         Logger.Log ("ThumbsUpCountClick");
         if (NetWorkState.NetworkState () == NetState.NET_NONE) {
-            NoticeCanvas.Instance.ToastHolder ().makeToast ("当前无网络连接", 3,3);
+            NoticeCanvas.Instance.ToastHolder ().makeToast ("当前无网络连接", 3, ToastPanel.Holder.defaultDistance);
             return;
         }
         // Clicks are blocked while a like is in flight; onVideoLikeCommitted re-enables them only
