@@ -78,11 +78,11 @@ public class PanelRelatedRecommend : MonoBehaviour {
         mVideoItemList = new List<GameObject>();
         for (int i = 0; i < datas.Count; i++)
         {
-            var obj = base.gameObject.InstantiateChild(mVideoPreviewItemPrefab);
-            obj.transform.localEulerAngles = Vector3.zero;
-            obj.transform.localScale = Vector3.one;
-            obj.GetComponent<RelatedRecommendVideoItem>().SetData(datas[i]);
-            mVideoItemList.Add(obj);
+            var videoItem = base.gameObject.InstantiateChild(mVideoPreviewItemPrefab);
+            videoItem.transform.localEulerAngles = Vector3.zero;
+            videoItem.transform.localScale = Vector3.one;
+            videoItem.GetComponent<RelatedRecommendVideoItem>().SetData(datas[i]);
+            mVideoItemList.Add(videoItem);
 
 
         }
