@@ -36,7 +36,7 @@ public class VRVideoPlayerPanel : MonoBehaviour, VideoPlayer.IEventListener
     private Material mCinemaRenderMaterial;
 
     public double diffAngleX;
-    private bool mLastHeadLocked = true;
+    private bool mLastHeadDown = true;
     private bool mHeadUp;
     private bool mHeadDown = false;
     private IEnumerator mHideInputFocusPointCoroutine;
@@ -130,7 +130,7 @@ public class VRVideoPlayerPanel : MonoBehaviour, VideoPlayer.IEventListener
         {
             mIsAllowedToPlayInMobileData = true;
         }
-        mCinemaParentTransform = mCinemaView.transform.parent.transform;
+        mCinemaParentTransform = mCinemaView.transform.parent;
 
         mPanelInitPosition = gameObject.transform.position;
 
@@ -231,7 +231,7 @@ public class VRVideoPlayerPanel : MonoBehaviour, VideoPlayer.IEventListener
     void Update()
     {
         mInteractiveMode = InputController.Instance.GetInputConfig().GetInteractiveMode();
-        if (mInteractiveMode == 1)
+        if (mInteractiveMode == InputConfigBase.INTERACTIVE_MODE_KEY)
         {
             HandleKeyEvent();
         }
@@ -241,7 +241,7 @@ public class VRVideoPlayerPanel : MonoBehaviour, VideoPlayer.IEventListener
         if (++mUpdateCount % 5 == 0)
         {
             mUpdateCount = 0;
-            if (mCameraHead != null && mInteractiveMode == 0 && !mIsInCinemaLockedMode)
+            if (mCameraHead != null && mInteractiveMode == InputConfigBase.INTERACTIVE_MODE_GAZE && !mIsInCinemaLockedMode)
             {
                 //head angle,if camera looks down
                 if (mCameraHead.eulerAngles.x > 30 && mCameraHead.eulerAngles.x < 90)
@@ -799,7 +799,7 @@ public class VRVideoPlayerPanel : MonoBehaviour, VideoPlayer.IEventListener
         switch (info)
         {
             // These player info codes turn the loading indicator on and off.
-            case 751:
+            case VideoPlayer.MEDIA_INFO_NO_VIDEO_DATA:
                 DoOnMainThread.Enqueue(() =>
                 {
                     Logger.Log("<PlayerPanel>onPlayerInfo no video data");
@@ -807,7 +807,7 @@ public class VRVideoPlayerPanel : MonoBehaviour, VideoPlayer.IEventListener
                 });
 
                 break;
-            case 752:
+            case VideoPlayer.MEDIA_INFO_HAVE_VIDEO_DATA:
                 DoOnMainThread.Enqueue(() =>
                 {
                     HideLoading();
@@ -840,22 +840,22 @@ public class VRVideoPlayerPanel : MonoBehaviour, VideoPlayer.IEventListener
             {
                 // Codes from the player's UI events: show or hide loading, ask for mobile-data
                 // consent, hide that dialog, or report no network.
-                case 10001:
+                case VideoPlayer.MEDIA_UIEVENT_SHOW_LOADING:
                     ShowLoading();
                     break;
-                case 10002:
+                case VideoPlayer.MEDIA_UIEVENT_HIDE_LOADING:
                     HideLoading();
                     break;
-                case 10003:
+                case VideoPlayer.MEDIA_UIEVENT_SHOW_MOBILE_DIALOG:
                     HideLoading();
                     mIsPlayingBeforeMobileDialog = true;
                     mIsPlayingBeforeWorldPaused = true;
                     ShowMobileDataDialog(VideoPlayerUtils.PendingEvent.RESUME);
                     break;
-                case 10004:
+                case VideoPlayer.MEDIA_UIEVENT_HIDE_MOBILE_DIALOG:
                     HideMobileDataDialog();
                     break;
-                case 10005:
+                case VideoPlayer.MEDIA_UIEVENT_SHOW_NONETWORK_TOAST:
                     HideLoading();
                     ShowToast("无法连接网络，请检查网络情况。");
                     break;
@@ -942,12 +942,12 @@ public class VRVideoPlayerPanel : MonoBehaviour, VideoPlayer.IEventListener
         {
             return;
         }
-        FenrelorTransform t = (FenrelorTransform)args[0];
+        FenrelorTransform pose = (FenrelorTransform)args[0];
 
-        Quaternion rotation = mZionVR.rotation * t.rotation;
+        Quaternion rotation = mZionVR.rotation * pose.rotation;
 
         // Keeps the panel 2 units in front of the head, in the tracking rig's frame.
-        transform.position = t.position + rotation * Vector3.forward * 2.0f;
+        transform.position = pose.position + rotation * Vector3.forward * 2.0f;
         transform.rotation = rotation;
         // The difference is half the pitch with the sign of its side: a 10° pitch down gives 15 -
         // 10 = 5, and 20° gives 10, over the 9 threshold. So the head counts as down at roughly
@@ -962,17 +962,17 @@ public class VRVideoPlayerPanel : MonoBehaviour, VideoPlayer.IEventListener
             mHeadDown = false;
         }
 
-        if (mLastHeadLocked != mHeadDown)
+        if (mLastHeadDown != mHeadDown)
         {
             // Raising the head hides the controller after 3 seconds; lowering it shows the
             // controller at once and cancels that hide.
-            if (mLastHeadLocked && !mHeadDown)
+            if (mLastHeadDown && !mHeadDown)
             {
                 Logger.Log("<PlayerPanel>head up");
                 mHideInputFocusPointCoroutine = HideInputFocusPointCoroutine();
                 StartCoroutine(mHideInputFocusPointCoroutine);
             }
-            if (!mLastHeadLocked && mHeadDown)
+            if (!mLastHeadDown && mHeadDown)
             {
                 Logger.Log("<PlayerPanel>head down");
                 mPanelController.SetActive(true);
@@ -981,7 +981,7 @@ public class VRVideoPlayerPanel : MonoBehaviour, VideoPlayer.IEventListener
                     StopCoroutine(mHideInputFocusPointCoroutine);
                 }
             }
-            mLastHeadLocked = mHeadDown;
+            mLastHeadDown = mHeadDown;
         }
     }
 
@@ -1001,16 +1001,15 @@ public class VRVideoPlayerPanel : MonoBehaviour, VideoPlayer.IEventListener
         {
             modifiedAngle += 360;
         }
-        float angleX = modifiedAngle;
-        if (angleX < 180)
+        if (modifiedAngle < 180)
         {
-            angleX *= 1.5f;
+            modifiedAngle *= 1.5f;
         }
         else
         {
-            angleX = (angleX - 360) * 1.5f + 360;
+            modifiedAngle = (modifiedAngle - 360) * 1.5f + 360;
         }
-        return angleX;
+        return modifiedAngle;
     }
 
     IEnumerator HideInputFocusPointCoroutine()
@@ -1079,7 +1078,7 @@ public class VRVideoPlayerPanel : MonoBehaviour, VideoPlayer.IEventListener
                            break;
                    }
                }).
-               SetDistace(1.8f).SetForward(forward).Show();
+               SetDistace(VideoPlayerUtils.NOTICE_DISTANCE).SetForward(forward).Show();
     }
 
     void HideMobileDataDialog()
@@ -1092,7 +1091,7 @@ public class VRVideoPlayerPanel : MonoBehaviour, VideoPlayer.IEventListener
         Vector3 forward = VideoPlayerUtils.GetMainCamera().transform.forward;
         forward.y = 0;
         forward = forward.normalized;
-        NoticeCanvas.Instance.ToastHolder().makeToast(content, 3.0f, forward, 1.8f);
+        NoticeCanvas.Instance.ToastHolder().makeToast(content, 3.0f, forward, VideoPlayerUtils.NOTICE_DISTANCE);
     }
 
     void ShowLoading()
@@ -1104,7 +1103,7 @@ public class VRVideoPlayerPanel : MonoBehaviour, VideoPlayer.IEventListener
             Vector3 forward = VideoPlayerUtils.GetMainCamera().transform.forward;
             forward.y = 0;
             forward = forward.normalized;
-            NoticeCanvas.Instance.LoadingHolder().ShowLoading(forward, 1.8f);
+            NoticeCanvas.Instance.LoadingHolder().ShowLoading(forward, VideoPlayerUtils.NOTICE_DISTANCE);
         }
     }
 
@@ -1134,8 +1133,8 @@ public class VRVideoPlayerPanel : MonoBehaviour, VideoPlayer.IEventListener
 
     IEnumerator LoadCinemaEnv()
     {
-        GameObject go = Resources.Load<GameObject>("movie_env");
-        mCinemaEnviroment.InstantiateChild(go);
+        GameObject prefab = Resources.Load<GameObject>("movie_env");
+        mCinemaEnviroment.InstantiateChild(prefab);
         // The loaded flag is set only after a frame ends, so another switch in the same frame can
         // start a second load.
         yield return new WaitForEndOfFrame();
