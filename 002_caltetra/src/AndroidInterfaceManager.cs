@@ -107,8 +107,8 @@ public class AndroidInterfaceManager : IBeaconProxy, IInterfaceManager, IProtoco
 
     public float getWebGLProgress()
     {
-        // Cast to float for the interface; it calls the proxy's getWebVRProgress.
-        return (float) Unity2AndroidProxy.Instance.getWebVRProgress();
+        // It calls the proxy's getWebVRProgress.
+        return Unity2AndroidProxy.Instance.getWebVRProgress();
     }
 
     public void panoramaDetailPlayButton(int sceneryId)

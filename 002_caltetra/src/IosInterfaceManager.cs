@@ -107,7 +107,7 @@ public class IosInterfaceManager  : IBeaconProxy, IInterfaceManager, IProtocolPr
 
     public float getWebGLProgress()
     {
-        return (float) Unity2IOSProxy.Instance.getWebGLProgress();
+        return Unity2IOSProxy.Instance.getWebGLProgress();
     }
 
     public void panoramaDetailPlayButton(int sceneryId)

@@ -138,10 +138,10 @@ public class ProtocolPackage
     {
         byte[] bytes = new byte[5];
         bytes[0] = 1;// 协议version;
-        bytes[1] = ((byte)(((int)0xFF) & (length >> 24)));  // 大字节序
-        bytes[2] = ((byte)(((int)0xFF) & (length >> 16)));  // 大字节序
-        bytes[3] = ((byte)(((int)0xFF) & (length >> 8)));   // 大字节序
-        bytes[4] = ((byte)(((int)0xFF) & (length)));        // 大字节序
+        bytes[1] = ((byte)(0xFF & (length >> 24)));  // 大字节序
+        bytes[2] = ((byte)(0xFF & (length >> 16)));  // 大字节序
+        bytes[3] = ((byte)(0xFF & (length >> 8)));   // 大字节序
+        bytes[4] = ((byte)(0xFF & (length)));        // 大字节序
 
         return bytes;
     }
