@@ -17,8 +17,7 @@ public class AndroidInterfaceManager : IBeaconProxy, IInterfaceManager, IProtoco
     public int onSceneCreate()
     {
         // Returns whatever the native side answers for scene creation.
-        var ret = Unity2AndroidProxy.Instance.onSceneCreate();
-        return ret;
+        return Unity2AndroidProxy.Instance.onSceneCreate();
     }
 
     public void getVRClassificationData(int categoryId, bool isFirst, int pageSize)

@@ -17,8 +17,7 @@ public class IosInterfaceManager  : IBeaconProxy, IInterfaceManager, IProtocolPr
 
     public int onSceneCreate()
     {
-        var ret = Unity2IOSProxy.Instance.onSceneCreate();
-        return ret;
+        return Unity2IOSProxy.Instance.onSceneCreate();
     }
 
     public void getVRClassificationData(int categoryId, bool isFirst, int pageSize)

@@ -160,11 +160,10 @@ public class ProtocolPackage
             return null;
         }
         
-        byte[] bodyBuffer = responseBuffer;
         caltetra.Response response = new caltetra.Response();
         try
         {
-            JceInputStream jceInputStream = new JceInputStream(bodyBuffer);
+            JceInputStream jceInputStream = new JceInputStream(responseBuffer);
             response.ReadFrom(jceInputStream);
         }
         catch (Exception)
@@ -189,11 +188,10 @@ public class ProtocolPackage
             return null;
         }
         
-        byte[] bodyBuffer = responseBuffer;
         caltetra.Response response = new caltetra.Response();
         try
         {
-            JceInputStream jceInputStream = new JceInputStream(bodyBuffer);
+            JceInputStream jceInputStream = new JceInputStream(responseBuffer);
             response.ReadFrom(jceInputStream);
         }
         catch (Exception e)
@@ -250,13 +248,11 @@ public class ProtocolPackage
         // Swaps the trailing "Req" for "Rsp" on the full type name. For example,
         // caltetra.DelCommentReq becomes caltetra.DelCommentRsp.
         String respClassName = fulllassName.Substring(0, fulllassName.Length - "Req".Length) + "Rsp";
-        JceStruct rep = null;
 
         // Type.GetType with a bare name only searches the calling assembly and the core library.
         Type ReqType = Type.GetType(respClassName);
         UnityEngine.Debug.Log(respClassName + " " + ReqType);
-        rep = (JceStruct)Activator.CreateInstance(ReqType);
-        return rep;
+        return (JceStruct)Activator.CreateInstance(ReqType);
     }
 
     /// <summary>

@@ -8,7 +8,7 @@ public class SystemStateInfo{
 	/// </summary>
 	public static string printSystemInfo()
 	{
-		string systemInfo = "\n显卡支持版本:" + SystemInfo.graphicsDeviceVersion
+		return "\n显卡支持版本:" + SystemInfo.graphicsDeviceVersion
 			+ "\n显存（M）：" + SystemInfo.graphicsMemorySize
 			+ "\n显卡支持Shader层级：" + SystemInfo.graphicsShaderLevel
 			+ "\n支持最大图片尺寸："+ SystemInfo.maxTextureSize
@@ -35,7 +35,6 @@ public class SystemStateInfo{
 			+ "\n屏幕分辨率宽度："+ Screen.currentResolution.width + "  高度：" + Screen.currentResolution.height
 			+ "\n屏幕DPI："+ Screen.dpi
 			;
-		return systemInfo;
 	}
 
 	/// <summary>
