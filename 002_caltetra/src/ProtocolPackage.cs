@@ -44,7 +44,7 @@ public class ProtocolPackage
         int nId = ProtocolPackage.GetRequestId();
         // The head is filled before the body is serialized, and the whole Request, head and body,
         // is then serialized again as one struct.
-        request.head = CreateRepHead(commId, nId);
+        request.head = CreateReqHead(commId, nId);
         byte[] bodyData = JceStructToUTF8Byte(requestJceStruct);
         request.body = new List<byte>(bodyData);
         return GenerateFinalPostData(request);
@@ -54,9 +54,9 @@ public class ProtocolPackage
     /// Despite the name, this returns the serialized struct bytes. A write failure is only logged,
     /// so the caller can get partial bytes.
     /// </summary>
-    public static byte[] JceStructToUTF8Byte(JceStruct jecStruct)
+    public static byte[] JceStructToUTF8Byte(JceStruct jceStruct)
     {
-        if (jecStruct == null)
+        if (jceStruct == null)
         {
             return null;
         }
@@ -65,7 +65,7 @@ public class ProtocolPackage
 
         try
         {
-            jecStruct.WriteTo(jceOutputStream);
+            jceStruct.WriteTo(jceOutputStream);
         }
         catch(Exception e)
         {
@@ -103,7 +103,7 @@ public class ProtocolPackage
     /// <summary>
     /// Every request gets a new, default Net object in its head.
     /// </summary>
-    private static caltetra.ReqHead CreateRepHead(int nCmdId, int nRequestId)
+    private static caltetra.ReqHead CreateReqHead(int nCmdId, int nRequestId)
     {
         caltetra.ReqHead head = new caltetra.ReqHead();
         head.requestId = nRequestId;
@@ -244,15 +244,15 @@ public class ProtocolPackage
             return null;
         }
 
-        String fulllassName = requestStruct.GetType().FullName;
+        String fullClassName = requestStruct.GetType().FullName;
         // Swaps the trailing "Req" for "Rsp" on the full type name. For example,
         // caltetra.DelCommentReq becomes caltetra.DelCommentRsp.
-        String respClassName = fulllassName.Substring(0, fulllassName.Length - "Req".Length) + "Rsp";
+        String respClassName = fullClassName.Substring(0, fullClassName.Length - "Req".Length) + "Rsp";
 
         // Type.GetType with a bare name only searches the calling assembly and the core library.
-        Type ReqType = Type.GetType(respClassName);
-        UnityEngine.Debug.Log(respClassName + " " + ReqType);
-        return (JceStruct)Activator.CreateInstance(ReqType);
+        Type respType = Type.GetType(respClassName);
+        UnityEngine.Debug.Log(respClassName + " " + respType);
+        return (JceStruct)Activator.CreateInstance(respType);
     }
 
     /// <summary>
