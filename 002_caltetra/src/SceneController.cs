@@ -95,14 +95,13 @@ public class SceneController : MonoBehaviour
         StartCoroutine(UnLoadResources());
     }
 
-    public void UnLoadScenes(string type)
+    public void UnLoadScenes(string sceneName)
     {
-        var b = false;
         // A failed unload is tried once more.
-        b = UnityEngine.SceneManagement.SceneManager.UnloadScene(type);
-        if (!b)
+        var unloaded = UnityEngine.SceneManagement.SceneManager.UnloadScene(sceneName);
+        if (!unloaded)
         {
-            UnityEngine.SceneManagement.SceneManager.UnloadScene(type);
+            UnityEngine.SceneManagement.SceneManager.UnloadScene(sceneName);
         }
     }
 
@@ -180,9 +179,9 @@ public class SceneController : MonoBehaviour
         StartCoroutine(SetupPlayerScene(videoMediaItem));
     }
 
-    public void SetPicPlayerSceneData(caltetra.ScenerySpotDetail ssDetillInfo)
+    public void SetPicPlayerSceneData(caltetra.ScenerySpotDetail scenerySpotDetail)
     {
-        StartCoroutine(SetupPicPlayerScene(ssDetillInfo));
+        StartCoroutine(SetupPicPlayerScene(scenerySpotDetail));
     }
 
     public void BackToMainContent(string fromScene)
@@ -280,12 +279,12 @@ public class SceneController : MonoBehaviour
         VRVideoPlayerPanel.Instance.setVideoDataSource(videoMediaItem);
     }
 
-    private IEnumerator SetupPicPlayerScene(caltetra.ScenerySpotDetail ssDetillInfo)
+    private IEnumerator SetupPicPlayerScene(caltetra.ScenerySpotDetail scenerySpotDetail)
     {
         EventManager.Remove(EventType.OnGetVRPanoramaDetailInfo, OnVRPicBrowserData);
         yield return mInitPicPlayerScene;
-        PanoramaDataStorage.Instance().Store(ssDetillInfo);
-        Debug.Log(this + " set pic data " + ssDetillInfo);
+        PanoramaDataStorage.Instance().Store(scenerySpotDetail);
+        Debug.Log(this + " set pic data " + scenerySpotDetail);
     }
 
     private IEnumerator Initialize()

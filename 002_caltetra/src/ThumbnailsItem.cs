@@ -123,10 +123,10 @@ public class ThumbnailsItem : ListView.ListViewItem<ThumbnailsData>, IPointerEnt
 	//设置ImageBrowser，进行缩小操作后的标题栏是否显示
 	public IEnumerator SetTitleBarVisibal(bool isShown, float time) {
 		yield return new WaitForSeconds(time);
-		GameObject CenterTile = PicSceneManager.Instance.Title;
+		GameObject centerTitle = PicSceneManager.Instance.Title;
 		//防止恰好移动到的位置上
-		if(CenterTile && !ParentList.IsChildSelected){
-			CenterTile.SetActive(isShown);
+		if(centerTitle && !ParentList.IsChildSelected){
+			centerTitle.SetActive(isShown);
 		}
 	}
 	
