@@ -146,17 +146,17 @@ public class SceneController : MonoBehaviour
         DoOnMainThread.Enqueue(() =>
         {
             // Scene type 0 opens content, 1 the video player, and any other value the picture browser.
-            if (entranceData.mUnitySceneType == 0)
+            if (entranceData.mUnitySceneType == Unity2AndroidConstant.TYPE_MAIN_CONTENT_SCENE)
             {
                 StartCoroutine(LoadMainContentScene(entranceData.mUnityPrefabsType, entranceData.mUnityValueId));
             }
-            else if (entranceData.mUnitySceneType == 1)
+            else if (entranceData.mUnitySceneType == Unity2AndroidConstant.TYPE_VIDEO_PLAYER_SCENE)
             {
                 mInitPlayerScene = StartCoroutine(LoadPlayerScene());
             }
             else
             {
-                StartCoroutine(LoadPicBrowser(1, entranceData.mUnityValueId));
+                StartCoroutine(LoadPicBrowser(Unity2AndroidConstant.BEACON_PLATFORM_ANDROID, entranceData.mUnityValueId));
             }
         });
     }
@@ -171,7 +171,7 @@ public class SceneController : MonoBehaviour
     {
 
         HideMainContentScene();
-        mInitPicPlayerScene = StartCoroutine(LoadPicBrowser(2, picPlayParam));
+        mInitPicPlayerScene = StartCoroutine(LoadPicBrowser(Unity2AndroidConstant.BEACON_PLATFORM_UNITY_ANDROID, picPlayParam));
     }
 
     public void SetPlayerSceneData(VideoMediaItem videoMediaItem)

@@ -78,7 +78,7 @@ public class WebGLProxy : MonoBehaviour
         mIsWebViewLoaded = true;
         DoOnMainThread.Enqueue(() =>
         {
-            if (errorCode == 0)
+            if (errorCode == Unity2AndroidConstant.WEB_VR_ERROR_NONE)
             {
                 NoticeCanvas.Instance.LoadingHolder().HideLoading();
                 ContentCanvas.Instance.IsForeground = false;
