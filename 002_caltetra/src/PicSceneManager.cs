@@ -105,7 +105,7 @@ public class PicSceneManager : QMonoSingleton<PicSceneManager>
 	void Update () {
 		int interactMode = InputController.Instance.GetInputConfig().GetInteractiveMode();
 		//手柄模式
-		if(interactMode == 1) {
+		if(interactMode == InputConfigBase.INTERACTIVE_MODE_KEY) {
 			// Presses made during a load or a fade are ignored.
 			if(mCurLoadState == FenrelorImageDownloader.State.idle) {
 				int targetIndex = mCurSelectedIndex;
@@ -181,7 +181,7 @@ public class PicSceneManager : QMonoSingleton<PicSceneManager>
 		// Reports the spot id and the currently selected index to the host app. Before the spot's
 		// details arrive there is no spot id, so nothing is reported.
 		if(mScenerySpotDetail == null){return;}
-		PlatformInterfaceManager.Instance.Protocol.sendUnityStatus(new BackToAppInfo(9, mScenerySpotDetail.iId, mCurSelectedIndex));
+		PlatformInterfaceManager.Instance.Protocol.sendUnityStatus(new BackToAppInfo(Unity2AndroidConstant.TYPE_VR_PANORAMA_PLAY, mScenerySpotDetail.iId, mCurSelectedIndex));
 	}
 
 	/// <summary>
@@ -236,10 +236,10 @@ public class PicSceneManager : QMonoSingleton<PicSceneManager>
 		// State 5 only shows the no-connection toast and loads nothing. State 4 loads with no
 		// toast. Any other state loads and warns about mobile data charges.
 		switch(NetWorkState.NetworkState()){
-			case 5:
+			case NetWorkState.NO_NETWORK:
 				NoticeCanvas.Instance.ToastHolder().makeToast("无法连接网络，请检查网络情况。", 3f, moveForward, 1.8f);
 				break;
-			case 4:
+			case NetWorkState.WIFI_NETWORK:
 				LoadPanorama(index, firstLoad);
 				break;
 			default:
