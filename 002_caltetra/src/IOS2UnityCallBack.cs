@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using System.Runtime.InteropServices;
-using System.Collections.Generic;
 using caltetra;
 using AOT;
 using Wup;
