@@ -17,8 +17,7 @@ public class AndroidInterfaceManager : IBeaconProxy, IInterfaceManager, IProtoco
     public int onSceneCreate()
     {
         // Returns whatever the native side answers for scene creation.
-        var ret = Unity2AndroidProxy.Instance.onSceneCreate();
-        return ret;
+        return Unity2AndroidProxy.Instance.onSceneCreate();
     }
 
     public void getVRClassificationData(int categoryId, bool isFirst, int pageSize)
@@ -107,8 +106,8 @@ public class AndroidInterfaceManager : IBeaconProxy, IInterfaceManager, IProtoco
 
     public float getWebGLProgress()
     {
-        // Cast to float for the interface; it calls the proxy's getWebVRProgress.
-        return (float) Unity2AndroidProxy.Instance.getWebVRProgress();
+        // It calls the proxy's getWebVRProgress.
+        return Unity2AndroidProxy.Instance.getWebVRProgress();
     }
 
     public void panoramaDetailPlayButton(int sceneryId)

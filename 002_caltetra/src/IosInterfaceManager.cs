@@ -17,8 +17,7 @@ public class IosInterfaceManager  : IBeaconProxy, IInterfaceManager, IProtocolPr
 
     public int onSceneCreate()
     {
-        var ret = Unity2IOSProxy.Instance.onSceneCreate();
-        return ret;
+        return Unity2IOSProxy.Instance.onSceneCreate();
     }
 
     public void getVRClassificationData(int categoryId, bool isFirst, int pageSize)
@@ -107,7 +106,7 @@ public class IosInterfaceManager  : IBeaconProxy, IInterfaceManager, IProtocolPr
 
     public float getWebGLProgress()
     {
-        return (float) Unity2IOSProxy.Instance.getWebGLProgress();
+        return Unity2IOSProxy.Instance.getWebGLProgress();
     }
 
     public void panoramaDetailPlayButton(int sceneryId)

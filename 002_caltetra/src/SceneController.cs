@@ -95,14 +95,13 @@ public class SceneController : MonoBehaviour
         StartCoroutine(UnLoadResources());
     }
 
-    public void UnLoadScenes(string type)
+    public void UnLoadScenes(string sceneName)
     {
-        var b = false;
         // A failed unload is tried once more.
-        b = UnityEngine.SceneManagement.SceneManager.UnloadScene(type);
-        if (!b)
+        var unloaded = UnityEngine.SceneManagement.SceneManager.UnloadScene(sceneName);
+        if (!unloaded)
         {
-            UnityEngine.SceneManagement.SceneManager.UnloadScene(type);
+            UnityEngine.SceneManagement.SceneManager.UnloadScene(sceneName);
         }
     }
 
@@ -147,17 +146,17 @@ public class SceneController : MonoBehaviour
         DoOnMainThread.Enqueue(() =>
         {
             // Scene type 0 opens content, 1 the video player, and any other value the picture browser.
-            if (entranceData.mUnitySceneType == 0)
+            if (entranceData.mUnitySceneType == Unity2AndroidConstant.TYPE_MAIN_CONTENT_SCENE)
             {
                 StartCoroutine(LoadMainContentScene(entranceData.mUnityPrefabsType, entranceData.mUnityValueId));
             }
-            else if (entranceData.mUnitySceneType == 1)
+            else if (entranceData.mUnitySceneType == Unity2AndroidConstant.TYPE_VIDEO_PLAYER_SCENE)
             {
                 mInitPlayerScene = StartCoroutine(LoadPlayerScene());
             }
             else
             {
-                StartCoroutine(LoadPicBrowser(1, entranceData.mUnityValueId));
+                StartCoroutine(LoadPicBrowser(Unity2AndroidConstant.BEACON_PLATFORM_ANDROID, entranceData.mUnityValueId));
             }
         });
     }
@@ -172,7 +171,7 @@ public class SceneController : MonoBehaviour
     {
 
         HideMainContentScene();
-        mInitPicPlayerScene = StartCoroutine(LoadPicBrowser(2, picPlayParam));
+        mInitPicPlayerScene = StartCoroutine(LoadPicBrowser(Unity2AndroidConstant.BEACON_PLATFORM_UNITY_ANDROID, picPlayParam));
     }
 
     public void SetPlayerSceneData(VideoMediaItem videoMediaItem)
@@ -180,9 +179,9 @@ public class SceneController : MonoBehaviour
         StartCoroutine(SetupPlayerScene(videoMediaItem));
     }
 
-    public void SetPicPlayerSceneData(caltetra.ScenerySpotDetail ssDetillInfo)
+    public void SetPicPlayerSceneData(caltetra.ScenerySpotDetail scenerySpotDetail)
     {
-        StartCoroutine(SetupPicPlayerScene(ssDetillInfo));
+        StartCoroutine(SetupPicPlayerScene(scenerySpotDetail));
     }
 
     public void BackToMainContent(string fromScene)
@@ -280,12 +279,12 @@ public class SceneController : MonoBehaviour
         VRVideoPlayerPanel.Instance.setVideoDataSource(videoMediaItem);
     }
 
-    private IEnumerator SetupPicPlayerScene(caltetra.ScenerySpotDetail ssDetillInfo)
+    private IEnumerator SetupPicPlayerScene(caltetra.ScenerySpotDetail scenerySpotDetail)
     {
         EventManager.Remove(EventType.OnGetVRPanoramaDetailInfo, OnVRPicBrowserData);
         yield return mInitPicPlayerScene;
-        PanoramaDataStorage.Instance().Store(ssDetillInfo);
-        Debug.Log(this + " set pic data " + ssDetillInfo);
+        PanoramaDataStorage.Instance().Store(scenerySpotDetail);
+        Debug.Log(this + " set pic data " + scenerySpotDetail);
     }
 
     private IEnumerator Initialize()
