@@ -44,7 +44,7 @@ public class ClassificationPresenter : IPresenter, ClassificationContract.Presen
             // The event may arrive off the main thread, so view calls are queued to run there.
             DoOnMainThread.Enqueue(delegate ()
             {
-                if (mView != null) mView.OnError((int)Constants.ResultCode.ERROR_NO_DATA, Constants.RequestNetworkFail);
+                if (mView != null) mView.OnError(Constants.ResultCode.ERROR_NO_DATA, Constants.RequestNetworkFail);
             });
             return;
         }

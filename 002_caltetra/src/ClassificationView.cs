@@ -15,7 +15,7 @@ public class ClassificationView : AbstractPageView<ClassificContContract.Present
         if (NetWorkState.NetworkState() == NetWorkState.NO_NETWORK)
         {
             DoOnMainThread.Enqueue(delegate () {
-                OnError((int)Constants.ResultCode.ERROR_NO_DATA, Constants.No_Network);
+                OnError(Constants.ResultCode.ERROR_NO_DATA, Constants.No_Network);
             });
             return;
         }

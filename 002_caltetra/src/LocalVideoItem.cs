@@ -95,7 +95,7 @@ public class LocalVideoItem : PageItem {
             {
                 PlatformInterfaceManager.Instance.Protocol.videoClick(mVideoData.videoId);
                 PlatformInterfaceManager.Instance.Protocol.videoDownloadedPlay(mVideoData.videoId);
-                ((IBeaconProxy)PlatformInterfaceManager.Instance.Protocol).videoPlayButton(mVideoData.videoId, "download");
+                PlatformInterfaceManager.Instance.Protocol.videoPlayButton(mVideoData.videoId, "download");
             }
 
             JumpUtil.Go2LocalPlay(mVideoData);

@@ -80,7 +80,7 @@ public class RecommendPresenter : AbstractPagePresenter<VRVideoRecommendItem>, I
             {
                 VRVideo video = new VRVideo();
                 JceUtils.CreateResp2JceStruct(video, datas[i].body);
-                ((IBeaconProxy)PlatformInterfaceManager.Instance.Protocol).videoExposure(video.iId);
+                PlatformInterfaceManager.Instance.Protocol.videoExposure(video.iId);
             }
             else if(datas[i].head.eType == 2)
             {

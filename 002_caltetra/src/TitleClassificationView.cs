@@ -98,7 +98,7 @@ public class TitleClassificationView : BaseView<ClassificationContract.Presenter
         titleIndex.Clear();
         for (int i = 0; i < items.Count; i++)
         {
-            GameObject go = Instantiate(UIAssetLoader.Instance.LoadAsset<GameObject>(UIResourceType.ClassicalTitle.ToString()), Vector3.zero, Quaternion.identity) as GameObject;
+            GameObject go = Instantiate(UIAssetLoader.Instance.LoadAsset<GameObject>(UIResourceType.ClassicalTitle.ToString()), Vector3.zero, Quaternion.identity);
             if (go != null)
             {
                 go.GetComponentInChildren<Text>().text = items[i].sName;

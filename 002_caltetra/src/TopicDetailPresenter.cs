@@ -110,7 +110,7 @@ public class TopicDetailPresenter : AbstractPagePresenter<VRVideo>, TopicDetailC
             // Each exposure is reported together with the topic id so the native side can
             // attribute it to this topic.
             int videoId = videos[i].iId;
-            ((IBeaconProxy)PlatformInterfaceManager.Instance.Protocol).videoExposure(videoId, mTopicId);
+            PlatformInterfaceManager.Instance.Protocol.videoExposure(videoId, mTopicId);
         }
     }
 

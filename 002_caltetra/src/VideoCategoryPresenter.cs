@@ -85,7 +85,7 @@ public class VideoCategoryPresenter : AbstractPagePresenter<VRVideo>, VideoCateg
         for (var i = 0; i < videos.Count; i++)
         {
             int videoId = videos[i].iId;
-            ((IBeaconProxy)PlatformInterfaceManager.Instance.Protocol).videoExposure(videoId);
+            PlatformInterfaceManager.Instance.Protocol.videoExposure(videoId);
         }
     }
 

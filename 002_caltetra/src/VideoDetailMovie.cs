@@ -160,7 +160,7 @@ public class VideoDetailMovie : UIPanel, VideoDetailContract.View ,IView<VideoDe
 		RectTransform Pos = IconRate[rateNums].rectTransform; ;
 		IconRateYellow.rectTransform.position = Pos.position;
 		this.rateValueTail=rateValueTailNums;
-		float unitScore = (float)rateValueTail / 20.0f;
+		float unitScore = rateValueTail / 20.0f;
 		this.IconRateYellow.fillAmount = unitScore;
 	}
 

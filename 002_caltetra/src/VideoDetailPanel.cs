@@ -203,7 +203,7 @@ public class VideoDetailPanel : UIPanel, VideoDetailContract.View ,IView<VideoDe
 		RectTransform Pos = IconRate[rateNums].rectTransform; ;
 		IconRateYellow.rectTransform.position = Pos.position;
 		this.rateValueTail = rateValueTailNums;//最后一起的评分数
-		float unitScore = (float)rateValueTail / 20.0f;//最后一个星星要亮的星星部分
+		float unitScore = rateValueTail / 20.0f;//最后一个星星要亮的星星部分
 		this.IconRateYellow.fillAmount = unitScore;
 	}
 
