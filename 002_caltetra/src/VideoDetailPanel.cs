@@ -139,11 +139,11 @@ public class VideoDetailPanel : UIPanel, VideoDetailContract.View ,IView<VideoDe
 			//演员相关
 			if (!TextUtils.OverFlowLine(ActorUp, mVideoDetail.sActors))
 			{
-				mIntroduce.GetComponent<Text>().enabled = false;
-				Actor.GetComponent<Text>().enabled = false;
+				mIntroduce.enabled = false;
+				Actor.enabled = false;
 
-				IntroduceUp.GetComponent<Text>().enabled = true;
-				ActorUp.GetComponent<Text>().enabled = true;
+				IntroduceUp.enabled = true;
+				ActorUp.enabled = true;
 				//一排无溢出
 				IntroduceUp.text = TextUtils.GetIntroduceBrief(IntroduceUp, mVideoDetail.sIntroduce, 3);
 				ActorUp.text = "演员：" + mVideoDetail.sActors;
@@ -151,11 +151,11 @@ public class VideoDetailPanel : UIPanel, VideoDetailContract.View ,IView<VideoDe
 			}
 			else
 			{
-				IntroduceUp.GetComponent<Text>().enabled = false;
-				ActorUp.GetComponent<Text>().enabled = false;
+				IntroduceUp.enabled = false;
+				ActorUp.enabled = false;
 
-				mIntroduce.GetComponent<Text>().enabled = true;
-				Actor.GetComponent<Text>().enabled = true;
+				mIntroduce.enabled = true;
+				Actor.enabled = true;
 				mIntroduce.text = TextUtils.GetIntroduceBrief(mIntroduce, mVideoDetail.sIntroduce, 2);
 				Actor.text = "演员：" + mVideoDetail.sActors;
 				Logger.Log("mVideoDetail.sIntroduce=" + mVideoDetail.sIntroduce + " mVideoDetail.sActors=" + mVideoDetail.sActors);
