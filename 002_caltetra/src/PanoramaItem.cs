@@ -74,7 +74,7 @@ public class PanoramaItem : PageItem
             PlatformInterfaceManager.Instance.Protocol.panoramaDirectPlayButton(mPanoramaInfo.iId);
             // State 2 asks for confirmation before playing, state 5 only shows a toast, and any
             // other state plays at once.
-            if (NetWorkState.NetworkState() == 2)
+            if (NetWorkState.NetworkState() == NetWorkState.NetworkType.MOBILE)
             {
                 // The tile's canvas is passed so the dialog can turn off that canvas's raycaster
                 // while it is open.
@@ -88,7 +88,7 @@ public class PanoramaItem : PageItem
                         })
                     .Show();
             }
-            else if (NetWorkState.NetworkState() == 5)
+            else if (NetWorkState.NetworkState() == NetWorkState.NetworkType.NONE)
             {
                 NoticeCanvas.Instance.ToastHolder().makeToast("无法连接网络，请检查网络情况。", 3f, 3f);
             }
@@ -104,7 +104,7 @@ public class PanoramaItem : PageItem
         if (mPanoramaInfo != null)
         {
             // With no network nothing is opened, and neither OnClick nor the click report fires.
-            if (NetWorkState.NetworkState() == 5)
+            if (NetWorkState.NetworkState() == NetWorkState.NetworkType.NONE)
             {
                 NoticeCanvas.Instance.ToastHolder().makeToast("无法连接网络，请检查网络情况。", 3f, 3f);
                 return;

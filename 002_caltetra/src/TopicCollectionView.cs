@@ -26,7 +26,7 @@ public class TopicCollectionView : AbstractPageView<TopicCollectionContract.Pres
 
         // Returning here skips presenter creation, so an offline resume requests no pages and the
         // next online resume does the first load.
-        if (NetWorkState.NetworkState() == 5)
+        if (NetWorkState.NetworkState() == NetWorkState.NetworkType.NONE)
         {
             ActivePreCurrentNextPanel.SetDisablePreCurNext(transform);
             DoOnMainThread.Enqueue(() => {

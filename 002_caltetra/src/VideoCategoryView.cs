@@ -13,7 +13,7 @@ public class VideoCategoryView : AbstractPageView<VideoCategoryContract.Presente
     {
         base.OnEnable();
         // Without a network the error goes through the main-thread queue and no presenter is made.
-        if (NetWorkState.NetworkState() == 5)
+        if (NetWorkState.NetworkState() == NetWorkState.NetworkType.NONE)
         {
             DoOnMainThread.Enqueue(() => { OnError(Constants.ResultCode.ERROR_NO_DATA, Constants.No_Network); });
             return;

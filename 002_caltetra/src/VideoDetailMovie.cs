@@ -190,7 +190,7 @@ public class VideoDetailMovie : UIPanel, VideoDetailContract.View ,IView<VideoDe
 
 			// State 2 asks for confirmation before playing over mobile data, state 5 only shows an
 			// offline toast; any other state plays at once.
-			if (NetWorkState.NetworkState() == 2)
+			if (NetWorkState.NetworkState() == NetWorkState.NetworkType.MOBILE)
 			{
 				NoticeCanvas.Instance.DialogHolder(GetComponent<Graphic>().canvas)
 							 .SetTitle("流量提醒")
@@ -203,7 +203,7 @@ public class VideoDetailMovie : UIPanel, VideoDetailContract.View ,IView<VideoDe
                 
 
 			}
-			else if (NetWorkState.NetworkState() == 5)
+			else if (NetWorkState.NetworkState() == NetWorkState.NetworkType.NONE)
 			{
                 NoticeCanvas.Instance.ToastHolder().makeToast("无法连接网络，请检查网络情况。", 3, 3);
    

@@ -64,7 +64,7 @@ public class VideoLikeView : ContextMono, VideoLikeContract.View
 
 	public void ThumbsUpCountClick ()
 	{
-        if (NetWorkState.NetworkState() == 5)
+        if (NetWorkState.NetworkState() == NetWorkState.NetworkType.NONE)
         {
             NoticeCanvas.Instance.ToastHolder().makeToast("无法连接网络，请检查网络情况。", 3f, 3f);
         }

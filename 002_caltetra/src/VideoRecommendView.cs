@@ -27,7 +27,7 @@ public class VideoRecommendView : AbstractPageView<RecommendContract.Presenter, 
         Logger.Log (this.ToString() + "OnResume VideoRecommendView ");
         // When NetworkState reports 5, navigation is disabled, the no-network error is shown, and
         // no pages are requested until a later online resume.
-        if (NetWorkState.NetworkState() == 5)
+        if (NetWorkState.NetworkState() == NetWorkState.NetworkType.NONE)
         {
             ActivePreCurrentNextPanel.SetDisablePreCurNext(transform);
             DoOnMainThread.Enqueue(() => {
