@@ -67,19 +67,19 @@ public class ContentCanvas : MonoBehaviour
         string panelPath;
         switch (type)
         {
-            case 4: //专辑
+            case Unity2AndroidConstant.TYPE_PANEL_TOPIC_DETAIL: //专辑
                 args.Put(JumpUtil.KEY_TOPIC_ID, value);
                 panelPath = "TopicDetail";
                 break;
-            case 5: //vr视频(精选)
+            case Unity2AndroidConstant.TYPE_PANEL_VIDEO_DETAIL: //vr视频(精选)
                 args.Put(JumpUtil.KEY_VIDOE_ID, value);
                 panelPath = "VideoDetail";
                 break;
-            case 6: //普通2d视频
+            case Unity2AndroidConstant.TYPE_PANEL_MOVIE_DETAIL: //普通2d视频
                 args.Put(JumpUtil.KEY_VIDOE_ID, value);
                 panelPath = "VideoDetailMovie";
                 break;
-            case 7: //全景
+            case Unity2AndroidConstant.TYPE_VR_PANORAMA_DETAIL: //全景
                 args.Put("panorama_id", value);
                 panelPath = "PanoramaDetail";
                 break;

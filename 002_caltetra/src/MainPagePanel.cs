@@ -63,21 +63,21 @@ public class MainPagePanel : UIPanel
         // and no id. Unlisted types fall back to tab 0.
         switch (type) 
         {
-            case 0:
+            case Unity2AndroidConstant.TYPE_PANEL_MAIN_PAGE:
                 defaultSelect = 0;
                 break;
-            case 1:
+            case Unity2AndroidConstant.TYPE_PANEL_TOPIC_PAGE:
                 defaultSelect = 1;
                 break;
-            case 2:
+            case Unity2AndroidConstant.TYPE_PANEL_CATEGORY_PAGE:
                 defaultSelect = 2;
                 mCategoryView.SetDefaultCategory(1, cateId);
                 break;
-            case 8:
+            case Unity2AndroidConstant.TYPE_VR_PANORAMA_CATEGORY:
                 defaultSelect = 2;
                 mCategoryView.SetDefaultCategory(5, -1);
                 break;
-            case 3:
+            case Unity2AndroidConstant.TYPE_PANE_LOCAL_PAGE:
                 defaultSelect = 3;
                 break;
         }
@@ -94,12 +94,12 @@ public class MainPagePanel : UIPanel
             // first.
             if (mSelectedCategory.eType == 5)
             {
-                type = 8;
+                type = Unity2AndroidConstant.TYPE_VR_PANORAMA_CATEGORY;
                 value = -1;
             }
             else
             {
-                type = 2;
+                type = Unity2AndroidConstant.TYPE_PANEL_CATEGORY_PAGE;
                 value = mSelectedCategory.iId;
             }
         }

@@ -37,7 +37,7 @@ public class PanoramaDetailPanel : UIPanel
     {
         // Type 7 matches the panorama case in ContentCanvas.SetEntrance, so the host can reopen
         // this panel.
-        type = 7;
+        type = Unity2AndroidConstant.TYPE_VR_PANORAMA_DETAIL;
         value = mPanoramaId;
     }
 

@@ -51,7 +51,7 @@ public class TopicDetailPanel : UIPanel
     /// Type 4 marks a topic page; the value carries the topic id shown.
     /// </summary>
     public override void GetExitType(out int type, out int value) {
-        type = 4;
+        type = Unity2AndroidConstant.TYPE_PANEL_TOPIC_DETAIL;
         value = mTopicId;
     }
 

@@ -267,7 +267,7 @@ public class VideoDetailMovie : UIPanel, VideoDetailContract.View ,IView<VideoDe
 	/// </summary>
 	public override void GetExitType(out int type, out int value)
 	{
-		type = 6;
+		type = Unity2AndroidConstant.TYPE_PANEL_MOVIE_DETAIL;
 		value = mVideoId;
 	}
 

@@ -310,7 +310,7 @@ public class VideoDetailPanel : UIPanel, VideoDetailContract.View ,IView<VideoDe
 
 	public override void GetExitType(out int type, out int value)
 	{
-		type = 5;
+		type = Unity2AndroidConstant.TYPE_PANEL_VIDEO_DETAIL;
 		value = mVideoId;
 	}
 
