@@ -106,7 +106,7 @@ public class CategoriesView : BaseView<CategoriesContract.Presenter>, Categories
         mSelectedIndex = index;
 
         // Category type 5 is the panorama category; selecting it reports an exposure to the host.
-        if (mCategoryInfos[index].eType == 5)
+        if (mCategoryInfos[index].eType == (int)CategoryType.CATE_SCENERY_SPOT)
         {
             PlatformInterfaceManager.Instance.Protocol.sceneryCategoryExposure();
         }
@@ -160,9 +160,9 @@ public class CategoriesView : BaseView<CategoriesContract.Presenter>, Categories
         // by category id.
         int selectedIndex = mCategoryInfos.FindIndex(cateInfo =>
         {
-            if (mDefaultCateType == 5)
+            if (mDefaultCateType == (int)CategoryType.CATE_SCENERY_SPOT)
             {
-                return cateInfo.eType == 5;
+                return cateInfo.eType == (int)CategoryType.CATE_SCENERY_SPOT;
             }
             else
             {
@@ -199,11 +199,11 @@ public class CategoriesView : BaseView<CategoriesContract.Presenter>, Categories
         mCateContents[index].SetActive(index == mSelectedIndex);
         // Type 5 gets a panorama view and type 1 a video view; other types get the content prefab
         // with no view attached.
-        if (mCategoryInfos[index].eType == 5)
+        if (mCategoryInfos[index].eType == (int)CategoryType.CATE_SCENERY_SPOT)
         {
             PanoramaCategoryView panoramaView = mCateContents[index].AddComponent<PanoramaCategoryView>();
         }
-        else if (mCategoryInfos[index].eType == 1)
+        else if (mCategoryInfos[index].eType == (int)CategoryType.CATE_VIDEO)
         {
             VideoCategoryView videoView = mCateContents[index].AddComponent<VideoCategoryView>();
             videoView.SetCateId(mCategoryInfos[index].iId);

@@ -71,11 +71,11 @@ public class MainPagePanel : UIPanel
                 break;
             case Unity2AndroidConstant.TYPE_PANEL_CATEGORY_PAGE:
                 defaultSelect = 2;
-                mCategoryView.SetDefaultCategory(1, cateId);
+                mCategoryView.SetDefaultCategory((int)caltetra.CategoryType.CATE_VIDEO, cateId);
                 break;
             case Unity2AndroidConstant.TYPE_VR_PANORAMA_CATEGORY:
                 defaultSelect = 2;
-                mCategoryView.SetDefaultCategory(5, -1);
+                mCategoryView.SetDefaultCategory((int)caltetra.CategoryType.CATE_SCENERY_SPOT, -1);
                 break;
             case Unity2AndroidConstant.TYPE_PANE_LOCAL_PAGE:
                 defaultSelect = 3;
@@ -92,7 +92,7 @@ public class MainPagePanel : UIPanel
         {
             // mSelectedCategory is set only in OnPause, so this needs OnPause to have run on tab 2
             // first.
-            if (mSelectedCategory.eType == 5)
+            if (mSelectedCategory.eType == (int)caltetra.CategoryType.CATE_SCENERY_SPOT)
             {
                 type = Unity2AndroidConstant.TYPE_VR_PANORAMA_CATEGORY;
                 value = -1;
