@@ -48,7 +48,7 @@ public class RecommendPresenter : AbstractPagePresenter<VRVideoRecommendItem>, I
         // item that shifts into the slot is checked too.
         for (int i = 0; i < datas.Count; i++)
         {
-            if (datas[i].head.eType != 1)
+            if (datas[i].head.eType != (int)VRVideoRecommendItemType.VR_VIDEO_RECITEM_TYPE_VIDEO)
             {
                 datas.RemoveAt(i);
                 --i;
@@ -76,13 +76,13 @@ public class RecommendPresenter : AbstractPagePresenter<VRVideoRecommendItem>, I
         {
             // The body is decoded into the struct that matches the head type; types other than 1
             // and 2 are not reported.
-            if (datas[i].head.eType == 1)
+            if (datas[i].head.eType == (int)VRVideoRecommendItemType.VR_VIDEO_RECITEM_TYPE_VIDEO)
             {
                 VRVideo video = new VRVideo();
                 JceUtils.CreateResp2JceStruct(video, datas[i].body);
                 PlatformInterfaceManager.Instance.Protocol.videoExposure(video.iId);
             }
-            else if(datas[i].head.eType == 2)
+            else if(datas[i].head.eType == (int)VRVideoRecommendItemType.VR_VIDEO_RECITEM_TYPE_VIDEO_TOPIC)
             {
                 VRVideoTopicInfo topicInfo = new VRVideoTopicInfo();
                 JceUtils.CreateResp2JceStruct(topicInfo, datas[i].body);

@@ -67,7 +67,7 @@ public class VideoRecommendView : AbstractPageView<RecommendContract.Presenter, 
             // shown. Others are dropped, so a page can have fewer objects than items, or none.
             switch (items[i].head.eType)
             {
-                case 1:
+                case (int)VRVideoRecommendItemType.VR_VIDEO_RECITEM_TYPE_VIDEO:
                     var vrVideo = new VRVideo ();
                     JceUtils.CreateResp2JceStruct(vrVideo, items[i].body);
                     videoItemGo = Instantiate<GameObject>(UIContentAssetLoader.Instance.LoadAsset<GameObject>("VideoItem"));
