@@ -82,7 +82,7 @@ public class JumpUtil
     {
         // The usage event is reported before playback starts, so a failing play call still has its
         // event recorded.
-        PlatformInterfaceManager.Instance.Protocol.reportUserEvent(0, video.iId);
+        PlatformInterfaceManager.Instance.Protocol.reportUserEvent((int)caltetra.UserEventReportType.USR_EVENT_REPORT_TYPE_VIDEO_PLAY, video.iId);
         PlatformInterfaceManager.Instance.Protocol.playOnlineVideo(video);
         // The player scene is set up only after the platform has been asked to play.
         SceneController.Instance.InitPlayerScene();
@@ -93,7 +93,7 @@ public class JumpUtil
     /// </summary>
     public static void SwitchVideoPlay(caltetra.VRVideo video)
     {
-        PlatformInterfaceManager.Instance.Protocol.reportUserEvent(0, video.iId);
+        PlatformInterfaceManager.Instance.Protocol.reportUserEvent((int)caltetra.UserEventReportType.USR_EVENT_REPORT_TYPE_VIDEO_PLAY, video.iId);
         PlatformInterfaceManager.Instance.Protocol.playOnlineVideo(video);
     }
 

@@ -37,7 +37,7 @@ public class VideoLikePresenter : BasePresenter , VideoLikeContract.Presenter
     {
         // Event type 1 is reported before the like is sent, so it is counted even if the like then
         // fails.
-        PlatformInterfaceManager.Instance.Protocol.reportUserEvent(1, videoId);
+        PlatformInterfaceManager.Instance.Protocol.reportUserEvent((int)caltetra.UserEventReportType.USR_EVENT_REPORT_TYPE_VIDEO_LIKE, videoId);
         PlatformInterfaceManager.Instance.Protocol.sendVideoLike(videoId);
     }
 
