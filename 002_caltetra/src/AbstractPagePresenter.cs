@@ -41,11 +41,11 @@ public abstract class AbstractPagePresenter<I> : BasePresenter, IPresenter, IPag
 			mPageList.Clear();
 
 			// Counts pages needed for mTotalNum, e.g. 25 items at 10 per page gives 3.
-			int temp = 0;
+			int itemsInPages = 0;
 			mPageCount = 0;
-			while (temp < mTotalNum) {
+			while (itemsInPages < mTotalNum) {
 				mPageCount++;
-				temp += PageItemCount (mPageCount - 1);
+				itemsInPages += PageItemCount (mPageCount - 1);
 			}
 		}
 

@@ -37,7 +37,7 @@ public class ClassificationPresenter : IPresenter, ClassificationContract.Presen
     public void OnNavigationDataLoaded(params object[] args) {
         Logger.Log("ClassificationPresenter OnNavigationDataLoaded !!");
         isLoading = false;
-        int pageNumber = (int)args[0];
+        int retCode = (int)args[0];
         List<VRCategoryInfo> datas = (List<VRCategoryInfo>)args[1];
         if (datas == null || (datas != null && datas.Count == 0))
         {

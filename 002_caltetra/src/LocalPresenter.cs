@@ -53,9 +53,9 @@ public class LocalPresenter : AbstractPagePresenter<LocalVideo>, IPresenter, Loc
         // page.
         mTotalNum = videoInfos.Count;
         mHasNext = false;
-        foreach (LocalVideo m in videoInfos)
+        foreach (LocalVideo video in videoInfos)
         {
-            Logger.Log("LocalPresenter OnGetPage info lastmodify=" + m.getDateModified() + " name=" + m.getDisplayName());
+            Logger.Log("LocalPresenter OnGetPage info lastmodify=" + video.getDateModified() + " name=" + video.getDisplayName());
         }
         SchedulePage(true,videoInfos);
 		DispatchData();  // 把数据推送到view UI上 

@@ -51,7 +51,7 @@ public class VideoCategoryView : AbstractPageView<VideoCategoryContract.Presente
     public override void OnGetPage(int pageNum, List<VRVideo> items)
     {
         Logger.Log(this + "page num " + pageNum + " count " + items.Count);
-        List<GameObject> view = new List<GameObject>();
+        List<GameObject> pageContent = new List<GameObject>();
         foreach (VRVideo vrVideo in items)
         {
             GameObject child =
@@ -63,9 +63,9 @@ public class VideoCategoryView : AbstractPageView<VideoCategoryContract.Presente
             {
                 PlatformInterfaceManager.Instance.Protocol.videoCategoryClick(mCateId);
             });
-            view.Add(child);
+            pageContent.Add(child);
         }
-        SetPageContent(pageNum, view);
+        SetPageContent(pageNum, pageContent);
     }
 
 }
