@@ -7,10 +7,10 @@ public class ClassificContPresenter : AbstractPagePresenter<VRVideo>, IPresenter
     private bool isLoading;
     private bool isFirstPage;
 
-    public ClassificContPresenter(ClassificContContract.View view,int mClassifyId)
+    public ClassificContPresenter(ClassificContContract.View view,int cateId)
     {
         this.mView = view;
-        this.mCateId = mClassifyId;
+        this.mCateId = cateId;
         isFirstPage = true;
         // The listener is registered before the first request so the response cannot arrive
         // unheard; OnDettachToUI removes it.
@@ -30,9 +30,9 @@ public class ClassificContPresenter : AbstractPagePresenter<VRVideo>, IPresenter
         }
     }
 
-    public void SetCateId(int mCate)
+    public void SetCateId(int cateId)
     {
-        this.mCateId = mCate;
+        this.mCateId = cateId;
     }
 
 

@@ -45,8 +45,8 @@ public class ClassificationView : AbstractPageView<ClassificContContract.Present
         }
     }
 
-    public void SetcatID(int mCatID) {
-        catID = mCatID;
+    public void SetcatID(int cateId) {
+        catID = cateId;
     }
 
     public override void OnGetPage(int pageNum, List<VRVideo> items)
