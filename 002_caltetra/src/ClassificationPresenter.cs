@@ -37,14 +37,14 @@ public class ClassificationPresenter : IPresenter, ClassificationContract.Presen
     public void OnNavigationDataLoaded(params object[] args) {
         Logger.Log("ClassificationPresenter OnNavigationDataLoaded !!");
         isLoading = false;
-        int pageNumber = (int)args[0];
+        int retCode = (int)args[0];
         List<VRCategoryInfo> datas = (List<VRCategoryInfo>)args[1];
         if (datas == null || (datas != null && datas.Count == 0))
         {
             // The event may arrive off the main thread, so view calls are queued to run there.
             DoOnMainThread.Enqueue(delegate ()
             {
-                if (mView != null) mView.OnError((int)Constants.ResultCode.ERROR_NO_DATA, Constants.RequestNetworkFail);
+                if (mView != null) mView.OnError(Constants.ResultCode.ERROR_NO_DATA, Constants.RequestNetworkFail);
             });
             return;
         }

@@ -15,7 +15,7 @@ public class ClassificationView : AbstractPageView<ClassificContContract.Present
         if (NetWorkState.NetworkState() == NetWorkState.NO_NETWORK)
         {
             DoOnMainThread.Enqueue(delegate () {
-                OnError((int)Constants.ResultCode.ERROR_NO_DATA, Constants.No_Network);
+                OnError(Constants.ResultCode.ERROR_NO_DATA, Constants.No_Network);
             });
             return;
         }
@@ -45,8 +45,8 @@ public class ClassificationView : AbstractPageView<ClassificContContract.Present
         }
     }
 
-    public void SetcatID(int mCatID) {
-        catID = mCatID;
+    public void SetcatID(int cateId) {
+        catID = cateId;
     }
 
     public override void OnGetPage(int pageNum, List<VRVideo> items)

@@ -63,21 +63,21 @@ public class MainPagePanel : UIPanel
         // and no id. Unlisted types fall back to tab 0.
         switch (type) 
         {
-            case 0:
+            case Unity2AndroidConstant.TYPE_PANEL_MAIN_PAGE:
                 defaultSelect = 0;
                 break;
-            case 1:
+            case Unity2AndroidConstant.TYPE_PANEL_TOPIC_PAGE:
                 defaultSelect = 1;
                 break;
-            case 2:
+            case Unity2AndroidConstant.TYPE_PANEL_CATEGORY_PAGE:
                 defaultSelect = 2;
-                mCategoryView.SetDefaultCategory(1, cateId);
+                mCategoryView.SetDefaultCategory((int)caltetra.CategoryType.CATE_VIDEO, cateId);
                 break;
-            case 8:
+            case Unity2AndroidConstant.TYPE_VR_PANORAMA_CATEGORY:
                 defaultSelect = 2;
-                mCategoryView.SetDefaultCategory(5, -1);
+                mCategoryView.SetDefaultCategory((int)caltetra.CategoryType.CATE_SCENERY_SPOT, -1);
                 break;
-            case 3:
+            case Unity2AndroidConstant.TYPE_PANE_LOCAL_PAGE:
                 defaultSelect = 3;
                 break;
         }
@@ -92,14 +92,14 @@ public class MainPagePanel : UIPanel
         {
             // mSelectedCategory is set only in OnPause, so this needs OnPause to have run on tab 2
             // first.
-            if (mSelectedCategory.eType == 5)
+            if (mSelectedCategory.eType == (int)caltetra.CategoryType.CATE_SCENERY_SPOT)
             {
-                type = 8;
+                type = Unity2AndroidConstant.TYPE_VR_PANORAMA_CATEGORY;
                 value = -1;
             }
             else
             {
-                type = 2;
+                type = Unity2AndroidConstant.TYPE_PANEL_CATEGORY_PAGE;
                 value = mSelectedCategory.iId;
             }
         }

@@ -13,7 +13,7 @@ public class VideoCategoryView : AbstractPageView<VideoCategoryContract.Presente
     {
         base.OnEnable();
         // Without a network the error goes through the main-thread queue and no presenter is made.
-        if (NetWorkState.NetworkState() == 5)
+        if (NetWorkState.NetworkState() == NetWorkState.NetworkType.NONE)
         {
             DoOnMainThread.Enqueue(() => { OnError(Constants.ResultCode.ERROR_NO_DATA, Constants.No_Network); });
             return;
@@ -51,7 +51,7 @@ public class VideoCategoryView : AbstractPageView<VideoCategoryContract.Presente
     public override void OnGetPage(int pageNum, List<VRVideo> items)
     {
         Logger.Log(this + "page num " + pageNum + " count " + items.Count);
-        List<GameObject> view = new List<GameObject>();
+        List<GameObject> pageContent = new List<GameObject>();
         foreach (VRVideo vrVideo in items)
         {
             GameObject child =
@@ -63,9 +63,9 @@ public class VideoCategoryView : AbstractPageView<VideoCategoryContract.Presente
             {
                 PlatformInterfaceManager.Instance.Protocol.videoCategoryClick(mCateId);
             });
-            view.Add(child);
+            pageContent.Add(child);
         }
-        SetPageContent(pageNum, view);
+        SetPageContent(pageNum, pageContent);
     }
 
 }

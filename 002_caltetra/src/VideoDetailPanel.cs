@@ -139,11 +139,11 @@ public class VideoDetailPanel : UIPanel, VideoDetailContract.View ,IView<VideoDe
 			//演员相关
 			if (!TextUtils.OverFlowLine(ActorUp, mVideoDetail.sActors))
 			{
-				mIntroduce.GetComponent<Text>().enabled = false;
-				Actor.GetComponent<Text>().enabled = false;
+				mIntroduce.enabled = false;
+				Actor.enabled = false;
 
-				IntroduceUp.GetComponent<Text>().enabled = true;
-				ActorUp.GetComponent<Text>().enabled = true;
+				IntroduceUp.enabled = true;
+				ActorUp.enabled = true;
 				//一排无溢出
 				IntroduceUp.text = TextUtils.GetIntroduceBrief(IntroduceUp, mVideoDetail.sIntroduce, 3);
 				ActorUp.text = "演员：" + mVideoDetail.sActors;
@@ -151,11 +151,11 @@ public class VideoDetailPanel : UIPanel, VideoDetailContract.View ,IView<VideoDe
 			}
 			else
 			{
-				IntroduceUp.GetComponent<Text>().enabled = false;
-				ActorUp.GetComponent<Text>().enabled = false;
+				IntroduceUp.enabled = false;
+				ActorUp.enabled = false;
 
-				mIntroduce.GetComponent<Text>().enabled = true;
-				Actor.GetComponent<Text>().enabled = true;
+				mIntroduce.enabled = true;
+				Actor.enabled = true;
 				mIntroduce.text = TextUtils.GetIntroduceBrief(mIntroduce, mVideoDetail.sIntroduce, 2);
 				Actor.text = "演员：" + mVideoDetail.sActors;
 				Logger.Log("mVideoDetail.sIntroduce=" + mVideoDetail.sIntroduce + " mVideoDetail.sActors=" + mVideoDetail.sActors);
@@ -203,7 +203,7 @@ public class VideoDetailPanel : UIPanel, VideoDetailContract.View ,IView<VideoDe
 		RectTransform Pos = IconRate[rateNums].rectTransform; ;
 		IconRateYellow.rectTransform.position = Pos.position;
 		this.rateValueTail = rateValueTailNums;//最后一起的评分数
-		float unitScore = (float)rateValueTail / 20.0f;//最后一个星星要亮的星星部分
+		float unitScore = rateValueTail / 20.0f;//最后一个星星要亮的星星部分
 		this.IconRateYellow.fillAmount = unitScore;
 	}
 
@@ -233,7 +233,7 @@ public class VideoDetailPanel : UIPanel, VideoDetailContract.View ,IView<VideoDe
 
 			// State 2 asks for confirmation before playing over mobile data, state 5 only shows an
 			// offline toast; any other state plays at once.
-			if (NetWorkState.NetworkState() == 2)
+			if (NetWorkState.NetworkState() == NetWorkState.NetworkType.MOBILE)
 			{
 				NoticeCanvas.Instance.DialogHolder(GetComponent<Graphic>().canvas)
 							 .SetTitle("流量提醒")
@@ -246,7 +246,7 @@ public class VideoDetailPanel : UIPanel, VideoDetailContract.View ,IView<VideoDe
                 
 
 			}
-			else if (NetWorkState.NetworkState() == 5)
+			else if (NetWorkState.NetworkState() == NetWorkState.NetworkType.NONE)
 			{
                 NoticeCanvas.Instance.ToastHolder().makeToast("无法连接网络，请检查网络情况。", 3, 3);
    
@@ -310,7 +310,7 @@ public class VideoDetailPanel : UIPanel, VideoDetailContract.View ,IView<VideoDe
 
 	public override void GetExitType(out int type, out int value)
 	{
-		type = 5;
+		type = Unity2AndroidConstant.TYPE_PANEL_VIDEO_DETAIL;
 		value = mVideoId;
 	}
 

@@ -27,7 +27,7 @@ public class VideoRecommendView : AbstractPageView<RecommendContract.Presenter, 
         Logger.Log (this.ToString() + "OnResume VideoRecommendView ");
         // When NetworkState reports 5, navigation is disabled, the no-network error is shown, and
         // no pages are requested until a later online resume.
-        if (NetWorkState.NetworkState() == 5)
+        if (NetWorkState.NetworkState() == NetWorkState.NetworkType.NONE)
         {
             ActivePreCurrentNextPanel.SetDisablePreCurNext(transform);
             DoOnMainThread.Enqueue(() => {
@@ -67,7 +67,7 @@ public class VideoRecommendView : AbstractPageView<RecommendContract.Presenter, 
             // shown. Others are dropped, so a page can have fewer objects than items, or none.
             switch (items[i].head.eType)
             {
-                case 1:
+                case (int)VRVideoRecommendItemType.VR_VIDEO_RECITEM_TYPE_VIDEO:
                     var vrVideo = new VRVideo ();
                     JceUtils.CreateResp2JceStruct(vrVideo, items[i].body);
                     videoItemGo = Instantiate<GameObject>(UIContentAssetLoader.Instance.LoadAsset<GameObject>("VideoItem"));
