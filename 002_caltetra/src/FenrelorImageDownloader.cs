@@ -1,6 +1,5 @@
 /// <summary>
-/// Load states and the callback of a native image load (ImageLoader.Load(url).IntoNatvie). Older
-/// code names this type ZionImageDownloader; it resolves here through a using alias.
+/// Load states and the callback of a native image load (ImageLoader.Load(url).IntoNatvie).
 /// </summary>
 public class FenrelorImageDownloader
 {
