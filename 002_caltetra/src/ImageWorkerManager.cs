@@ -31,15 +31,15 @@ public class ImageWorkerManager
 
 	public IWorker GetWorker(string key)
 	{
-		IWorker an;
+		IWorker worker;
 
 		lock (workerList) 
 		{
 			// A missing key leaves the worker null; callers below log and drop the result rather
 			// than throw.
-			workerList.TryGetValue (key, out an);
+			workerList.TryGetValue (key, out worker);
 		}
-		return an;
+		return worker;
 	}
 
 	public void RemoveWorker(string key)
