@@ -61,13 +61,13 @@ public class TextUtils
     /// </summary>
     public static float GetTextMessureLength(TextGenerationSettings settings, string text)
     {
-        TextGenerator textGenerator2 = new TextGenerator();
-        textGenerator2.Populate(text, settings);
+        TextGenerator textGenerator = new TextGenerator();
+        textGenerator.Populate(text, settings);
 
         float dotLength = 0;
-        for (int i = 0; i < textGenerator2.characterCount; i++)
+        for (int i = 0; i < textGenerator.characterCount; i++)
         {
-            dotLength += textGenerator2.characters[i].charWidth;
+            dotLength += textGenerator.characters[i].charWidth;
         }
 
         return dotLength;
@@ -80,8 +80,8 @@ public class TextUtils
     {
         Vector2 size = uiText.rectTransform.rect.size;
         // Five times the rect so the generator keeps every glyph for measurement.
-        Vector2 size2 = size * 5;
-        TextGenerationSettings generationSettings = uiText.GetGenerationSettings(size2);
+        Vector2 layoutSize = size * 5;
+        TextGenerationSettings generationSettings = uiText.GetGenerationSettings(layoutSize);
         TextGenerator textGenerator = new TextGenerator();
         textGenerator.Populate(origin, generationSettings);
 
@@ -138,11 +138,11 @@ public class TextUtils
     public static string GetIntroduceBrief(Text uiText, string origin, int maxLine)
     {
         Vector2 size = uiText.rectTransform.rect.size;
-        Vector2 size2 = size * 5;
+        Vector2 layoutSize = size * 5;
         
         string resultText=string.Empty;
         int index = resultText.Length;
-        TextGenerationSettings generationSettings = uiText.GetGenerationSettings(size2);
+        TextGenerationSettings generationSettings = uiText.GetGenerationSettings(layoutSize);
         TextGenerator textGenerator = new TextGenerator();
         textGenerator.Populate(origin, generationSettings);
 
