@@ -35,14 +35,14 @@ public class TextWidth : MonoBehaviour
 
         GetIntroduceBrief(text, origin, 1);
 
-        string sss = "迈克尔.";
+        string sample = "迈克尔.";
 
         Vector2 originSize = text.rectTransform.rect.size;
         Debug.Log("originSize.width=" + originSize.x);
 
         // suffixWidth is the measured width of "迈克尔." rather than of suffix, and
         // StripLengthWithSuffix subtracts it from the limit.
-        suffixWidth = CalculateLengthOfText(sss); //计算后缀长度
+        suffixWidth = CalculateLengthOfText(sample); //计算后缀长度
 
         Debug.Log("suffixWidth : " + suffixWidth);
     }
