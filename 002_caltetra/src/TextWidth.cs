@@ -192,7 +192,7 @@ public class TextWidth : MonoBehaviour
         generator.Populate(origin, generationSettings);
 
         // charWidth is scaled by the Text size over the font's base size.
-        float fontSizeScale = (float)uiText.fontSize / (float)uiText.font.fontSize;
+        float fontSizeScale = (float)uiText.fontSize / uiText.font.fontSize;
         Debug.Log("fontSizeScale=" + fontSizeScale + " uiText.fontSize=" + uiText.fontSize + " uiText.font.fontSize=" + uiText.font.fontSize );
 
         // Space reserved for "..." on the last allowed line is a fixed 24 units at the font's base
