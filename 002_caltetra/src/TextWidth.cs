@@ -23,7 +23,7 @@ public class TextWidth : MonoBehaviour
 
         Init();
 
-        text.GetComponent<Text>().enabled = true;
+        text.enabled = true;
     }
     /// <summary>
     /// 初始化方法
