@@ -35,7 +35,7 @@ public class ButtonListener : MonoBehaviour
 
 		} else if (playDetail.name.Equals ("Button (7)")) {
 			secUI.SetActive (false);
-			UIScale.moveFont (homeUI);
+			UIScale.moveFront (homeUI);
 		}
 	}
 

@@ -24,7 +24,7 @@ public class UIScale
         iTween.MoveTo(gameObject, iTween.Hash("position", new Vector3(0.0f, 0.0f, BackDistance), "islocal", true, "time", 0.5f));
     }
 
-    public static void moveFont(GameObject gameObject)
+    public static void moveFront(GameObject gameObject)
     {
         iTween.MoveTo(gameObject, iTween.Hash("position", new Vector3(0.0f, 0.0f,0.0f), "islocal", true, "time", 0.5f));
     }
