@@ -14,11 +14,11 @@ using System.Collections;
 	void Update () {
 	
 		// A coroutine is started every frame.
-		StartCoroutine (InstantiateImage ());
+		StartCoroutine (LogPosition ());
 		
 	}
 	
-	IEnumerator InstantiateImage()
+	IEnumerator LogPosition()
 	{
 		
 		Debug.Log ("PrinterPosition transform.position = " + transform.position);
