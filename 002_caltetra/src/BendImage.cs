@@ -171,7 +171,7 @@ public class BendImage : BendUIEffect
         UIVertex v;
         // Bilinear weights for corners 0 to 3, summing to 1. At (0,0) corner 0 gets full weight,
         // and at (1,1) corner 2 does.
-        float[] colorTable = new float[]{
+        float[] weights = new float[]{
             (1.0f - x) * (1.0f - y),
             (1.0f - x) * y,
             x * y,
@@ -183,9 +183,9 @@ public class BendImage : BendUIEffect
 
         for (int i = 0; i < 4; i++)
         {
-            uv0 += quad[i].uv0 * colorTable[i];
-            uv1 += quad[i].uv1 * colorTable[i];
-            pos += quad[i].position * colorTable[i];
+            uv0 += quad[i].uv0 * weights[i];
+            uv1 += quad[i].uv1 * weights[i];
+            pos += quad[i].position * weights[i];
         }
 
         v.position = pos;
