@@ -23,7 +23,7 @@ public class TextWidth : MonoBehaviour
 
         Init();
 
-        text.GetComponent<Text>().enabled = true;
+        text.enabled = true;
     }
     /// <summary>
     /// 初始化方法
@@ -35,14 +35,14 @@ public class TextWidth : MonoBehaviour
 
         GetIntroduceBrief(text, origin, 1);
 
-        string sss = "迈克尔.";
+        string sample = "迈克尔.";
 
         Vector2 originSize = text.rectTransform.rect.size;
         Debug.Log("originSize.width=" + originSize.x);
 
         // suffixWidth is the measured width of "迈克尔." rather than of suffix, and
         // StripLengthWithSuffix subtracts it from the limit.
-        suffixWidth = CalculateLengthOfText(sss); //计算后缀长度
+        suffixWidth = CalculateLengthOfText(sample); //计算后缀长度
 
         Debug.Log("suffixWidth : " + suffixWidth);
     }
@@ -192,7 +192,7 @@ public class TextWidth : MonoBehaviour
         generator.Populate(origin, generationSettings);
 
         // charWidth is scaled by the Text size over the font's base size.
-        float fontSizeScale = (float)uiText.fontSize / (float)uiText.font.fontSize;
+        float fontSizeScale = (float)uiText.fontSize / uiText.font.fontSize;
         Debug.Log("fontSizeScale=" + fontSizeScale + " uiText.fontSize=" + uiText.fontSize + " uiText.font.fontSize=" + uiText.font.fontSize );
 
         // Space reserved for "..." on the last allowed line is a fixed 24 units at the font's base
