@@ -4,7 +4,7 @@ using Fenrelor;
 
 /// <summary>
 /// Keeps the menu panel on a sphere around the viewer that follows head yaw, and shows the
-/// re-centre trigger while the viewer looks down.
+/// re-centre trigger while the viewer looks up.
 /// </summary>
 public class PanelControl : MonoBehaviour
 {
@@ -102,7 +102,7 @@ public class PanelControl : MonoBehaviour
 	private IEnumerator DelayInActive()
 	{
 		yield return new WaitForSeconds(3f);
-		// The angle is checked again so the trigger stays visible if the viewer looked back up
+		// The angle is checked again so the trigger stays visible if the viewer looked up again
 		// during the three seconds.
 		if (cameraHead.eulerAngles.x>360f-pitch || cameraHead.eulerAngles.x<270f)
 		{
